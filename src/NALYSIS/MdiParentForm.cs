@@ -6,6 +6,7 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using NALYSIS;
 using NALYSIS.FileIO;
+using NALYSIS.GUI;
 
 namespace NALYSIS
 {
@@ -16,7 +17,7 @@ namespace NALYSIS
         /// The Terminal menu replaces this with a new instance once the previous one has been
         /// closed.
         /// </summary>
-        private WindowsFormsApplication5.Form1 childForm = new WindowsFormsApplication5.Form1();
+        private NALYSIS.GUI.Form1 childForm = new NALYSIS.GUI.Form1();
         private NcorderPanelForm NcorderPanel = new NcorderPanelForm();
         /// <summary>
         /// This is built with no child form so that PlotFormIsOpen can be read before any plot
@@ -440,7 +441,7 @@ namespace NALYSIS
             {
                 panel1.Visible = true;
                 this.Refresh();
-                childForm = new WindowsFormsApplication5.Form1();
+                childForm = new NALYSIS.GUI.Form1();
                 timer1_Tick(null, null);
                 panel1.Visible = false;
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using NALYSIS;
 using NALYSIS.GUI;
 
 namespace WindowsFormsApplication5

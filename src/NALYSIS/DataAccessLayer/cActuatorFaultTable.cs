@@ -3,7 +3,6 @@ namespace NALYSIS.DataAccessLayer
     using System;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
-    using NALYSIS.STRUCTARRAY;
 
     /// <summary>
     /// Holds actuator fault definitions, namely name, level and category by ID, along with the

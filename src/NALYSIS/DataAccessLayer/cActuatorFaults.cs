@@ -3,7 +3,6 @@ namespace NALYSIS.DataAccessLayer
     using System;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
-    using NALYSIS.STRUCTARRAY;
 
     /// <summary>
     /// Holds fault-log entries read from an actuator unit and formats each one as a comma-separated

@@ -2,7 +2,6 @@ namespace NALYSIS.DataAccessLayer
 {
     using System;
     using System.Collections.Generic;
-    using NALYSIS.STRUCTARRAY;
     using System.Runtime.InteropServices;
 
     /// <summary>

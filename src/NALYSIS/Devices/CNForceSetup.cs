@@ -1,17 +1,13 @@
 using System;
 using System.Text;
-using NALYSIS.Protocol;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using System.IO.Ports;
-using EvoDiag;
-using NFORCE_Controller;
 using System.Data;
 using STRUCTARRAY;
-using EvoDiag.Utilities;
 using System.Xml.Serialization;
 
 namespace NALYSIS.Devices

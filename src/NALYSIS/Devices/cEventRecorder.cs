@@ -10,7 +10,6 @@ using ERRORCHECK;
 using NALYSIS.DataAccessLayer;
 using NALYSIS.FileIO;
 using NALYSIS.GUI;
-using NALYSIS.LIBRARY;
 
 namespace NALYSIS.Devices
 {

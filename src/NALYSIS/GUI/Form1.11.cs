@@ -8,11 +8,8 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Text;
 using NALYSIS.Devices;
-using NALYSIS.Data;
 using NALYSIS.DataAccessLayer;
 using NALYSIS.ProtocolLayer;
-using NALYSIS.BusinessLogicLayer;
-using NALYSIS.Analysis;
 using ERRORCHECK;
 using NforceMsging;
 

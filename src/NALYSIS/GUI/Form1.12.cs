@@ -5,15 +5,10 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 // our includes
-using Checksum;
-using MomentumFSM;
-using NALYSIS.Configuration;
 using STRUCTARRAY;
-using PgEnums;
 using System.Threading;
 using System.Diagnostics;
-using NALYSIS.ProtocolLayer; using NALYSIS.DataAccessLayer; using NALYSIS.CheckSum;
-using CoolComPortUtils;
+using NALYSIS.ProtocolLayer; using NALYSIS.DataAccessLayer;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace NALYSIS.GUI

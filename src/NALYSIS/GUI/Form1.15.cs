@@ -11,12 +11,9 @@ using System.IO.Ports;
 using System.Net.Mail;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
-using NALYSIS.Utils;
-using NALYSIS.GUI.Configuration;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using NALYSIS.GUI;
-using IxneBex.Eng.Nec.Nalysis.StateMachine;
 
 namespace NALYSIS.GUI
 {

@@ -8,7 +8,6 @@ using System.Media;
 using STRUCTARRAY;
 using NALYSIS.FileIO;
 using NALYSIS.DataAccessLayer;
-using NALYSIS.BusinessLogicLayer;
 using NALYSIS.ProtocolLayer;
 
 namespace NALYSIS.GUI

@@ -11,11 +11,8 @@ using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using STRUCTARRAY;
 using NforceMsging;
-using LCDRendering;
 using TcpClientServer;
-using SERIALCOM;
 using NALYSIS;
-using Constants;
 using NALYSIS.FileIO;
 
 namespace NALYSIS.GUI

@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using NALYSIS.CommonLayer;
 using NALYSIS.DataAccessLayer;
 using NALYSIS.Devices;
 using NALYSIS.ProtocolLayer;
-using NALYSIS.Garnorix_Tools;
-using NALYSIS.DXC;
 
 namespace NALYSIS.GUI
 {

@@ -6,8 +6,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials.Enums;
-using COMM;
-using GUI;
 using NALYSIS.FileIO;
 using Timer = System.Timers.Timer;
 

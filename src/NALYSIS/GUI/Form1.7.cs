@@ -14,16 +14,8 @@ using System.Management.Instrumentation;
 
 using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.TrueGridItems;
-using Common;
-using Common.Constants;
-using Common.DataAccessLayer;
-using Common.Device;
-using Constants;
 using NALYSIS.DataAccessLayer;
 using NALYSIS.FileIO;
-using MyLib;
-using NALYSIS.Common.Constants;
-using NALYSIS.Common.Device;
 using NforceMsging;
 using GridEventHandler = Gigasoft.ProEssentials.Delegates.GridEventHandler;
 using Pesgo = Gigasoft.ProEssentials.Pesgo;

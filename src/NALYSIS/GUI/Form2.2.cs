@@ -12,8 +12,7 @@ using System.Runtime.InteropServices;
 using NALYSIS;
 using NALYSIS.FileIO;
 using STRUCTARRAY;
-using MESSAGING;
-using Constants;
+using static NALYSIS.Constants;
 using LicenceKey;
 using TcpClientServer;
 namespace NALYSIS.GUI{

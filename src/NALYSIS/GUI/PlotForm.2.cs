@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using NALYSIS.Constants;
+using static NALYSIS.Constants;
 using NALYSIS.FileIO;
 using NALYSIS.DataAccessLayer;
 using NALYSIS.Devices;

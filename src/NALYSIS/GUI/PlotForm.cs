@@ -11,35 +11,11 @@ using RealTimeLog;
 using NALYSIS.FileIO;
 using System.IO;
 using NALYSIS.Devices;
-using Database;
-using NALYSIS.Database;
 
 namespace NALYSIS.GUI
 {
     public partial class PlotForm : Form
     {
-        struct ANALOG_PLOT_THRESHOLDS
-        {
-            public float fMax;
-            public float fMin;
-        }
-
-        public struct PLOT_PARAMETERS
-        {
-            public int nbrAnalogs;
-            public int nbrDigitals;
-        }
-
-        #region Variables
-        public struct MILE_POST
-        {
-            public ushort lastDistance;
-            public ushort lastDiameter;
-            public double diameterRescale;
-            public float distance;
-        }
-        #endregion
-
         /// <summary>
         /// This opens the .pro log and reads it in order: a 16-byte header, a 528-byte config
         /// block, then 2 bytes holding the analog and digital counts. EventRecorderFilePointer

@@ -1,4 +1,4 @@
-namespace QUARITOR.GUI
+namespace NALYSIS.GUI
 {
     public partial class Form1 : System.Windows.Forms.Form
     {

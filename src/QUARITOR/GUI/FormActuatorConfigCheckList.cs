@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace QUARITOR.GUI
+namespace NALYSIS.GUI
 {
     /// <summary>
     /// The checkboxes have AutoCheck off, so clicking does not tick them; only the Check methods

@@ -1,18 +1,18 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using QUARITOR.Devices;
+using NALYSIS.Devices;
 using Microsoft.Win32;
 
 using System.IO;
 using System.Management;
 using System.Collections.Generic;
-using QUARITOR.DataAccessLayer;
-using QUARITOR.FileIO;
+using NALYSIS.DataAccessLayer;
+using NALYSIS.FileIO;
 using ERRORCHECK;
 
 
-namespace QUARITOR.GUI
+namespace NALYSIS.GUI
 {
     public partial class PlotForm : System.Windows.Forms.Form
     {

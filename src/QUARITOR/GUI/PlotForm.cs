@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.EventArg;
-using QUARITOR.Devices;
+using NALYSIS.Devices;
 using System.Windows.Forms;
 using System.Drawing;
-using QUARITOR.WinCtrls;
 
-namespace QUARITOR.GUI
+namespace NALYSIS.GUI
 {
     public partial class PlotForm : Form
     {
