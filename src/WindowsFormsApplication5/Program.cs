@@ -30,14 +30,18 @@ namespace WindowsFormsApplication5
             // Only the exact family name "Consolas" counts; matching is case-sensitive, so the
             // files are added only when no such family is listed. AddFontResource returns zero on
             // failure, but the results are not checked, so a missing file still opens the main
-            // window.
+            // window; where gdi32 itself is missing (Mono) the step is passed over the same way.
             if (!fonts.Exists(f => f.Name.Equals("Consolas")))
             {
-                // Make font available to GDI+
-                AddFontResource(@"C:\NAlysis\Font\CONSOLA.TTF");
-                AddFontResource(@"C:\NAlysis\Font\CONSOLAB.TTF");
-                AddFontResource(@"C:\NAlysis\Font\CONSOLAI.TTF");
-                AddFontResource(@"C:\NAlysis\Font\CONSOLAZ.TTF");
+                try
+                {
+                    // Make font available to GDI+
+                    AddFontResource(@"C:\NAlysis\Font\CONSOLA.TTF");
+                    AddFontResource(@"C:\NAlysis\Font\CONSOLAB.TTF");
+                    AddFontResource(@"C:\NAlysis\Font\CONSOLAI.TTF");
+                    AddFontResource(@"C:\NAlysis\Font\CONSOLAZ.TTF");
+                }
+                catch (Exception) { }
             }
 
             // Runs after the font step so the form can use the added fonts.
