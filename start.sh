@@ -1,0 +1,17 @@
+#!/bin/bash
+# Starts the program under Mono from the run folder ./run, which holds the files its C:\... paths name
+# (under Mono such a path is one file name in the working directory). Without a display it starts Xvfb :99.
+set -euo pipefail
+cd "$(dirname "$0")"; root=$PWD
+dotnet build NALYSIS.csproj -c Release -nologo -v q
+mkdir -p run; cd run
+[ -f 'C:\NAlysisV2\NAlysis.db' ] || sqlite3 'C:\NAlysisV2\NAlysis.db' < "$root/src/NALYSIS/Database/NAlysis.sql"
+# The licence registration dialog calls license-server.example:44000; point that name at this machine,
+# where the licence-server stand-in refuses every request.
+grep -q 'license-server.example' /etc/hosts 2>/dev/null || echo '127.0.0.1 license-server.example' >> /etc/hosts || true
+python3 "$root/stubs/LicenceServer/licence_server.py" 44000 &
+trap 'kill $(jobs -p) 2>/dev/null' EXIT
+if [ -z "${DISPLAY:-}" ]; then
+    Xvfb :99 -screen 0 1280x1024x24 & export DISPLAY=:99; sleep 1
+fi
+mono "$root/bin/Release/net48/NALYSIS.exe"
