@@ -16,7 +16,7 @@ using System.Collections.Generic;
 
 namespace NforceMsging
 {
-  public class cNforceMsging
+  public partial class cNforceMsging
         {
             public const int SPARES = 18;
 
