@@ -10,7 +10,7 @@ namespace NALYSIS
     /// These are shared sizes and paths for log parsing and serial download. Changing a size breaks
     /// the offsets used to parse stored files.
     /// </summary>
-    public static class Constants
+    public static partial class Constants
     {
         #region Utility Constants
         /// <summary>

@@ -9,7 +9,7 @@ using STRUCTARRAY;
 
 namespace NALYSIS.Devices
 {
-    public class cNforce
+    public partial class cNforce
     {
         #region Constants
 

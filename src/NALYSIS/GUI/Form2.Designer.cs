@@ -130,7 +130,7 @@ namespace NALYSIS.GUI
             if (sender == null)
                 fhandle.Write(fs, (uint)transmitArr.Length, transmitArr);
             else
-                theMainForm.nforceMsging.PushIntoBuffer((ushort)0x4d, (System.IO.MemoryStream)theMainForm.nforceMsging.MsgBuf);
+                theMainForm.nforceMsging.PushIntoBuffer(0x4d, theMainForm.nforceMsging.MsgBuf);
         }
 
         private void button35_Click(object sender, System.EventArgs e) // Changing nCorder to Dd18 Non-Transmitting type 
@@ -163,7 +163,7 @@ namespace NALYSIS.GUI
             
             System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
             theMainForm.nforceMsging.Payload = enc.GetBytes(sPulseCountforChange);            
-            theMainForm.nforceMsging.PushIntoBuffer((ushort)0x33, (System.IO.MemoryStream)theMainForm.nforceMsging.MsgBuf);
+            theMainForm.nforceMsging.PushIntoBuffer(0x33, theMainForm.nforceMsging.MsgBuf);
             this.Refresh();    
 
             CloseWheelDiaSelect();
