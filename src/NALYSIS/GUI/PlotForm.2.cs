@@ -626,7 +626,7 @@ namespace NALYSIS.GUI
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                   
-                   if( fileHandleIO.Open(saveFileDialog1.FileName, out fsDestination_, (ushort)FHANDLE.OPEN_NEW) == true)
+                   if( fileHandleIO.Open(saveFileDialog1.FileName, out fsDestination_, (int)FHANDLE.OPEN_NEW) == true)
                    {
                        //Once you have the file handlers set you can proceed with the Evr processing
                        bReturn = true;

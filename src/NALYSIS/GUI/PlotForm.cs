@@ -44,7 +44,7 @@ namespace NALYSIS.GUI
                 }
             }
 
-            if (!fhandle.Open(openFileDialog1.FileName,out this.EventRecorderSourceFs, FileAccess.Write))
+            if (!fhandle.Open(openFileDialog1.FileName,out this.EventRecorderSourceFs, (ushort)FHANDLE.OPEN_READ))
             {
                 MessageBox.Show("File Open Error", "File Processed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -114,7 +114,7 @@ namespace NALYSIS.GUI
             GetUnitStrings(setup.evrMetric, setup.pressUnits, nNcorderMajorVer, m_SignalRecordList, m_SignalRecordLookupList);
             InitMilePostData();
 
-            MilePost.diameterRescale = 1.0;
+            MilePost.diameterRescale = 1.0f;
             MilePost.distance = 0;
             MaxSpeed = 0;
             
@@ -190,7 +190,7 @@ namespace NALYSIS.GUI
                 }
             }
 
-            if (!fhandle.Open(openFileDialog1.FileName, out this.RealTimeLogSourceFs, FileAccess.Write))
+            if (!fhandle.Open(openFileDialog1.FileName, out this.RealTimeLogSourceFs, (ushort)FHANDLE.OPEN_READ))
             {
                 MessageBox.Show("File Open Error", "File Processed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -214,7 +214,7 @@ namespace NALYSIS.GUI
                     return false;
                 }
 
-                if (!fhandle.Open(openFileDialog1.FileName, out this.ParseSourceFs, FileAccess.Write))
+                if (!fhandle.Open(openFileDialog1.FileName, out this.ParseSourceFs, (ushort)FHANDLE.OPEN_READ))
                 {
                     MessageBox.Show("File Open Failure", "File Process", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;

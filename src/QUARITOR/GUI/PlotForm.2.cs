@@ -681,7 +681,7 @@ namespace NALYSIS.GUI
 
         private void SetMarkers(int dataPt, bool adjustTableView)
         {
-            Int32 anIndex1 = 0;
+            Int32 anIndex1 = Marker2Enabled ? 1 : 0;
 
             if (dataPt >= RECORDS_PER_PLOT || dataPt < 0)
             {
