@@ -1,7 +1,9 @@
 #!/bin/bash
 # Starts the program under Mono from the run folder ./run, which holds the files its C:\... paths name
 # (under Mono such a path is one file name in the working directory). Without a display it starts Xvfb :99.
+# With --device [device.py args] it also serves the device stand-in on ./COM1 there, with the pty modem-line preload.
 set -euo pipefail
+device=0; [ "${1:-}" = --device ] && { device=1; shift; }
 cd "$(dirname "$0")"; root=$PWD
 dotnet build NALYSIS.csproj -c Release -nologo -v q
 mkdir -p run; cd run
@@ -13,5 +15,11 @@ python3 "$root/stubs/LicenceServer/licence_server.py" 44000 &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 if [ -z "${DISPLAY:-}" ]; then
     Xvfb :99 -screen 0 1280x1024x24 & export DISPLAY=:99; sleep 1
+fi
+if [ $device = 1 ]; then
+    gcc -shared -fPIC -O2 -o libptyioctl.so "$root/stubs/ptyioctl/ptyioctl.c" -ldl
+    python3 "$root/stubs/Device/device.py" ./COM1 "$@" &
+    for _ in $(seq 50); do [ -e COM1 ] && break; sleep 0.1; done
+    export LD_PRELOAD=$PWD/libptyioctl.so
 fi
 mono "$root/bin/Release/net48/NALYSIS.exe"
