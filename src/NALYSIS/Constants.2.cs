@@ -208,6 +208,7 @@ namespace NALYSIS
             PARTIAL,
             REPEAT,
             REPEAT_CORRUPT,
+            NONE,
             UNKNOWN
         }
 

@@ -41,7 +41,8 @@ namespace NALYSIS
             NCORDER = 1,
             NCOMPASS = 2,
             TEST_CELL,
-            TERMINAL
+            TERMINAL,
+            WINGOV
         }
 
         public MdiParentForm()

@@ -13,6 +13,7 @@ using NALYSIS.ProtocolLayer;
 using ERRORCHECK;
 using NALYSIS.DataAccessLayer;
 using System.Collections.Generic;
+using WindowsFormsApplication5;
 
 namespace NforceMsging
 {

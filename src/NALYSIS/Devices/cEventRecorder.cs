@@ -10,6 +10,7 @@ using ERRORCHECK;
 using NALYSIS.DataAccessLayer;
 using NALYSIS.FileIO;
 using NALYSIS.GUI;
+using WindowsFormsApplication5;
 
 namespace NALYSIS.Devices
 {
@@ -1066,7 +1067,7 @@ namespace NALYSIS.Devices
 
             // The Xmodem CRC runs over the first 1054 bytes, so the buffer must be at least that
             // long or the call may read out of range.
-            checksum = errCheck.Xmodem_crc(1054, 0, tempBuf);  //Do we really care about this?  We'll store it anyhow...
+            checksum = (ushort)errCheck.Xmodem_crc(1054, 0, tempBuf);  //Do we really care about this?  We'll store it anyhow...
             //File was parsed in a way that doesn't align well when unpacking
             //Go ahead and use a MarshalAs Struct to save some time
 

@@ -406,6 +406,20 @@ namespace NALYSIS.FileIO
 			return bRetVal;
 		}
 
+		/// <summary>
+		/// Asks for the database, parse file and language, then makes the import files.
+		/// </summary>
+		public bool MakeDatabaseImportFiles()
+		{
+			GUI.FormImportNVisionParseFile frm = new GUI.FormImportNVisionParseFile();
+			if (frm.ShowDialog() != DialogResult.OK)
+				return false;
+
+			string sDBName, sFileName, sLanguage;
+			frm.GetFields(out sDBName, out sFileName, out sLanguage);
+			return MakeDatabaseImportFiles(sDBName, sFileName, sLanguage);
+		}
+
 		public void SetProgressForm(ref NALYSIS.GUI.FormProgress frm_)
 		{
 			m_frmProgress = frm_;

@@ -33,6 +33,25 @@ namespace NALYSIS.FileIO
         }
 
         /// <summary>
+        /// Open's modes by name: 0 creates, 1 appends, 2 opens read-only.
+        /// </summary>
+        public enum SETTINGS { CREATE = 0, APPEND = 1, READONLY = 2 }
+        public enum PERMISSIONS { READ_WRITE = 0, READ_ONLY = 2 }
+
+        public bool Open(string fileName, out FileStream fs, uint mode_)
+        {
+            return Open(fileName, out fs, (int)mode_);
+        }
+
+        /// <summary>
+        /// FileMode.Create and FileMode.Append map to modes 0 and 1, any other to read-only.
+        /// </summary>
+        public bool Open(string fileName, out FileStream fs, FileMode mode_)
+        {
+            return Open(fileName, out fs, mode_ == FileMode.Create ? 0 : (mode_ == FileMode.Append ? 1 : 2));
+        }
+
+        /// <summary>
         /// Stops early at end of stream and returns the count read, so bytes of data past that
         /// count are left unchanged.
         /// </summary>

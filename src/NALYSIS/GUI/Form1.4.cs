@@ -180,7 +180,7 @@ namespace NALYSIS.GUI
             // log. After that the byte count and file name are cleared for the next capture.
             fhandle = new cFileHandle();
             fhandle.Open(m_sCaptureFileName, out fs, (int)cFileHandle.SETTINGS.APPEND);
-            fhandle.Write(fs, m_iTotalCaptureBytes, m_rxCaptureBuffer);
+            fhandle.Write(fs, (uint)m_iTotalCaptureBytes, m_rxCaptureBuffer);
             fhandle.Close(fs);
             CTextLog textlog = new CTextLog();
             textlog.SetFile(m_sCaptureFileName);

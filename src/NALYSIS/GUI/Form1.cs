@@ -16,6 +16,7 @@ using NALYSIS.DataAccessLayer;
 using NALYSIS.FileIO;
 using NALYSIS.ProtocolLayer;
 using ERRORCHECK;
+using WindowsFormsApplication5;
 
 namespace NALYSIS.GUI
 {

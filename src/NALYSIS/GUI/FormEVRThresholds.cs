@@ -105,7 +105,7 @@ namespace NALYSIS.GUI
 
                 string sVersion = FormatFWVersion(iActualFWVersion_);
                 cNCorderSignalDAO DAO = new cNCorderSignalDAO();
-                ushort nUnitType = DAO.GetNCorderType(sVersion);
+                ushort nUnitType = (ushort)DAO.GetNCorderType(sVersion);
                 // Unit type 999 has no vigilance timing, so the selection is cleared as well.
                 if(nUnitType == 999)
                 {
@@ -585,7 +585,7 @@ namespace NALYSIS.GUI
 
                 string sVersion = FormatFWVersion(m_iActualFWVersion);
                 cNCorderSignalDAO DAO = new cNCorderSignalDAO();
-                ushort nUnitType = DAO.GetNCorderType(sVersion);
+                ushort nUnitType = (ushort)DAO.GetNCorderType(sVersion);
                 if (nUnitType == 999 || m_iMajorVersion != m_iActualFWVersion)
                 {
                     this.CheckAnalogThresholds(sVersion, evr_);

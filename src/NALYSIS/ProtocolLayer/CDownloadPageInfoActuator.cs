@@ -60,9 +60,9 @@ namespace NALYSIS.ProtocolLayer
         /// Sets the page end and start values to track if a full download
         /// was desired.
         /// </summary>
-        /// <param name="iStartPage_">ushort: The start page value.</param>
-        /// <param name="iEndPage_">ushort: The end page value.</param>
-        public void SetPageRange(ushort iStartPage_, ushort iEndPage_)
+        /// <param name="iStartPage_">uint: The start page value.</param>
+        /// <param name="iEndPage_">uint: The end page value.</param>
+        public void SetPageRange(uint iStartPage_, uint iEndPage_)
         {
             // The current page starts at the start page, so a full download begins there unless
             // SetFlashPageRange later moves it to the wrap page.

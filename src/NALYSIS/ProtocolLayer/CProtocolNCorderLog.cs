@@ -24,6 +24,7 @@ namespace NALYSIS.ProtocolLayer
         public enum STATE
         {
             GET_FW_VERSION,
+            GET_FW_HW_VERSION = GET_FW_VERSION,  // the version reply answers this step
             RAISE_BAUD_RATE,
             CONFIG_INFO,
             PAGE_RANGE,
