@@ -487,9 +487,9 @@ namespace NALYSIS.GUI
             for (int index = 0; index < this.FaultCodesDataGrid.ColumnCount; ++index)
                 this.FaultCodesDataGrid.Columns[index].Width = 35;
             this.FaultCodesDataGrid.Columns[2].Width = 165;
-            // Adds 10 empty rows; four cells are given but the grid has three columns.
+            // Adds 10 empty rows, one cell a column.
             for (int index = 1; index < 11; ++index)
-                this.FaultCodesDataGrid.Rows.Add( new object[4]{"", "", "", ""});
+                this.FaultCodesDataGrid.Rows.Add( new object[3]{"", "", ""});
             this.FaultCodesDataGrid.Columns[0].HeaderText = "SPN";
             this.FaultCodesDataGrid.Columns[1].HeaderText = "FMI";
             this.FaultCodesDataGrid.Columns[2].HeaderText = "Description";
@@ -510,7 +510,7 @@ namespace NALYSIS.GUI
             // The rows below are labelled 0 to 10, so MAX_ANALOG_INPUT_WIDGETS - 1 must be at
             // least 11 or the row access throws.
             for (int index = 1; index < MAX_ANALOG_INPUT_WIDGETS; ++index)
-                this.EngineDataGrid.Rows.Add(new object[4]{"", "", "", ""});
+                this.EngineDataGrid.Rows.Add(new object[2]{"", ""});
             this.EngineDataGrid.Columns[0].HeaderText = "";
             int index1;
             this.EngineDataGrid.Rows[index1 = 0].HeaderCell.Value = "RPM";
