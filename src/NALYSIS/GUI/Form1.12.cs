@@ -353,6 +353,13 @@ namespace NALYSIS.GUI
                 // the stop request is processed.
                 Thread.Sleep(NCORDER_REAL_TIME_UPDATE_INTERVAL); // allow for processing of the ending realtime request
             }
+            // Each protocol's response thread lives until it is unloaded, and would keep the
+            // program running once its windows have closed.
+            foreach (CProtocolBase protocol in new CProtocolBase[] { m_ProtocolNCorderLog, m_ProtocolManualBaudRate, m_ProtocolFaultLog, m_ProtocolEVRThresholds,
+                                                                     m_ProtocolNForceSetupStats, m_ProtocolActuatorRT, m_ProtocolActuatorLog, m_ProtocolActuatorConfig })
+            {
+                protocol.Unload();
+            }
         }
 
 

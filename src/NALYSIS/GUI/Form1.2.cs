@@ -58,8 +58,9 @@ namespace NALYSIS.GUI
             DateTime tDT2 = default(DateTime);
 
             // Any valid message stops timer3 and clears the "Unknown" label; only the default and
-            // 0xB5D5 branches set it again.
-            timer3.Enabled = false;
+            // 0xB5D5 branches set it again. This runs on the receive thread, so timer3 (a UI
+            // thread timer) is stopped through the UI thread.
+            BeginInvoke((Action)(() => timer3.Enabled = false));
             label27.Text = "Unknown: ";
             byte[] ag = new byte[30];
             // rssiVal starts at 0.1 so that an invalid or unavailable RSSI is still plotted as a
