@@ -23,11 +23,18 @@ namespace NALYSIS.Tests
             }
         }
 
-        /// <summary>Closes the modal dialogs of the given type as a user would, so the caller's ShowDialog returns.</summary>
-        internal static Timer CloseDialogs<TForm>() where TForm : Form
+        /// <summary>Closes each modal dialog as a user would, after handing it to answer, so the caller's ShowDialog returns.</summary>
+        internal static Timer CloseDialogs(Action<Form> answer = null)
         {
             Timer closer = new Timer { Interval = 100 };
-            closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.OfType<TForm>().ToList()) f.Close(); };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    answer?.Invoke(f);
+                    f.Close();
+                }
+            };
             closer.Start();
             return closer;
         }
@@ -38,7 +45,7 @@ namespace NALYSIS.Tests
         public void NCorderButtonOpensItsApplicationWindow()
         {
             using (new RunFolder())
-            using (CloseDialogs<GUI.Form2>())
+            using (CloseDialogs())
             using (MdiParentForm selector = new MdiParentForm())
             {
                 selector.Show();
