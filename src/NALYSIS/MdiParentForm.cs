@@ -255,7 +255,7 @@ namespace NALYSIS
 
         private void extendedPerfomanceLogDownloadToolMenuItem_Click(object sender, EventArgs e)
         {
-            childForm.PanelSelect = 4;
+            childForm.PanelSelect = (int)Form2.PROGRAM_SELECT.SET_EXTENDABLE_PERF_TEST;
             Form2 nalysisDialog = new Form2(childForm);
             nalysisDialog.ShowDialog();
         }
@@ -432,9 +432,9 @@ namespace NALYSIS
         }
 
         /// <summary>
-        /// If the child form has been closed, a new one is created and timer1_Tick is called
-        /// directly. Refresh paints the loading panel first, because no painting happens until this
-        /// handler returns.
+        /// If the child form has been closed, a new one is created, set up for the chosen
+        /// application, and timer1_Tick is called directly. Refresh paints the loading panel
+        /// first, because no painting happens until this handler returns.
         /// </summary>
         private void terminalToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -443,6 +443,7 @@ namespace NALYSIS
                 panel1.Visible = true;
                 this.Refresh();
                 childForm = new NALYSIS.GUI.Form1();
+                childForm.SetupProgram(ApplicationSelect);
                 timer1_Tick(null, null);
                 panel1.Visible = false;
             }

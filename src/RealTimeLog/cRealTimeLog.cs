@@ -482,6 +482,7 @@ namespace RealTimeLog
                         // The fault number is little-endian in bytes 2 and 3. For example, byte 2
                         // = 0x2C and byte 3 = 0x01 give 0x012C = 300.
                         Int32 j = (fileData[3] << 8) | fileData[2];
+                        Array.Clear(faultStr, 0, faultStr.Length);
                         // This path is taken when the user continued without a parse file, so no
                         // description lookup is tried.
                         if (usingParseFile && parseFileName == "")
@@ -596,8 +597,8 @@ namespace RealTimeLog
 
                 if (fileData[0] == 49)
                 {
-                    // The whole 50-byte buffer is decoded into this one field.
-                    csvFile.Write(ASCIIEncoding.ASCII.GetString(faultStr) + ",");
+                    // The text up to the first NUL is this one field.
+                    csvFile.Write(ASCIIEncoding.ASCII.GetString(faultStr).Split('\0')[0] + ",");
                 }
                 else
                 {

@@ -41,7 +41,7 @@ namespace NALYSIS.DataAccessLayer
 
             using (DbConnection db_connection = my_SQLliteDB_factory.CreateConnection())
             {
-                // The read methods always use this fixed database file, whatever connection string
+                // The read methods always use this fixed database file, whatever database file
                 // the insert methods were given.
                 db_connection.ConnectionString = "Data Source=C:\\NAlysisV2\\NAlysis.db";
 
@@ -83,8 +83,7 @@ namespace NALYSIS.DataAccessLayer
 
         /// <summary>
         /// Replaces the RTD rows for one version and language with the contents of a
-        /// comma-separated file. sDBPathAndName_ is used as the whole connection string, not just a
-        /// file path.
+        /// comma-separated file. sDBPathAndName_ is the database file's path and name.
         /// </summary>
         public bool InsertRTDParseData(string sDBPathAndName_, string sFWVersion_, string sLanguage_, string sFilePathAndName_)
         {
@@ -102,7 +101,7 @@ namespace NALYSIS.DataAccessLayer
             // visible only through the message box.
             using (DbConnection db_connection = my_SQLliteDB_factory.CreateConnection())
             {
-                db_connection.ConnectionString = sDBPathAndName_;
+                db_connection.ConnectionString = "Data Source=" + sDBPathAndName_;
 
                 try
                 {
@@ -241,7 +240,7 @@ namespace NALYSIS.DataAccessLayer
 
             using (DbConnection db_connection = my_SQLliteDB_factory.CreateConnection())
             {
-                db_connection.ConnectionString = sDBPathAndName_;
+                db_connection.ConnectionString = "Data Source=" + sDBPathAndName_;
 
                 try
                 {
@@ -367,7 +366,7 @@ namespace NALYSIS.DataAccessLayer
 
             using (DbConnection db_connection = my_SQLliteDB_factory.CreateConnection())
             {
-                db_connection.ConnectionString = sDBPathAndName_;
+                db_connection.ConnectionString = "Data Source=" + sDBPathAndName_;
 
                 try
                 {

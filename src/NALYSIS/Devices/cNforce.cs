@@ -1157,7 +1157,7 @@ namespace NALYSIS.Devices
                 default: FaultDescFileName = @"C:\nalysis\languages\EnglishFaults.txt"; break;
             }
             FileStream stream;
-            if (!fileHandle.Open(FaultDescFileName, out stream, FileMode.Create))
+            if (!fileHandle.Open(FaultDescFileName, out stream, FileMode.Open))
                 return (false);
 
             // The file is scanned 100 bytes at a time. At the first carriage return in each chunk,
@@ -1226,7 +1226,7 @@ namespace NALYSIS.Devices
             FaultDescFileName = fileName;
 
             FileStream stream;
-            if (!fileHandle.Open(FaultDescFileName, out stream, FileMode.Create))
+            if (!fileHandle.Open(FaultDescFileName, out stream, FileMode.Open))
                 return (false);
 
             int offset = -1;
@@ -1314,7 +1314,7 @@ namespace NALYSIS.Devices
             {
                 if (faultAsDecimal == FaultCode[i])
                 {
-                    fileHandle.Open(FaultDescFileName, out stream, FileMode.Create);
+                    fileHandle.Open(FaultDescFileName, out stream, FileMode.Open);
                     // The stored index points just past the four code digits, so stepping back
                     // four bytes returns the text that starts with the code itself.
                     fileHandle.Seek(stream, FaultFileIndex[i] - 4);
