@@ -152,7 +152,7 @@ class Unit:
         self.params = PARAMS.seal(PARAMS.new(
             fwInstallDate=(lambda d: d.year * 10000 + d.day * 100 + d.month)(datetime.date.today()),    # Form1.11.cs:336
             fwKey=fw_key(self.fw),
-            status=STATUS, pprIn=self.ppr, pprOut=self.ppr, wheelDia=self.wheel // 10, statsKey=KEY_GOOD,
+            status=STATUS, pprIn=self.ppr, pprOut=self.ppr, wheelDia=self.wheel, statsKey=KEY_GOOD,
             locoId=str(self.loco), customerId=self.customer, iSpeedLimit=0xFFFF,     # no speed limit
             iSettableIdleLimitTimer=9000))     # cNforce.DEFAULT_IDLE_LIMIT_TIMER
         self.stats = STATS.seal(STATS.new())
@@ -322,7 +322,7 @@ class Unit:
 
     def params_get(self, d):
         p = self.params
-        for n, v in (('pprIn', self.ppr), ('wheelDia', self.wheel // 10), ('locoId', str(self.loco).ljust(5, '\0')),
+        for n, v in (('pprIn', self.ppr), ('wheelDia', self.wheel), ('locoId', str(self.loco).ljust(5, '\0')),
                      ('customerId', self.customer.ljust(15, '\0'))):
             PARAMS.put(p, n, v)
         return swap16(PARAMS.seal(p))
@@ -330,8 +330,8 @@ class Unit:
     def params_set(self, d):            # the marshalled SYSTEM_PARAMETERS as the program sends it
         p = self.params
         p[:] = bytes(d[:PARAMS.size]).ljust(PARAMS.size, b'\0')
-        text = lambda n, k: ''.join(chr(PARAMS.get(p, n, j) & 0xFF) for j in range(k)).split('\0')[0]
-        self.wheel, self.ppr, self.customer = PARAMS.get(p, 'wheelDia') * 10, PARAMS.get(p, 'pprIn'), text('customerId', 15)
+        text = lambda n, k: ''.join(chr(PARAMS.get(p, n, j) & 0xFF) for j in range(k)).split('\0')[0].strip()   # spaces pad the loco ID
+        self.wheel, self.ppr, self.customer = PARAMS.get(p, 'wheelDia'), PARAMS.get(p, 'pprIn'), text('customerId', 15)
         self.loco = int(text('locoId', 5)) if text('locoId', 5).isdigit() else self.loco
         return b''
 
@@ -395,7 +395,10 @@ class Unit:
 
     def page_get(self, d):              # bank and page, or a zero word and page (CProtocolFaultLog GET_ASCII_LOG)
         bank, p = struct.unpack_from('>II', bytes(d).ljust(8, b'\0'))
-        return struct.pack('>I', p) + self.page(p)
+        return (struct.pack('>I', p) if self.a.page_version >= 2 else b'') + self.page(p)   # version 1 pages carry no page number
+
+    def flash_read(self, d):            # memory viewer (CPU_READ_FLASH): bank and page, answered with the page alone
+        return self.page(struct.unpack_from('>II', bytes(d).ljust(8, b'\0'))[1])
 
     def last_page_set(self, d):
         self.last_page = struct.unpack_from('>I', bytes(d).ljust(4, b'\0'))[0]
@@ -418,6 +421,10 @@ class Unit:
 
     def erase_log(self, d):
         self.pages, self.log_t0, self.last_page, self.flash_status = [], self.now(), 0, 3
+        return b''
+
+    def erase_faults(self, d):          # no fault records are kept (GF: 0 FAULTS), so the erase leaves the log pages
+        self.flash_status = 3
         return b''
 
     def erase_stats(self, d):
@@ -456,6 +463,9 @@ class Unit:
     def nconnect(self, d):
         return swap16(NCONNECT.new(chState=1, EplLogAddress=[self.log_end() & 0xFFFF, self.log_end() >> 16]))
 
+    def reset(self, d):                 # CMD_RESET: the CPU restarts (uptime from zero) and sends no reply
+        self.t0, self.rtd_seq = time.time(), 0
+
     def setter(self, attr, conv):      # a request that only sets one state value
         def set_(d):
             try:
@@ -479,14 +489,14 @@ class Unit:
             0xBEE0: self.thresholds_get, 0xBED4: self.thresholds_set, 0xBEE3: self.spares_get, 0xBEE2: self.spares_set,
             0xBEEA: self.kit_set, 0xBED0: self.config_get, 0x7005: self.config_get, 0xBEEC: self.page_records,
             0xBED2: self.page_get, 0xBEED: self.page_get, 0xBEDA: self.last_page_set, 0x500A: self.flash_info, 0xBEDF: self.rdu_log,
-            0xBED9: self.nand_status, 0xBED5: self.erase_log, 0xBED6: self.erase_log, 0xBED7: self.erase_log, 0xBEEE: self.change_baud,
-            0x700A: self.event_data, 0x7009: self.evr_faults,
+            0xBED9: self.nand_status, 0xBED5: self.erase_log, 0xBED6: self.erase_log, 0xBED7: self.erase_faults, 0xBEEE: self.change_baud,
+            0x700A: self.event_data, 0x7009: self.evr_faults, 0xBED1: self.flash_read,
             0x5555: self.radio_get, 0x5556: self.radio_set, 0x5557: self.gps, 0x555B: self.nconnect,
             0x6001: self.setter('wheel', num), 0x6002: self.setter('loco', num), 0x6004: self.setter('epl_pct', num),
             0x6006: self.setter('ppr', lambda d: d[0] * 100 + d[1] * 10 + d[2]), 0xBEDD: lambda d: b'',   # no bad blocks to list
             0x7000: self.setter('leds', lambda d: True), 0x7001: self.setter('leds', lambda d: False),
             0x7006: self.setter('pass_thru', lambda d: True), 0x7007: self.setter('chamber_test', lambda d: d[0] if d else 1),
-            0x7008: self.setter('chamber_test', lambda d: 0),
+            0x7008: self.setter('chamber_test', lambda d: 0), 0xFFFE: self.reset,
         }
 
     # ---- ASCII terminal commands (sent one byte at a time, no terminator) -------------------------------------------------------
@@ -519,7 +529,12 @@ class Unit:
                     'D': ['DIG IN %04X' % s['dig'], 'DIG OUT %04X' % (0x7 if s['notch'] else 0x2)],
                     'E': ['LOAD TEST ' + ('ON' if s['notch'] else 'OFF')]}.get(cmd[2], ['SCREEN %s' % cmd[2]])
         elif cmd.startswith('SC'):
-            body = ['RTC SET %s' % self.now().strftime('%y%m%d %H:%M:%S') if self.set_clock(cmd[3:]) else 'RTC SET FAIL']
+            # "RTC Set" / "RTC Set Fail" as Form1's checkMessage looks for them
+            body = ['RTC Set %s' % self.now().strftime('%y%m%d %H:%M:%S') if self.set_clock(cmd[3:]) else 'RTC Set Fail']
+        elif cmd == 'h':    # the command list's help key; texts as the list's tooltip (Form1.13.cs)
+            body = ['GD  -Get Diagnostic Log', 'GE  -Get EPL Log', 'GF  -Get Fault Log', 'GS  -Get Statistics Log',
+                    'GB  -Get FLASH Backed Up Stats Log', 'FSn -Real time screen n', 'SC YYMMDDhhmmss -Set clock',
+                    'SDE nnn -EPL download %', 'SI nnnnn -Set loco ID']
         elif cmd.startswith('SDE'):
             self.epl_pct = int(cmd[4:])
             body = ['EPL DOWNLOAD %d%%' % self.epl_pct]
@@ -530,7 +545,7 @@ class Unit:
 
 
 DIG, HEX = '0123456789', '0123456789ABCDEF'
-ASCII = [['G', 'DEFSB'], ['F', 'S', HEX], list('SC ') + [DIG] * 12, list('SDE ') + [DIG] * 3, list('SI ') + [DIG] * 5]
+ASCII = [['G', 'DEFSB'], ['F', 'S', HEX], ['h'], list('SC ') + [DIG] * 12, list('SDE ') + [DIG] * 3, list('SI ') + [DIG] * 5]
 
 
 def fits(txt, tpl):     # None: no command starts so; False: a command may still follow; True: a whole command
@@ -553,6 +568,8 @@ def main():
     ap.add_argument('--fw', default='820-0246-A12', help='firmware version string the unit reports')
     ap.add_argument('--log', help='flash log image served as pages of --page-size bytes')
     ap.add_argument('--page-size', type=int, default=1056, help='flash page size (Form1.FlashPageSize default)')
+    ap.add_argument('--page-version', type=int, default=2, help='flash page version (tblNCorderFlashVersion.flash_version): '
+                    '2 echoes the page number before the page, 1 sends the page alone')
     ap.add_argument('--page-minutes', type=int, default=10, help='minutes of log each page covers')
     ap.add_argument('--loco', type=int, default=1234)
     ap.add_argument('--wheel', type=int, default=400, help='wheel diameter in tenths of an inch')
@@ -601,7 +618,8 @@ def serve(unit, fd, sc):
                 mid = struct.unpack_from('>H', req, 4)[0]
                 h = table.get(mid)
                 try:
-                    reply = frame(mid, h(req[6:-2])) if h else frame(FAILURE, bytes([EXC_UNKNOWN_REQUEST, 0]))
+                    data = h(req[6:-2]) if h else None
+                    reply = frame(mid, data) if data is not None else b'' if h else frame(FAILURE, bytes([EXC_UNKNOWN_REQUEST, 0]))
                 except (ValueError, IndexError, struct.error) as e:
                     reply = frame(FAILURE, bytes([EXC_BAD_DATA, 0]))
                     print('%04X bad data: %s' % (mid, e), flush=True)
@@ -615,6 +633,8 @@ def serve(unit, fd, sc):
                     txt = txt[1:]
                 if any(fits(txt, t) for t in ASCII):
                     print('ascii %s' % txt, flush=True)
+                    if txt[0] == 'S':
+                        time.sleep(0.5)     # a set command is answered once stored, after the program's last 100 ms send gap
                     os.write(fd, unit.text(txt))
                     txt = ''
 

@@ -210,6 +210,7 @@ namespace NALYSIS.GUI
                 return;
             }
             label9.Text = "Plotting: " + i.ToString() + " of 16 signals";
+            ZoomPlotDataControl(2, 0);
         }
         //Method: button1_Click_1
         //it starts with an integer for the stringcount, this is the count of the plotitem(s) in the checked box

@@ -334,6 +334,7 @@ namespace NALYSIS.GUI
                         MyDigitalYData[d / 32, nbrKept] |= (uint)1 << (d % 32);
                 }
                 MyDistance[nbrKept] = plotData.distance / 52800f;
+                MilePost.plotWheelDiameter = plotData.wheelDia;    // the log's diameter, which Plot Options > Wheel Diameter rescales
 
                 // A distance counter that goes back (reset) adds nothing.
                 if ((prevDistance >= 0) && (MyDistance[nbrKept] > prevDistance))

@@ -64,7 +64,8 @@ namespace NALYSIS.GUI
                         m_iZoomLevel++;
                     break;
                 case 2:
-                    m_iZoomLevel = 0;
+                    // the whole range plotted again, with the signals checked now (button4_Click_1)
+                    button1_Click_1(null, null);
                     break;
                 case 3:
                     while ((TotalDataPts >> (m_iZoomLevel + 1)) >= ZOOM_MIN_POINTS)
@@ -385,7 +386,7 @@ namespace NALYSIS.GUI
         /// </summary>
         private void printTablePage(object sender1, PrintPageEventArgs e1)
         {
-            string Out = "Plot Table, " + LocoIdLbl.Text + "\n\n";
+            string Out = "Plot Table, " + LocoIdLbl.Text.TrimEnd('\0') + "\n\n";   // the label holds the id buffer's NULs, which end a drawn string
 
             for (int i = 0; i < dataGridView.Columns.Count; i++)
             {
