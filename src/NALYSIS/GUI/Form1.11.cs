@@ -442,7 +442,7 @@ namespace NALYSIS.GUI
             }
             else
             {
-                SetupGridView[0, iIndex++].Value = nforceMsging.SystemParameters.setup.wheelDia / WheelDiamResolution;
+                SetupGridView[0, iIndex++].Value = nforceMsging.SystemParameters.setup.wheelDia / (float)WheelDiamResolution;
             }
 
             SetupGridView[0, iIndex++].Value = nforceMsging.SystemParameters.setup.pprIn;

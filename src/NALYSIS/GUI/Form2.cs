@@ -822,6 +822,12 @@ namespace NALYSIS.GUI
                     PprDiaBox.Visible = true;
                     break;
 
+                case (int)PROGRAM_SELECT.SET_EXTENDABLE_PERF_TEST:
+
+                    SetExtendedPerfBox.Location = WheelDiaBox.Location;
+                    SetExtendedPerfBox.Visible = true;
+                    break;
+
 
                 case (int)PROGRAM_SELECT.SETUP_OTHER:
 
