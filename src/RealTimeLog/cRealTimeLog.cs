@@ -470,6 +470,7 @@ namespace RealTimeLog
                 // buffer. Data rows use what PopulateRtd puts in nforce.rtd, while fault rows are
                 // parsed straight from fileData.
                 fileConvert.Read(fsSource, Marshal.SizeOf(nforce.rtd) - 10, fileData);
+                sourcePos = fsSource.Position;
                 nforce.PopulateRtd(type, fileData);
                 // Every record opens a new line. That ends the header row here, and the last row
                 // is ended after the loop.

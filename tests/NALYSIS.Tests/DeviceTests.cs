@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Xunit;
 using static NALYSIS.Tests.StartTests;
@@ -29,21 +31,66 @@ namespace NALYSIS.Tests
         }
 
         // J7: Options > Get FW Version asks the unit over the serial link (SerialFd, cNforceMsging, the receive threads) and
-        // the NFORCE display shows the version it answers.
+        // the NFORCE display shows the version it answers, as does the "FW Version" message box (waited for, so that it does
+        // not outlive the test).
         [Fact]
         public void FirmwareVersionOfTheUnitIsShown()
         {
             using (RunFolder run = new RunFolder())
             {
                 run.StartDevice("--fw", "820-0441-A12");
-                using (CloseDialogs(Answer))
+                List<string> messages = new List<string>();
+                Action<Form> answer = StartTests.Answer(messages);
+                using (CloseDialogs(f => { Answer(f); answer(f); }))
                 using (MdiParentForm selector = new MdiParentForm())
                 {
                     GUI.Form1 child = Connect(selector);
                     Field<ToolStripMenuItem>(selector, "getFWVersionToolStripMenuItem").PerformClick();
                     GroupBox general = Field<GroupBox>(child, "NForceGeneralGroup");
-                    Pump(() => general.Text.Contains("820-0441-A12"));
+                    Pump(() => general.Text.Contains("820-0441-A12") && messages.Count > 0);
                     Assert.StartsWith("NFORCE   820-0441-A12", general.Text);
+                    Assert.StartsWith("FW Version: 820-0441-A12", Assert.Single(messages));
+                    selector.Close();
+                }
+            }
+        }
+
+        // J24: Set > System Real Time Clock sends the date picked in the dialog (time as now) to the unit, which answers "Clock
+        // Set"; starting the NForce tab's display then reads the unit's clock back into its time label.
+        [Fact]
+        public void RealTimeClockIsSetAndReadBack()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0441-A12");
+                List<string> messages = new List<string>();
+                Action<Form> answer = StartTests.Answer(messages);
+                using (CloseDialogs(f =>
+                {
+                    if (f is GUI.Form2 dialog && Field<GroupBox>(dialog, "DateTimePickerBox").Visible)
+                    {
+                        Field<DateTimePicker>(dialog, "datePicker").Value = new DateTime(2031, 5, 6);
+                        Field<Button>(dialog, "OKRTCSendBtn").PerformClick();
+                    }
+                    else
+                    {
+                        Answer(f);
+                        answer(f);
+                    }
+                }))
+                using (MdiParentForm selector = new MdiParentForm())
+                {
+                    GUI.Form1 child = Connect(selector);
+                    Field<ToolStripMenuItem>(selector, "realTimeClockToolMenuItem").PerformClick();
+                    Pump(() => messages.Contains("Clock Set"));
+                    Assert.Contains("Clock Set", messages);
+                    Field<TabControl>(child, "tabControl1").SelectedTab = Field<TabPage>(child, "NForceTab");
+                    Button start = Field<Button>(child, "StartRtdBtn");
+                    start.PerformClick();
+                    Label time = Field<Label>(child, "label45");
+                    Pump(() => time.Text.StartsWith("May 06, 2031"));
+                    start.PerformClick();
+                    Assert.StartsWith("May 06, 2031", time.Text);
                     selector.Close();
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,7 +11,11 @@ namespace NALYSIS.Tests
     {
         internal static T Field<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly;
+            Type t = o.GetType();
+            while (t.GetField(name, flags) == null)
+                t = t.BaseType;
+            return (T)t.GetField(name, flags).GetValue(o);
         }
 
         internal static void Pump(Func<bool> done, int timeoutMs = 10000)
@@ -37,6 +42,43 @@ namespace NALYSIS.Tests
             };
             closer.Start();
             return closer;
+        }
+
+        /// <summary>
+        /// Answers Mono's own dialogs as a user would: a file dialog is taken to the folder of the next of files, then that file
+        /// is typed into its name box and Open/Save pressed; a message box is noted in messages and its first button (Yes, OK)
+        /// pressed.
+        /// </summary>
+        internal static Action<Form> Answer(List<string> messages, params string[] files)
+        {
+            Queue<string> names = new Queue<string>(files);
+            return f =>
+            {
+                if (f.GetType().Name == "DialogForm" && Field<object>(f, "owner") is FileDialog dialog)
+                {
+                    string name = names.Dequeue();
+                    foreach (string s in new[] { System.IO.Path.GetDirectoryName(name), name })
+                    {
+                        Field<ComboBox>(dialog, "fileNameComboBox").Text = s;
+                        Field<Button>(dialog, "openSaveButton").PerformClick();
+                    }
+                }
+                else if (f.GetType().Name == "MessageBoxForm")
+                {
+                    messages.Add(Field<string>(f, "msgbox_text"));
+                    Field<Button[]>(f, "buttons")[0].PerformClick();
+                }
+            };
+        }
+
+        /// <summary>Opens the selector and its NCORDER application, as a user does.</summary>
+        internal static MdiParentForm OpenNCorder()
+        {
+            MdiParentForm selector = new MdiParentForm();
+            selector.Show();
+            Field<Button>(selector, "button36").PerformClick();
+            Pump(() => Field<GUI.Form1>(selector, "childForm").MainChildFormIsOpen);
+            return selector;
         }
 
         // J1: the selector's NCORDER button opens the main window with the NCorder application's tabs and menus (the
