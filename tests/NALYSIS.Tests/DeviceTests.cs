@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 using static NALYSIS.Tests.StartTests;
@@ -91,6 +94,82 @@ namespace NALYSIS.Tests
                     Pump(() => time.Text.StartsWith("May 06, 2031"));
                     start.PerformClick();
                     Assert.StartsWith("May 06, 2031", time.Text);
+                    selector.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves a file under the name the program proposes, after picking the run folder in the save dialog's folder view (the
+        /// folder Mono's dialog starts in may not exist); other dialogs as Answer.
+        /// </summary>
+        private static Action<Form> SaveAsProposed(RunFolder run, List<string> messages) => f =>
+        {
+            if (f.GetType().Name == "DialogForm" && Field<object>(f, "owner") is SaveFileDialog dialog)
+            {
+                object view = Field<object>(dialog, "mwfFileView");
+                view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, run.Path });
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            }
+            else
+            {
+                Answer(f);
+                StartTests.Answer(messages)(f);
+            }
+        };
+
+        // J18: Download Log > Diagnostic sends "GD" and captures the unit's text into the Diagnostic_<date>.txt the program
+        // names, which then holds the dump line for line as the unit builds it (header, channels, digital inputs, faults).
+        [Fact]
+        public void DiagnosticLogIsDownloadedToItsFile()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0441-A12");
+                List<string> messages = new List<string>();
+                using (CloseDialogs(SaveAsProposed(run, messages)))
+                using (MdiParentForm selector = new MdiParentForm())
+                {
+                    GUI.Form1 child = Connect(selector);
+                    Field<ToolStripMenuItem>(selector, "getDiagnosticMenuItem").PerformClick();
+                    string file = Field<SaveFileDialog>(child, "saveFileDialog1").FileName;
+                    Pump(() => Field<string>(child, "m_sCaptureFileName") == "", 20000);
+                    Assert.Matches(@"^Diagnostic_\d{8}_\d{6}\.txt$", Path.GetFileName(file));
+                    string[] names = { "SPEED", "TM V", "TM A", "MG V", "MG A", "RPM", "BP", "BC", "AXLE", "MR", "BATT", "FUEL", "KW",
+                                       "NOTCH", "THROTTLE", "FWD", "REV", "ISOL", "GF", "PCR", "SAND", "BRAKE", "HORN" };
+                    Assert.Matches(@"^GD  820-0441-A12  LOCO 1234  \d{4}-\d\d-\d\d \d\d:\d\d:\d\d\r\n" +
+                                   string.Concat(names.Select(n => Regex.Escape(n.PadRight(8)) + @" -?\d+\r\n")) + @"ACTIVE FAULTS 0\r\n$",
+                                   File.ReadAllText(file));
+                    selector.Close();
+                }
+            }
+        }
+
+        // J38: Download Log > NCorder > Percentage > 100 % in the NCORDER application, for a unit whose firmware has flash page
+        // version 1 in tblNCorderFlashVersion (pages sent without their number): the .bli holds the 16-byte header, the 528-byte
+        // log configuration, then every page of the unit's log (20 record-sized blocks, the last page padded).
+        [Fact]
+        public void NCorderLogIsDownloadedToBli()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                byte[] log = Enumerable.Range(0, 20).SelectMany(k => Enumerable.Range(0, 132).Select(b => (byte)(k + b))).ToArray();
+                File.WriteAllBytes("flash.log", log);
+                run.Sql("INSERT INTO tblNCorderFlashVersion VALUES ('820-0441', 0, 1, 1056);");
+                run.StartDevice("--fw", "820-0441-A12", "--log", "flash.log", "--page-version", "1");
+                List<string> messages = new List<string>();
+                using (CloseDialogs(SaveAsProposed(run, messages)))
+                using (MdiParentForm selector = OpenNCorder())
+                {
+                    GUI.Form1 child = Field<GUI.Form1>(selector, "childForm");
+                    Pump(() => Field<int>(child, "m_iFlashPageSizeVersion") == 1);
+                    Field<ToolStripMenuItem>(selector, "toolStripMenuItem2").PerformClick();
+                    string file = Field<SaveFileDialog>(child, "saveFileDialog1").FileName;
+                    Pump(() => messages.Contains("Download Complete"), 30000);
+                    Assert.Contains("Download Complete", messages);
+                    Assert.Matches(@"^Ncorder_\d{8}_\d{6}\.bli$", Path.GetFileName(file));
+                    byte[] pages = log.Concat(Enumerable.Repeat((byte)0xFF, 3 * 1056 - log.Length)).ToArray();
+                    Assert.Equal(pages, File.ReadAllBytes(file).Skip(16 + 528).ToArray());
                     selector.Close();
                 }
             }
