@@ -596,15 +596,6 @@ namespace NALYSIS.GUI
             this.extendedToolStripMenuItem.Size = new System.Drawing.Size(274, 22);
             this.extendedToolStripMenuItem.Text = "Extended Perfomance Log Download";
             // 
-            // menuStrip1
-            // 
-            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.commportToolStripMenuItem,
-            this.getToolStripMenuItem,
-            this.setToolStripMenuItem,
-            this.realTimeToolStripMenuItem,
-            this.helpToolStripMenuItem});
-            // 
             // commportToolStripMenuItem1
             // 
             this.commportToolStripMenuItem1.Click += new System.EventHandler(this.commportToolStripMenuItem_Click);
