@@ -101,6 +101,7 @@ namespace NALYSIS
             // TEST_CELL gets a fixed 800 x 800 window and every other application is maximized. In
             // both cases the border changes from SizableToolWindow, the selector's style, to
             // Sizable.
+            this.FormBorderStyle = FormBorderStyle.Sizable;
             if (ApplicationSelect == APPLICATION.TEST_CELL)
             {
                 this.Width = 800;
@@ -110,7 +111,6 @@ namespace NALYSIS
             {
                 this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             }
-            this.FormBorderStyle = FormBorderStyle.Sizable;
             Cursor = Cursors.Default;           
         }
 
