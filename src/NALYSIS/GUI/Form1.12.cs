@@ -360,6 +360,11 @@ namespace NALYSIS.GUI
             {
                 protocol.Unload();
             }
+            if (serialThread != null)
+            {
+                UnloadRxDataThread();
+            }
+            nforceMsging.ClosePort();
         }
 
 
