@@ -524,7 +524,7 @@ namespace NALYSIS.GUI
                             {
                                 DisplayRDUStatus(5);
                             }
-                            EnableRDUButtons(m_bHasRDU); // only enables if they are, otherwise it doesns't do anything
+                            BeginInvoke((Action)(() => EnableRDUButtons(m_bHasRDU))); // only enables if they are, otherwise it doesns't do anything
 
                             // Characters 10 and 11 are ASCII digits, and subtracting 48 (the code
                             // for '0') turns them into numbers. For example, "07" gives 7 and "12"
