@@ -704,13 +704,11 @@ namespace NALYSIS.GUI
 
         public void DownloadASCIIDiagnostic()
         {
-            // This uses the same keypress sequence as the fault download, with 'D' as the second
-            // key.
-            KeyPressEventArgs G_Key = new KeyPressEventArgs('G');
-            Form1_KeyPress(this, G_Key);
+            // This sends the same keys as the fault download, with 'D' as the second key, straight
+            // to the unit: the NCompass tab that holds the button blocks Form1_KeyPress.
+            nforceMsging.SendNforceCommand("G");
             System.Threading.Thread.Sleep(PASS_THRU_TIMER_MAX);
-            KeyPressEventArgs D_Key = new KeyPressEventArgs('D');
-            Form1_KeyPress(this, D_Key);
+            nforceMsging.SendNforceCommand("D");
         }
 
         static void MinimizeFootprint()
