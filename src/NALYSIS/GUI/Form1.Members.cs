@@ -390,11 +390,11 @@ namespace NALYSIS.GUI
             ResetCpu();
         }
 
-        // Auto answers the unit's prompts; manual is the full terminal mode.
+        // Auto answers the unit's prompts; manual is the full terminal mode. The Terminal tab's
+        // radio is checked, and radioButton2_CheckedChanged sets the mode and the button.
         public void SetFwUpdateOption(bool bAuto_)
         {
-            FullTerminalMode = !bAuto_;
-            FwUpdateBtn.Text = bAuto_ ? "FW Update" : "Choose File";
+            (bAuto_ ? radioButton1 : radioButton2).Checked = true;
         }
 
         public bool GetFwUpdateOption()
