@@ -174,5 +174,35 @@ namespace NALYSIS.Tests
                 }
             }
         }
+
+        // Window > Terminal after the main window is closed opens a new one that reconnects; the closed one has let go of its
+        // port and receive threads, so the new one gets the unit's answer to every one of ten firmware-version requests.
+        [Fact]
+        public void ReopenedWindowGetsEveryReply()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0441-A12");
+                List<string> messages = new List<string>();
+                Action<Form> answer = StartTests.Answer(messages);
+                using (CloseDialogs(f => { Answer(f); answer(f); }))
+                using (MdiParentForm selector = new MdiParentForm())
+                {
+                    GUI.Form1 closed = Connect(selector);
+                    closed.Close();
+                    Assert.False(closed.nforceMsging.CheckPort());
+                    Field<ToolStripMenuItem>(selector, "terminalToolStripMenuItem").PerformClick();
+                    GUI.Form1 child = Field<GUI.Form1>(selector, "childForm");
+                    Pump(() => child.nforceMsging.CheckPort());
+                    for (int i = 1; i <= 10; i++)
+                    {
+                        Field<ToolStripMenuItem>(selector, "getFWVersionToolStripMenuItem").PerformClick();
+                        Pump(() => messages.Count == i, 3000);
+                    }
+                    Assert.Equal(10, messages.Count(m => m.StartsWith("FW Version: 820-0441-A12")));
+                    selector.Close();
+                }
+            }
+        }
     }
 }

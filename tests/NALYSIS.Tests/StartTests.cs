@@ -99,6 +99,27 @@ namespace NALYSIS.Tests
                 Assert.Equal(new[] { "Terminal", "NCorder", "Diagnostic" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
                 Assert.True(Field<MenuStrip>(selector, "menuStrip1").Visible);
                 Assert.True(Field<ToolStripMenuItem>(selector, "processToolStripMenuItem").Available);
+                Assert.DoesNotContain(Field<ToolStripMenuItem>(child, "helpToolStripMenuItem"), Field<MenuStrip>(selector, "menuStrip1").Items.Cast<ToolStripItem>());
+            }
+        }
+
+        // Options > FW Update auto/man > Manual checks the Terminal tab's Manual radio; the tab's Auto radio then shows as the
+        // menu's Auto, with the tab's button back to "FW Update".
+        [Fact]
+        public void FirmwareUpdateMenuAndRadiosAgree()
+        {
+            using (new RunFolder())
+            using (CloseDialogs())
+            using (MdiParentForm selector = OpenNCorder())
+            {
+                GUI.Form1 child = Field<GUI.Form1>(selector, "childForm");
+                ToolStripMenuItem manual = Field<ToolStripMenuItem>(selector, "manualToolStripMenuItem");
+                manual.PerformClick();
+                Assert.True(Field<RadioButton>(child, "radioButton2").Checked);
+                Field<RadioButton>(child, "radioButton1").PerformClick();
+                Field<ToolStripMenuItem>(selector, "fWUpdateAutomanToolStripMenuItem").PerformClick();
+                Assert.False(manual.Checked);
+                Assert.Equal("FW Update", Field<Button>(child, "FwUpdateBtn").Text);
             }
         }
     }
