@@ -204,5 +204,33 @@ namespace NALYSIS.Tests
                 }
             }
         }
+
+        // J43: NCORDER with an RDU: Start asks the unit's version, which shows the Pass Thru button; Pass Thru, Yes puts the unit
+        // in pass through mode and the label counts the five minutes down.
+        [Fact]
+        public void PassThruCountsDown()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0246-A12");
+                List<string> messages = new List<string>();
+                Action<Form> answer = StartTests.Answer(messages);
+                using (CloseDialogs(f => { Answer(f); answer(f); }))
+                using (MdiParentForm selector = OpenNCorder())
+                {
+                    GUI.Form1 child = Field<GUI.Form1>(selector, "childForm");
+                    Field<TabControl>(child, "tabControl1").SelectedTab = Field<TabPage>(child, "EventRecorderTab");
+                    Field<Button>(child, "StartRdpBtn").PerformClick();
+                    Button passThru = Field<Button>(child, "buttonPassThru");
+                    Pump(() => passThru.Visible);
+                    passThru.PerformClick();
+                    Label status = Field<Label>(child, "labelPassThruStatus");
+                    Assert.Equal("Pass Thru Time Left: 5.0 min", status.Text);
+                    Pump(() => status.Text != "Pass Thru Time Left: 5.0 min", 7000);
+                    Assert.Equal("Pass Thru Time Left: 4.9 min", status.Text);
+                    selector.Close();
+                }
+            }
+        }
     }
 }

@@ -607,6 +607,17 @@ namespace NALYSIS.GUI
             labelPassThruStatus.Text = "Pass Thru Time Left: " + (m_fPassThruTimerCounter / 60).ToString("0.0") + " min";
         }
 
+        // Counts the pass through time down by the timer's interval and ends pass through mode,
+        // as Stop Pass Thru does, when it runs out.
+        private void timerPassThru_Tick(object sender, EventArgs e)
+        {
+            m_fPassThruTimerCounter -= timerPassThru.Interval / 1000f;
+            if (m_fPassThruTimerCounter > 0)
+                labelPassThruStatus.Text = "Pass Thru Time Left: " + (m_fPassThruTimerCounter / 60).ToString("0.0") + " min";
+            else
+                buttonPassThru_Click(sender, e);
+        }
+
         private void button28_Click(object sender, EventArgs e)
         {
             PanelSelect = Constants.TB_STATS; 

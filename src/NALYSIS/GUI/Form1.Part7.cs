@@ -627,6 +627,7 @@ namespace NALYSIS.GUI
             this.TestCellCommTimer.Tick += new System.EventHandler(this.TestCellCommTimer_Tick);
             this.TimerGetNForceSetupStats.Interval = 1000;
             this.TimerGetNForceSetupStats.Tick += new System.EventHandler(this.TimerGetNForceSetupStats_Tick);
+            this.timerPassThru.Tick += new System.EventHandler(this.timerPassThru_Tick);
             // 
             // Form1
             // 
