@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 # Stand-in for the serial units (nForce CPU, NCorder/RDU event recorder, NCompass, test cell): answers the program's framed
 # requests and ASCII terminal commands from its own state, on a socat pseudo-terminal linked as ./COMn.
-import argparse, datetime, math, os, select, shutil, signal, struct, subprocess, sys, tempfile, termios, time
+import argparse, datetime, math, os, re, select, shutil, signal, struct, subprocess, sys, tempfile, termios, time
 
 FIRST_LOG_PAGE = 32         # Form1.2.cs:887, "32 reserved pages" before the event log
 FLASH_PAGES = 64 * 1024     # pgsPerBlock x blockPerDevice reported in FLASH_INFO
@@ -11,6 +11,9 @@ STATUS = (1 << 13) | (5 << 8) | 0x01    # new EEPROM method, ACCUMULATING EEPROM
 FAILURE = 0xB5D5            # PACKET.REQUEST_FAILURE: data = exception code, fault number (Form1.2.cs:1944)
 EXC_UNKNOWN_REQUEST = 1     # exception codes picked for an id this unit has no handler for,
 EXC_BAD_DATA = 3            # and for request data a handler could not use (Form1 only counts them)
+STX, EOT, ACK, NAK = b'\x02', b'\x04', b'\x06', b'\x15'     # XMODEM-1K (Form1 XFER_FILE_DEFINES)
+SCREENS = {'0': 'STATS POWER/DISTANCE', '5': 'FAULT DATA LOG MONITOR', '6': 'EXCITATION/TRACTION', '7': 'ENGINE/GENSET',
+           'C': 'ACTIVE FAULTS', 'D': 'I/O TEST', 'E': 'LOAD TEST'}     # the Real Time menu's FS screens
 
 
 def crc16(data, crc=0xFFFF):    # CRC-16/CCITT-FALSE, as cErrorCheck.Xmodem_crc
@@ -162,6 +165,7 @@ class Unit:
         self.radio = RADIO.new(serverPort=10013, rssi=20)
         self.commands, self.battery = bytearray(40), datetime.date.today()
         self.leds, self.pass_thru, self.chamber_test = False, False, 0
+        self.boot, self.boot_t, self.image, self.rx, self.screen, self.screen_t = None, 0, bytearray(), b'', None, 0
 
     def now(self):
         return datetime.datetime.now() + self.clock
@@ -463,8 +467,9 @@ class Unit:
     def nconnect(self, d):
         return swap16(NCONNECT.new(chState=1, EplLogAddress=[self.log_end() & 0xFFFF, self.log_end() >> 16]))
 
-    def reset(self, d):                 # CMD_RESET: the CPU restarts (uptime from zero) and sends no reply
-        self.t0, self.rtd_seq = time.time(), 0
+    def reset(self, d):                 # CMD_RESET: the CPU restarts (uptime from zero) into its boot loader, and sends no reply
+        self.t0, self.rtd_seq, self.screen = time.time(), 0, None
+        self.boot_to('reset', 0)
 
     def setter(self, attr, conv):      # a request that only sets one state value
         def set_(d):
@@ -522,12 +527,9 @@ class Unit:
             body = ['%-12s %d' % (nm, PARAMS.get(self.params, nm))
                     for nm in ('pprIn', 'pprOut', 'wheelDia', 'crankLimit', 'iSpeedLimit')] + \
                    ['statsKey     %08X' % PARAMS.get(self.params, 'statsKey'), 'crc          %04X' % PARAMS.get(self.params, 'crc')]
-        elif cmd.startswith('FS'):
-            body = {'0': ['SPEED %.1f MPH' % (s['speed'] / 10), 'KWH %d' % STATS.get(self.stats, 'lifeParallelKWH')],
-                    '5': ['FAULTS LOGGED 0'], '6': ['NOTCH %d' % s['notch'], 'TM V %d' % s['tmv'], 'TM A %d' % s['tma']],
-                    '7': ['RPM %d' % s['rpm'], 'KW %d' % s['kw']], 'C': ['ACTIVE FAULTS 0'],
-                    'D': ['DIG IN %04X' % s['dig'], 'DIG OUT %04X' % (0x7 if s['notch'] else 0x2)],
-                    'E': ['LOAD TEST ' + ('ON' if s['notch'] else 'OFF')]}.get(cmd[2], ['SCREEN %s' % cmd[2]])
+        elif cmd.startswith('FS') or cmd == 'e':     # a real-time screen this unit has, redrawn until 'e'; others go unanswered
+            self.screen, self.screen_t = cmd[2] if cmd[2:] in SCREENS else None, time.time()
+            return self.vt100() if self.screen else b''
         elif cmd.startswith('SC'):
             # "RTC Set" / "RTC Set Fail" as Form1's checkMessage looks for them
             body = ['RTC Set %s' % self.now().strftime('%y%m%d %H:%M:%S') if self.set_clock(cmd[3:]) else 'RTC Set Fail']
@@ -543,9 +545,131 @@ class Unit:
             body = ['LOCO ID %d' % self.loco]
         return ('\r\n'.join(head + body) + '\r\n').encode()
 
+    # ---- real-time screens: VT100 rows (ESC [ row ; col H text) as Form1.HandleVt100 parses them, no ';' in a text --------------
+    def screen_rows(self, n):
+        s, st, dout = self.signals(), self.stats, 0x7 if self.signals()['notch'] else 0x2
+        rows = {'0': [('SPEED MPH', '%.1f' % (s['speed'] / 10)), ('PARALLEL KWH', STATS.get(st, 'lifeParallelKWH')),
+                      ('TRACTION KWH', STATS.get(st, 'lifeTractionKWH')), ('DISTANCE FWD', STATS.get(st, 'lifeDistance', 0)),
+                      ('DISTANCE REV', STATS.get(st, 'lifeDistance', 1)),
+                      ('RUN TIME MIN', STATS.get(st, 'moduleRunTime') + int(self.up() / 60))],
+                '5': [('FAULTS LOGGED', 0), ('LOG PAGES', len(self.pages)), ('LAST PAGE READ', self.last_page),
+                      ('LOG END PAGE', self.log_end())],
+                '6': [('NOTCH', s['notch']), ('TM VOLTS', s['tmv']), ('TM AMPS', s['tma']), ('MG VOLTS', s['tmv'] + 40),
+                      ('MG AMPS', s['tma'] * 4), ('KW', s['kw']), ('SPEED MPH', '%.1f' % (s['speed'] / 10))],
+                '7': [('ENGINE', 'RUNNING' if s['rpm'] else 'STOPPED'), ('RPM', self.target_rpm or s['rpm']),
+                      ('TARGET RPM', self.target_rpm), ('NOTCH', s['notch']), ('KW', s['kw'])],
+                'C': [('ACTIVE FAULTS', 0)],
+                'D': [('IN ' + nm, s['dig'] >> k & 1) for k, nm in enumerate(DIG_IN)] +
+                     [('OUT ' + nm, dout >> k & 1) for k, nm in enumerate(DIG_OUT)],
+                'E': [('LOAD TEST', 'ON' if s['notch'] else 'OFF'), ('NOTCH', s['notch']), ('KW', s['kw']),
+                      ('MG VOLTS', s['tmv'] + 40), ('MG AMPS', s['tma'] * 4)]}[n]
+        return ['%s  LOCO %s  %s' % (SCREENS[n], self.loco, self.now().strftime('%H:%M:%S')), ''] + \
+               ['%-16s %s' % (nm, v) for nm, v in rows]
+
+    def vt100(self):
+        return ''.join('\x1b[%d;1H%-60s' % (r + 1, t) for r, t in enumerate(self.screen_rows(self.screen))).encode()
+
+    def redraw(self, fd):               # about once a second while a screen runs
+        if self.screen and not self.boot and time.time() - self.screen_t >= 1:
+            self.screen_t = time.time()
+            os.write(fd, self.vt100())
+
+    # ---- boot loader after CMD_RESET: its texts as Form1's checkMessage looks for them, then an XMODEM-1K CRC receiver -----------
+    def boot_to(self, state, secs):
+        self.boot, self.boot_t = state, time.time() + secs
+
+    def boot_step(self, fd, data):      # every byte from the program goes here while the boot loader runs
+        now, put = time.time(), lambda b: os.write(fd, b)
+        if self.boot == 'reset':        # NAK, then a short wait for a key: 'L' opens the loader's menu, else it receives the CPU image
+            put(NAK)
+            self.boot_to('key', 1.5)
+        elif self.boot == 'key' and b'L' in data:
+            put(b'\r\nBootloader\r\n1 - receive image (XMODEM-1K)\r\n')
+            self.boot_to('menu', 30)
+        elif self.boot == 'menu' and b'1' in data:
+            put(b'\r\nFile Transfer: send the image now\r\n')
+            self.recv_start('ST', 1)
+        elif self.boot == 'key' and (data[:1] == STX or now > self.boot_t):
+            self.recv_start('CPU', 0)
+            self.boot_step(fd, data)
+        elif self.boot == 'recv':
+            self.rx, self.rx_t = self.rx + data, now if data else self.rx_t
+            self.xmodem(put, now)
+        elif self.boot == 'confirm' and data[:1].upper() in (b'Y', b'N'):
+            if data[:1].upper() == b'Y':
+                self.flash(put)
+                self.boot_to('done', 5)
+            else:
+                put(b'\r\nFlash write cancelled\r\n')
+                self.boot_to('done', 0)
+        elif self.boot in ('menu', 'confirm', 'done') and (now > self.boot_t or self.boot == 'done' and b'!' in data):
+            print('boot loader: application started', flush=True)
+            self.boot = None
+
+    def recv_start(self, target, secs):
+        self.target, self.image, self.rx, self.rx_t, self.polls = target, bytearray(), b'', 0, 10
+        self.boot_to('recv', secs)
+
+    def xmodem(self, put, now):
+        while self.rx:
+            if self.rx[:1] == EOT:
+                put(ACK)
+                time.sleep(0.5)         # the ACK and the next text reach the program as two replies
+                self.rx = b''
+                print('boot loader: %s image of %d bytes received' % (self.target, len(self.image)), flush=True)
+                if self.target == 'ST':     # the version confirmation the program answers with Y
+                    put(b'\r\nReceived %d bytes, CRC %04X, version %s\r\nTransfer Successful, write to flash (Y/N)?\r\n'
+                        % (len(self.image), crc16(self.image, 0), (self.version() or 'not found').encode()))
+                    self.boot_to('confirm', 60)
+                else:
+                    self.flash(put)
+                    print('boot loader: application started', flush=True)
+                    self.boot = None
+                return
+            if self.rx[:1] != STX:
+                self.rx = self.rx[1:]   # a byte outside a block (a request frame, a key): the loader has no use for it
+                continue
+            if len(self.rx) < 1029:
+                if now - self.rx_t > 1:     # a block that stopped coming
+                    self.rx = b''
+                    put(NAK)
+                return
+            blk, data, crc = self.rx[1:3], self.rx[3:1027], struct.unpack_from('>H', self.rx, 1027)[0]
+            self.rx = self.rx[1029:]
+            n = (len(self.image) // 1024 + 1) & 0xFF
+            if blk[0] ^ blk[1] == 0xFF and crc16(data, 0) == crc and blk[0] in (n, (n - 1) & 0xFF):
+                if blk[0] == n:
+                    self.image += data
+                put(ACK)
+            else:
+                put(NAK)
+        if not self.image and now > self.boot_t:    # 'C' asks for a CRC transfer, once a second until the first block
+            if self.polls:
+                put(b'C')
+                self.polls, self.boot_t = self.polls - 1, now + 1
+            else:
+                print('boot loader: no image, application started', flush=True)
+                self.boot = None
+
+    def version(self):
+        m = re.search(rb'\d{3}-\d{4}-[A-Z]\d\d', self.image)
+        return m and m.group().decode()
+
+    def flash(self, put):               # the image is kept in the file --fw-image names; a version in it is reported from now on
+        try:
+            with open(self.a.fw_image, 'wb') as f:
+                f.write(self.image)
+        except OSError as e:
+            put(b'\r\nFlash write failed\r\n')
+            print('boot loader: %s' % e, flush=True)
+            return
+        self.fw = self.version() or self.fw
+        put(b'\r\nFlash Complete, %d bytes written\r\n' % len(self.image))
+        print('boot loader: %s image written to %s' % (self.target, self.a.fw_image), flush=True)
+
 
 DIG, HEX = '0123456789', '0123456789ABCDEF'
-ASCII = [['G', 'DEFSB'], ['F', 'S', HEX], ['h'], list('SC ') + [DIG] * 12, list('SDE ') + [DIG] * 3, list('SI ') + [DIG] * 5]
+ASCII = [['G', 'DEFSB'], ['F', 'S', HEX], ['h'], ['e'], list('SC ') + [DIG] * 12, list('SDE ') + [DIG] * 3, list('SI ') + [DIG] * 5]
 
 
 def fits(txt, tpl):     # None: no command starts so; False: a command may still follow; True: a whole command
@@ -574,6 +698,7 @@ def main():
     ap.add_argument('--loco', type=int, default=1234)
     ap.add_argument('--wheel', type=int, default=400, help='wheel diameter in tenths of an inch')
     ap.add_argument('--customer', default='CUSTOMER')
+    ap.add_argument('--fw-image', default='fw-image.bin', help='file where the boot loader keeps the image it wrote to flash')
     a = ap.parse_args()
     unit = Unit(a)
     priv = os.path.join(tempfile.mkdtemp(prefix='device-'), 'pty')
@@ -596,11 +721,14 @@ def serve(unit, fd, sc):
     table, buf, txt, last = unit.handlers(), b'', '', time.time()
     print('device %s on %s' % (unit.fw, unit.a.link), flush=True)
     while sc.poll() is None:
-        if select.select([fd], [], [], 0.5)[0]:
+        if select.select([fd], [], [], 0.2)[0]:
             buf += os.read(fd, 4096)
             last = time.time()
         elif buf and time.time() - last > 1:
             buf = b''           # a frame that never completed
+        if unit.boot:
+            buf = unit.boot_step(fd, buf) or b''    # the boot loader has the line until the application runs again
+        unit.redraw(fd)
         while buf:
             if buf[0] == 0x10:
                 if len(buf) < 4:
