@@ -174,5 +174,61 @@ namespace NALYSIS.Tests
                 }
             }
         }
+
+        // J9: File > Firmware Update > ST resets the unit into its boot loader and runs parseMessage's transfer (its prompts, 1 KiB
+        // XMODEM-CRC blocks, EOT, the version confirmation answered with Y) to "update completed successfully"; the image the
+        // unit wrote to its flash equals the file.
+        [Fact]
+        public void FirmwareIsUpdatedThroughTheBootLoader()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                byte[] image = Enumerable.Range(0, 3072).Select(k => (byte)(k * 7 % 251)).ToArray();
+                string file = Path.Combine(run.Path, "st.ecm");
+                File.WriteAllBytes(file, image);
+                run.StartDevice("--fw", "820-0441-A12", "--fw-image", "flashed.bin");
+                Action<Form> answer = StartTests.Answer(new List<string>(), file);
+                using (CloseDialogs(f => { Answer(f); answer(f); }))
+                using (MdiParentForm selector = new MdiParentForm())
+                {
+                    GUI.Form1 child = Connect(selector);
+                    Field<ToolStripMenuItem>(selector, "sTToolStripMenuItem").PerformClick();
+                    Label label = Field<Label>(child, "FileNameLbl");
+                    Pump(() => label.Text.EndsWith("update completed successfully"), 30000);
+                    Assert.Equal(file + " update completed successfully", label.Text);
+                    Assert.Equal(image, File.ReadAllBytes("flashed.bin"));
+                    selector.Close();
+                }
+            }
+        }
+
+        // J20: Real Time > Excitation/Traction (FS6) shows the unit's VT100 screen in the terminal's real-time list (HandleVt100),
+        // redrawn each second from the unit's state; Close RT sends 'e' and the rows stay as they were last drawn.
+        [Fact]
+        public void RealTimeScreenIsRedrawnUntilClosed()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0441-A12");
+                using (CloseDialogs(Answer))
+                using (MdiParentForm selector = new MdiParentForm())
+                {
+                    GUI.Form1 child = Connect(selector);
+                    Field<ToolStripMenuItem>(child, "excitationTractionToolStripMenuItem").PerformClick();
+                    List<string> rows = Field<List<string>>(child, "RealTimeItems");
+                    Pump(() => rows[1].Contains("EXCITATION/TRACTION  LOCO 1234"));
+                    string first = rows[1];
+                    Pump(() => rows[1] != first);
+                    Assert.NotEqual(first, rows[1]);
+                    Assert.Matches(@"^ NOTCH +\d ", rows[3]);
+                    Field<Button>(child, "CloseRtBtn").PerformClick();
+                    Pump(() => false, 1500);
+                    string closed = rows[1];
+                    Pump(() => false, 2500);
+                    Assert.Equal(closed, rows[1]);
+                    selector.Close();
+                }
+            }
+        }
     }
 }
