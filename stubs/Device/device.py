@@ -566,8 +566,9 @@ class Unit:
         return ['%s  LOCO %s  %s' % (SCREENS[n], self.loco, self.now().strftime('%H:%M:%S')), ''] + \
                ['%-16s %s' % (nm, v) for nm, v in rows]
 
-    def vt100(self):
-        return ''.join('\x1b[%d;1H%-60s' % (r + 1, t) for r, t in enumerate(self.screen_rows(self.screen))).encode()
+    def vt100(self):                    # blank rows below the screen overwrite a longer screen drawn before (no ESC [ 2 J here)
+        rows = self.screen_rows(self.screen)
+        return ''.join('\x1b[%d;1H%-60s' % (r + 1, t) for r, t in enumerate(rows + [''] * (16 - len(rows)))).encode()
 
     def redraw(self, fd):               # about once a second while a screen runs
         if self.screen and not self.boot and time.time() - self.screen_t >= 1:
