@@ -581,10 +581,10 @@ class Unit:
 
     def boot_step(self, fd, data):      # every byte from the program goes here while the boot loader runs
         now, put = time.time(), lambda b: os.write(fd, b)
-        if self.boot == 'reset':        # NAK, then a short wait for a key: 'L' opens the loader's menu, else it receives the CPU image
-            put(NAK)
+        if self.boot == 'reset':        # NAK, then a short wait for a key: 'L' opens the loader's menu (until a first block comes),
+            put(NAK)                    # else it receives the CPU image
             self.boot_to('key', 1.5)
-        elif self.boot == 'key' and b'L' in data:
+        elif self.boot == 'key' and b'L' in data or self.boot == 'recv' and data == b'L' and not (self.image or self.rx):
             put(b'\r\nBootloader\r\n1 - receive image (XMODEM-1K)\r\n')
             self.boot_to('menu', 30)
         elif self.boot == 'menu' and b'1' in data:
