@@ -174,5 +174,53 @@ namespace NALYSIS.Tests
                 }
             }
         }
+
+        // J30/J31: Setup tab > Get Data fills the setup grid from the unit under the shipped tblNForceSetup rows (regular
+        // firmware "820-0000") and writes the automatic backup; an empty cell stops Set Data with "Setup Entry Error"; a value
+        // changed and sent with Set Data is what the next Get Data reads back. The tab is left once a button is pressed: the
+        // unit's replies fill the grids from the serial thread, which Mono's grids do not bear while they paint.
+        [Fact]
+        public void SetupTableIsReadAndWrittenBack()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0441-A12");
+                List<string> messages = new List<string>();
+                Action<Form> answer = StartTests.Answer(messages);
+                using (CloseDialogs(f => { Answer(f); answer(f); }))
+                using (MdiParentForm selector = new MdiParentForm())
+                {
+                    GUI.Form1 child = Connect(selector);
+                    TabControl tabs = Field<TabControl>(child, "tabControl1");
+                    DataGridView grid = Field<DataGridView>(child, "SetupGridView");
+                    Label backup = Field<Label>(child, "labelStatFileSaved");
+                    Action<string> press = name =>
+                    {
+                        tabs.SelectedTab = Field<TabPage>(child, "SetupTab");
+                        Field<Button>(child, name).PerformClick();
+                        tabs.SelectedTab = Field<TabPage>(child, "TerminalTab");
+                    };
+                    Func<int, string> row = r => grid.Rows[r].HeaderCell.Value + " " + grid[0, r].Value;
+                    press("buttonGetSetupStats");
+                    Pump(() => backup.Text.StartsWith("Auto-saved"));
+                    Assert.Equal(new[] { "locoId 1234", "customerId CUSTOMER", "wheelDia 40", "pprIn 60", "iSpeedLimit 65535" },
+                                 new[] { 0, 1, 2, 3, 23 }.Select(row).ToArray());
+                    Assert.Single(Directory.GetFiles(run.Path, "C:\\NAlysisV2\\StatsBackup\\Stats_CUSTOMER_1234_*.bin"));
+                    grid[0, 3].Value = "";
+                    press("SetSetupBtn");
+                    Assert.Equal("Setup Entry Error\n\nField: pprIn is empty", Assert.Single(messages));
+                    grid[0, 3].Value = "72";
+                    press("SetSetupBtn");
+                    CheckBox saved = Field<CheckBox>(Field<Form>(child, "m_frmNForceSetupStatus"), "checkBoxSavedToEEPROM");
+                    Pump(() => saved.Checked);
+                    grid[0, 3].Value = "";
+                    backup.Text = "";
+                    press("buttonGetSetupStats");
+                    Pump(() => backup.Text.StartsWith("Auto-saved"));
+                    Assert.Equal("pprIn 72", row(3));
+                    selector.Close();
+                }
+            }
+        }
     }
 }
