@@ -213,6 +213,7 @@ namespace NALYSIS.Tests
                     press("SetSetupBtn");
                     CheckBox saved = Field<CheckBox>(Field<Form>(child, "m_frmNForceSetupStatus"), "checkBoxSavedToEEPROM");
                     Pump(() => saved.Checked);
+                    Pump(() => false, 6000);    // the save protocol's thread looks back 5 s after sending and re-reads the stats grids
                     grid[0, 3].Value = "";
                     backup.Text = "";
                     press("buttonGetSetupStats");
