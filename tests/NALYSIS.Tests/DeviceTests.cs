@@ -291,8 +291,7 @@ namespace NALYSIS.Tests
 
         // J30/J31: Setup tab > Get Data fills the setup grid from the unit under the shipped tblNForceSetup rows (regular
         // firmware "820-0000") and writes the automatic backup; an empty cell stops Set Data with "Setup Entry Error"; a value
-        // changed and sent with Set Data is what the next Get Data reads back. The tab is left once a button is pressed: the
-        // unit's replies fill the grids from the serial thread, which Mono's grids do not bear while they paint.
+        // changed and sent with Set Data is what the next Get Data reads back.
         [Fact]
         public void SetupTableIsReadAndWrittenBack()
         {
@@ -308,12 +307,8 @@ namespace NALYSIS.Tests
                     TabControl tabs = Field<TabControl>(child, "tabControl1");
                     DataGridView grid = Field<DataGridView>(child, "SetupGridView");
                     Label backup = Field<Label>(child, "labelStatFileSaved");
-                    Action<string> press = name =>
-                    {
-                        tabs.SelectedTab = Field<TabPage>(child, "SetupTab");
-                        Field<Button>(child, name).PerformClick();
-                        tabs.SelectedTab = Field<TabPage>(child, "TerminalTab");
-                    };
+                    tabs.SelectedTab = Field<TabPage>(child, "SetupTab");
+                    Action<string> press = name => Field<Button>(child, name).PerformClick();
                     Func<int, string> row = r => grid.Rows[r].HeaderCell.Value + " " + grid[0, r].Value;
                     press("buttonGetSetupStats");
                     Pump(() => backup.Text.StartsWith("Auto-saved"));
@@ -327,7 +322,6 @@ namespace NALYSIS.Tests
                     press("SetSetupBtn");
                     CheckBox saved = Field<CheckBox>(Field<Form>(child, "m_frmNForceSetupStatus"), "checkBoxSavedToEEPROM");
                     Pump(() => saved.Checked);
-                    Pump(() => false, 6000);    // the save protocol's thread looks back 5 s after sending and re-reads the stats grids
                     grid[0, 3].Value = "";
                     backup.Text = "";
                     press("buttonGetSetupStats");

@@ -1430,7 +1430,7 @@ namespace NALYSIS.GUI
                         bool isNewMethod = false;
                         if (CheckNForceStatus(out hasBeenConfigured, out isNewMethod, false))
                         {
-                            UpdateParamTable(hasBeenConfigured, false);
+                            Invoke((Action)(() => UpdateParamTable(hasBeenConfigured, false)));
                             if (msgId == 0xBEE5)
                             {
                                 nforceMsging.PushIntoBuffer(82, nforceMsging.MsgBuf);
@@ -1453,7 +1453,7 @@ namespace NALYSIS.GUI
 
                         // possible to check setup, get stats, then save to file #500520 
                         labelStatFileSaved.Text = "Stats files are automatically saved when Get Data button is successful.";
-                        if (UpdateStatsTable(hasBeenConfigured, isNewMethod)) // if correctly configured
+                        if ((bool)Invoke((Func<bool>)(() => UpdateStatsTable(hasBeenConfigured, isNewMethod)))) // if correctly configured
                         {
                             // The auto-save happens only for 0xBEE7 replies from a configured
                             // unit. 0xBEF1 fills the table but never writes a file.

@@ -158,7 +158,7 @@ namespace NALYSIS.ProtocolLayer
 						sPSS.m_iAttempts++;
 						this.SendMessage();
 					}
-					else
+					else if (!sPSS.m_bResponseReceived)
 					{
 						if (this.OnFailedSaveSetupStats != null)
 							this.OnFailedSaveSetupStats();
