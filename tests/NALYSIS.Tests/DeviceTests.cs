@@ -145,9 +145,10 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J38: Download Log > NCorder > Percentage > 100 % in the NCORDER application, for a unit whose firmware has flash page
-        // version 1 in tblNCorderFlashVersion (pages sent without their number): the .bli holds the 16-byte header, the 528-byte
-        // log configuration, then every page of the unit's log (20 record-sized blocks, the last page padded).
+        // J38: Download Log > NCorder > Percentage > 100 % in the NCORDER application, for a unit whose firmware has no row in
+        // tblNCorderFlashVersion (page version 2: each page sent after its number): the .bli holds the 16-byte header, the
+        // 528-byte log configuration, then every page of the unit's log without its number (20 record-sized blocks, the last
+        // page padded).
         [Fact]
         public void NCorderLogIsDownloadedToBli()
         {
@@ -155,14 +156,13 @@ namespace NALYSIS.Tests
             {
                 byte[] log = Enumerable.Range(0, 20).SelectMany(k => Enumerable.Range(0, 132).Select(b => (byte)(k + b))).ToArray();
                 File.WriteAllBytes("flash.log", log);
-                run.Sql("INSERT INTO tblNCorderFlashVersion VALUES ('820-0441', 0, 1, 1056);");
-                run.StartDevice("--fw", "820-0441-A12", "--log", "flash.log", "--page-version", "1");
+                run.StartDevice("--fw", "820-0441-A12", "--log", "flash.log");
                 List<string> messages = new List<string>();
                 using (CloseDialogs(SaveAsProposed(run, messages)))
                 using (MdiParentForm selector = OpenNCorder())
                 {
                     GUI.Form1 child = Field<GUI.Form1>(selector, "childForm");
-                    Pump(() => Field<int>(child, "m_iFlashPageSizeVersion") == 1);
+                    Pump(() => Field<string>(child, "m_sFWVersion") == "820-0441");
                     Field<ToolStripMenuItem>(selector, "toolStripMenuItem2").PerformClick();
                     string file = Field<SaveFileDialog>(child, "saveFileDialog1").FileName;
                     Pump(() => messages.Contains("Download Complete"), 30000);

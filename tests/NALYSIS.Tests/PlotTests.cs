@@ -15,9 +15,10 @@ namespace NALYSIS.Tests
 
         /// <summary>
         /// Writes a downloaded NCorder log (.bli): the 16-byte LUNA header (file version 1), the 528-byte config (little-endian,
-        /// firmware "0441-A12" at byte 42), then one 132-byte record 6 minutes apart for each speed (tenths of mph), of big-endian
-        /// words ending in the CRC-16 (seed 0) of the bytes before it: rtc digits, loco id, speed, digitals, analogs (brake pipe,
-        /// throttle code 5 then 9, volts), packet, distance, wheel diameter, PPR.
+        /// firmware "0441-A12" at byte 42, analog channels 0-2 set in the mask at byte 108), then one 132-byte record 6 minutes
+        /// apart for each speed (tenths of mph), of big-endian words ending in the CRC-16 (seed 0) of the bytes before it: rtc
+        /// digits, loco id, speed, digitals, analogs (brake pipe, throttle code 5 then 9, volts), packet, distance, wheel
+        /// diameter, PPR.
         /// </summary>
         private static void WriteLog(string path, int[] speeds, int[] wheels = null, int badCrc = -1)
         {
@@ -26,6 +27,7 @@ namespace NALYSIS.Tests
             byte[] config = new byte[528];
             for (int i = 0; i < 8; i++)
                 config[42 + 2 * i] = (byte)"0441-A12"[i];
+            config[108] = 0x07;
             log.AddRange(config);
             for (int k = 0; k < speeds.Length; k++)
             {
@@ -102,13 +104,14 @@ namespace NALYSIS.Tests
         }
 
         // Processing checks each record: one whose CRC does not match is left out of the CSV, and a wheel diameter that differs
-        // from the record before is reported with the record's time and the previous diameter.
+        // from the record before is reported with the record's time and the previous diameter. With no signal rows in the
+        // database the columns are named from the config's masks (channel 2 by its spare descriptor), and the 4-character
+        // loco id is written without its NUL.
         [Fact]
         public void BadRecordIsLeftOutAndWheelChangeReported()
         {
             using (RunFolder run = new RunFolder())
             {
-                AddSignals(run);
                 string bli = Path.Combine(run.Path, "log.bli");
                 WriteLog(bli, new[] { 300, 350, 400, 450 }, new[] { 400, 400, 400, 420 }, 1);
                 List<string> messages = new List<string>();
@@ -120,6 +123,7 @@ namespace NALYSIS.Tests
                     string[] csv = File.ReadAllLines(Path.ChangeExtension(bli, ".csv"));
                     Assert.Equal(4, csv.Length);
                     Assert.StartsWith(Start.AddMinutes(12) + ",88,", csv[2]);
+                    Assert.EndsWith(",1234,", csv[2]);
                     Assert.Contains(string.Format("{0:d/M/yyyy  HH:mm:ss.ff}", Start.AddMinutes(18)) +
                                     "\nWheel Diameter has changed\nPrevious Diameter: 40in", messages);
                     selector.Close();

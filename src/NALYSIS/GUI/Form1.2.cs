@@ -934,11 +934,11 @@ namespace NALYSIS.GUI
                                         return true;
                                     }
                                 }
-                                // Exactly FlashPageSize bytes are copied. The payload must hold at
-                                // least that many.
+                                // Exactly FlashPageSize bytes are copied, after the page number that
+                                // version 2 and above put in front. The payload must hold that many.
                                 for (int i = 0; i < FlashPageSize; i++) // copy datastream to variable for NCorder Log output
                                 {
-                                    m_lstBLIData.Add(nforceMsging.Payload[i]);
+                                    m_lstBLIData.Add(nforceMsging.Payload[i + (m_iFlashPageSizeVersion >= 2 ? 4 : 0)]);
                                 }
                             }
                         }

@@ -104,6 +104,10 @@ namespace NALYSIS.GUI
             if (eventRecorder.SetHeader(out EvrPacketSize, arrayData) == false)
             {
                 MessageBox.Show("File Error, are you sure this is a valid log file?", "File Processed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                fhandle.Close(srcFile);
+                fhandle.Close(destFile);
+                csvFile.Close();
+                csvFilePostProcess.Close();
                 return;
             }
 
@@ -111,6 +115,9 @@ namespace NALYSIS.GUI
             fhandle.Read(srcFile, 528, arrayData);
             fhandle.Write(destFile, 528, arrayData);
             eventRecorder.SetConfigInfo(arrayData);
+            // The spare names are looked up through the configured descriptors below.
+            eventRecorder.PopulateAnalogInSpareList();
+            eventRecorder.PopulateDigitalInSpareList();
             // A fallback count so plotting can continue when the database has no digital names.
             PlotParameters.nbrDigitals = 50;    // by default set to 50 digital signals so we can continue with plotting and just show no data
 
@@ -710,9 +717,9 @@ namespace NALYSIS.GUI
                         fhandle.Write(destFile, 5, s);
 
                         string NCorderCSV_LocoId = "";
-                        for (int i_iter = 0; i_iter < 5; ++i_iter)
+                        for (int i_iter = 0; i_iter < 5 && s[i_iter] != 0x00; ++i_iter)
                         {
-                            // Each id byte minus 0x30 is written as a number. A NUL becomes -48.
+                            // Each id byte minus 0x30 is written as a number, up to the first NUL.
                             csvFile.Write(s[i_iter] - 0x30);
                             NCorderCSV_LocoId += (s[i_iter] - 0x30).ToString();
                         }
