@@ -48,18 +48,18 @@ namespace NALYSIS.Tests
             File.WriteAllBytes(path, log.ToArray());
         }
 
-        /// <summary>Signals of firmware 820-0441 as put in by hand: three analogs (volts in tenths) and two digitals.</summary>
+        /// <summary>Signals of firmware 820-0441 as put in by hand: three analogs (brake pipe and volts in tenths) and two digitals.</summary>
         private static void AddSignals(RunFolder run)
         {
             run.Sql("INSERT INTO tblCustomer VALUES ('Test Rail', '820-0441', '920-0441', 441, 'single', 'K1', 0);" +
                     "INSERT INTO tblNCorderUnit VALUES (1, 'PSI'), (2, 'V'), (3, 'ON/OFF');" +
-                    "INSERT INTO tblNCorderSignal VALUES ('820-0441', 0, 'Brake Pipe', 1, 1, 1), ('820-0441', 1, 'Throttle', 1, 1, 1)," +
+                    "INSERT INTO tblNCorderSignal VALUES ('820-0441', 0, 'Brake Pipe', 1, 10, 1), ('820-0441', 1, 'Throttle', 1, 1, 1)," +
                     " ('820-0441', 2, 'Battery Volts', 2, 10, 1), ('820-0441', 0, 'Horn', 3, 1, 3), ('820-0441', 1, 'Bell', 3, 1, 3);");
         }
 
         // J58/J59/J70: in the plot window (Window > Process file), File > Process (*.bli) > NCorder turns a downloaded log into
         // a .pro file and a CSV with the signals named and scaled from the database, then (answering Yes to plot it) opens the
-        // .pro: the graph holds each record's speed and brake pipe pressure. Inspect Data > Duty Cycle over the entire log
+        // .pro: the graph holds each record's speed and brake pipe pressure (divided as in the CSV). Inspect Data > Duty Cycle over the entire log
         // gives the hours spent in each throttle notch.
         [Fact]
         public void DownloadedLogIsProcessedAndPlotted()
@@ -89,11 +89,11 @@ namespace NALYSIS.Tests
                     Assert.Contains("Do you wish to plot the processed file", messages);
                     string[] csv = File.ReadAllLines(Path.ChangeExtension(bli, ".csv"));
                     Assert.Equal("Date/Time,Brake Pipe,Throttle,Battery Volts,Horn,Bell,SPEED,DIST,Wheel Dia,PPR,Loco Id,", csv[0]);
-                    Assert.StartsWith(Start.AddMinutes(6) + ",89,8,74.1,1,0,35,", csv[2]);
+                    Assert.StartsWith(Start.AddMinutes(6) + ",8.9,8,74.1,1,0,35,", csv[2]);
                     Assert.Equal(4, csv.Length);
                     Gigasoft.ProEssentials.Pesgo graph = Field<Gigasoft.ProEssentials.Pesgo>(Field<GUI.PlotForm>(selector, "plotForm"), "PESGraph");
                     Assert.Equal(new[] { 30f, 35f, 40f }, Enumerable.Range(0, 3).Select(i => graph.PeData.Y[0, i]));
-                    Assert.Equal(new[] { 90f, 89f, 88f }, Enumerable.Range(0, 3).Select(i => graph.PeData.Y[1, i]));
+                    Assert.Equal(new[] { 9f, 8.9f, 8.8f }, Enumerable.Range(0, 3).Select(i => graph.PeData.Y[1, i]));
                     Field<ToolStripMenuItem>(selector, "dutyCycleToolStripMenuItem").PerformClick();
                     Assert.Contains("Notch4:                 0.1", dutyCycle);
                     Assert.Contains("Notch8:                 0.1", dutyCycle);
@@ -126,6 +126,82 @@ namespace NALYSIS.Tests
                     Assert.EndsWith(",1234,", csv[2]);
                     Assert.Contains(string.Format("{0:d/M/yyyy  HH:mm:ss.ff}", Start.AddMinutes(18)) +
                                     "\nWheel Diameter has changed\nPrevious Diameter: 40in", messages);
+                    selector.Close();
+                }
+            }
+        }
+
+        // J68: Inspect Data > FRA Scan on a log whose signals come from the database lists each FRA signal, OK when its value
+        // changes over the log and NO ACTIVITY when it never does; the other signals are not listed.
+        [Fact]
+        public void FraScanListsTheDatabaseFraSignals()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                AddSignals(run);
+                run.Sql("INSERT INTO tblNCorderSignal VALUES ('820-0441', 2, 'Reverser', 3, 1, 3);");
+                string bli = Path.Combine(run.Path, "log.bli");
+                WriteLog(bli, new[] { 300, 350, 400 });
+                List<string> messages = new List<string>(), fra = new List<string>();
+                Action<Form> answer = Answer(messages, bli, Path.ChangeExtension(bli, ".pro"));
+                using (CloseDialogs(f =>
+                {
+                    answer(f);
+                    if (f is GUI.NcorderPanelForm panel && Field<GroupBox>(panel, "FraGroupBox").Visible)
+                        fra.AddRange(Field<ListBox>(panel, "FraListBox").Items.Cast<string>());
+                }))
+                using (MdiParentForm selector = OpenNCorder())
+                {
+                    Field<ToolStripMenuItem>(selector, "fileProcessToolMenuItem").PerformClick();
+                    Field<ToolStripMenuItem>(selector, "ncorderToolStripMenuItem").PerformClick();
+                    Field<ToolStripMenuItem>(selector, "fRAScanToolStripMenuItem").PerformClick();
+                    Assert.Equal(new[] { "Brake Pipe OK", "Horn OK", "Reverser NO ACTIVITY" }, fra);
+                    selector.Close();
+                }
+            }
+        }
+
+        // J69: Inspect Data > Fuel Estimate over the entire log: the loco type and rates typed in the panel, then Calculate, give
+        // the fuel used in each throttle notch (6 minutes in notch 4 and in notch 8) and its total.
+        [Fact]
+        public void FuelEstimateCalculatesFromTheTypedRates()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                AddSignals(run);
+                string bli = Path.Combine(run.Path, "log.bli");
+                WriteLog(bli, new[] { 300, 350, 400 });
+                List<string> messages = new List<string>(), usage = new List<string>();
+                Action<Form> answer = Answer(messages, bli, Path.ChangeExtension(bli, ".pro"));
+                using (CloseDialogs(f =>
+                {
+                    answer(f);
+                    if (f is GUI.NcorderPanelForm range && Field<GroupBox>(range, "CalcRangeGroupBox").Visible)
+                    {
+                        Field<RadioButton>(range, "AllRadioBtn").Checked = true;
+                        Field<Button>(range, "button13").PerformClick();
+                    }
+                    else if (f is GUI.NcorderPanelForm panel && Field<GroupBox>(panel, "FuelEstimateGroupBox").Visible)
+                    {
+                        foreach (string box in new[] { "Idle", "N1", "N2", "N3", "N5", "N6", "N7", "Db", "LowIdle" })
+                            Field<TextBox>(panel, box + "FuelTextBox").Text = "0";
+                        Field<TextBox>(panel, "N4FuelTextBox").Text = "40";
+                        Field<TextBox>(panel, "N8FuelTextBox").Text = "80";
+                        Field<TextBox>(panel, "LocoTypeTextBox").Text = "SD40";
+                        Field<Button>(panel, "button3").PerformClick();
+                    }
+                    else if (f is GUI.NcorderPanelForm result && Field<GroupBox>(result, "FuelUsageGroupBox").Visible)
+                        usage.AddRange(Field<ListBox>(result, "FuelUsageListBox").Items.Cast<string>());
+                }))
+                using (MdiParentForm selector = OpenNCorder())
+                {
+                    Field<ToolStripMenuItem>(selector, "fileProcessToolMenuItem").PerformClick();
+                    Field<ToolStripMenuItem>(selector, "ncorderToolStripMenuItem").PerformClick();
+                    Field<ToolStripMenuItem>(selector, "fuelEstimateToolStripMenuItem").PerformClick();
+                    Assert.Contains("Locomotive Type SD40", usage);
+                    Assert.Contains("Notch4:            4.0", usage);
+                    Assert.Contains("Notch8:            8.0", usage);
+                    Assert.Contains("Total:            12.0", usage);
                     selector.Close();
                 }
             }

@@ -917,29 +917,10 @@ namespace NALYSIS.GUI
 
 
             
-            try
-            {   
-                FuelEstimateUsage[0] = Convert.ToSingle(IdleFuelTextBox.Text);
-                FuelEstimateUsage[1] = Convert.ToSingle(N1FuelTextBox.Text);
-                FuelEstimateUsage[2] = Convert.ToSingle(N2FuelTextBox.Text);
-                FuelEstimateUsage[3] = Convert.ToSingle(N3FuelTextBox.Text);
-                FuelEstimateUsage[4] = Convert.ToSingle(N4FuelTextBox.Text);
-                FuelEstimateUsage[5] = Convert.ToSingle(N5FuelTextBox.Text);
-                FuelEstimateUsage[6] = Convert.ToSingle(N6FuelTextBox.Text);
-                FuelEstimateUsage[7] = Convert.ToSingle(N7FuelTextBox.Text);
-                FuelEstimateUsage[8] = Convert.ToSingle(N8FuelTextBox.Text);
-                FuelEstimateUsage[9] = Convert.ToSingle(DbFuelTextBox.Text);
-                FuelEstimateUsage[10] = Convert.ToSingle(LowIdleFuelTextBox.Text);
-
-            }
-            catch (Exception)
+            if (!ReadFuelEstimateUsage())
             {
-                    MessageBox.Show("Invalid entry",
-                    "Fuel Table", 
-                    MessageBoxButtons.OK, 
-                    MessageBoxIcon.Exclamation);
                 return;
-            } 
+            }
 
             
             saveFileDialog1.Filter = "Fuel Table (*.ftl)|*.ftl";
@@ -1131,8 +1112,48 @@ namespace NALYSIS.GUI
 
         }
 
+        /// <summary>
+        /// Reads the 11 typed rates into FuelEstimateUsage, in its index order. One bad entry shows
+        /// "Invalid entry" and gives false.
+        /// </summary>
+        private bool ReadFuelEstimateUsage()
+        {
+            try
+            {   
+                FuelEstimateUsage[0] = Convert.ToSingle(IdleFuelTextBox.Text);
+                FuelEstimateUsage[1] = Convert.ToSingle(N1FuelTextBox.Text);
+                FuelEstimateUsage[2] = Convert.ToSingle(N2FuelTextBox.Text);
+                FuelEstimateUsage[3] = Convert.ToSingle(N3FuelTextBox.Text);
+                FuelEstimateUsage[4] = Convert.ToSingle(N4FuelTextBox.Text);
+                FuelEstimateUsage[5] = Convert.ToSingle(N5FuelTextBox.Text);
+                FuelEstimateUsage[6] = Convert.ToSingle(N6FuelTextBox.Text);
+                FuelEstimateUsage[7] = Convert.ToSingle(N7FuelTextBox.Text);
+                FuelEstimateUsage[8] = Convert.ToSingle(N8FuelTextBox.Text);
+                FuelEstimateUsage[9] = Convert.ToSingle(DbFuelTextBox.Text);
+                FuelEstimateUsage[10] = Convert.ToSingle(LowIdleFuelTextBox.Text);
+
+            }
+            catch (Exception)
+            {
+                    MessageBox.Show("Invalid entry",
+                    "Fuel Table", 
+                    MessageBoxButtons.OK, 
+                    MessageBoxIcon.Exclamation);
+                return false;
+            } 
+            return true;
+        }
+
+        /// <summary>
+        /// Calculate takes the typed rates and loco type as Save Table does, without the file. A bad
+        /// entry skips the calculation, as Cancel does.
+        /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
+            if (ReadFuelEstimateUsage())
+                LocoType = LocoTypeTextBox.Text;
+            else
+                FuelEstimateUsage[0] = -1;
         }
       
         protected override void Dispose(bool disposing)

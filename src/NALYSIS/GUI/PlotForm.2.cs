@@ -73,6 +73,7 @@ namespace NALYSIS.GUI
                         PlotItemCheckedListBox.Items.Add(lstAnalogSignals[i].sDesc, true);
                         iPlotLimit++;
                     }
+                    FraAnalogSignal.Add((byte)(IsFraSignalName(sDesc) ? 1 : 0));
                     PlotParameters.nbrAnalogs++; 
                 } // for loop for signals in signal list
             } // if signal list exists
@@ -140,6 +141,7 @@ namespace NALYSIS.GUI
                     {
                         PlotItemCheckedListBox.Items.Add(sDigSig, false);
                     }
+                    FraDigSignal.Add((byte)(IsFraSignalName(sDigSig.ToLower().Trim()) ? 1 : 0));
 
                     PlotParameters.nbrDigitals++;
                 }
@@ -182,6 +184,17 @@ namespace NALYSIS.GUI
                 } // for each subsystem mask
             } // else if (lstDigitalSignal.Count > 0)
             #endregion
+        }
+
+        /// <summary>
+        /// A database signal has no FRA flag, so its name (lower case) is matched to the FRA signals the built-in lookups
+        /// flag: brake pipe and cylinder, independent brake position, EOT brake pipe, traction motor current, forward,
+        /// reverse(r), PCS, EIE, horn and MVAL out.
+        /// </summary>
+        private static bool IsFraSignalName(string sDesc_)
+        {
+            return Array.Exists(new[] { "brake pipe", "brake cyl", "ib pos", "eot bp", "traction motor", "forward", "revers", "pcs", "eie", "horn", "mval out" },
+                                sFra => sDesc_.StartsWith(sFra));
         }
         
         #region ***EVENT HANDLERS***

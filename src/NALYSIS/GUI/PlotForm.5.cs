@@ -289,6 +289,10 @@ namespace NALYSIS.GUI
             long nbrRecords = (EventRecorderSourceFs.Length - EventRecorderSourceFs.Position) / iRecordLen_;
             long nbrKept = 0;
             float prevDistance = -1;
+            // The database signals' divisors, as button3_Click_1 applies them to the CSV.
+            cNCorderSignalDAO Dao = new cNCorderSignalDAO();
+            List<cNCorderSignalRecord> lstAnalogSignals = Dao.GetSignals(m_sFWVersion, WIDGET_GROUPS.WG_ANALOG_INPUT);
+            lstAnalogSignals.AddRange(Dao.GetSignals(m_sFWVersion, WIDGET_GROUPS.WG_EOT_ANALOG_INPUT));
 
             frmProgress_.SetInfo("Plot Data", "Loading records. Please wait...");
             frmProgress_.Show(this);
@@ -326,7 +330,7 @@ namespace NALYSIS.GUI
                 MyYData[0, nbrKept] = plotData.speed / 10.0f;
                 for (int a = 0; a < PlotParameters.nbrAnalogs; a++)
                 {
-                    MyYData[a + 1, nbrKept] = plotData.analogArray[a];
+                    MyYData[a + 1, nbrKept] = plotData.analogArray[a] / (float)((a < lstAnalogSignals.Count) ? lstAnalogSignals[a].iDivisor : 1);
                 }
                 for (int d = 0; d < PlotParameters.nbrDigitals; d++)
                 {
