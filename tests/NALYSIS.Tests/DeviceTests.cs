@@ -290,8 +290,8 @@ namespace NALYSIS.Tests
         }
 
         // J30/J31: Setup tab > Get Data fills the setup grid from the unit under the shipped tblNForceSetup rows (regular
-        // firmware "820-0000") and writes the automatic backup; an empty cell stops Set Data with "Setup Entry Error"; a value
-        // changed and sent with Set Data is what the next Get Data reads back.
+        // firmware "820-0000") and writes the automatic backup; a typed entry that is not a number, and an empty cell on Set
+        // Data, give "Setup Entry Error"; a value changed and sent with Set Data is what the next Get Data reads back.
         [Fact]
         public void SetupTableIsReadAndWrittenBack()
         {
@@ -315,9 +315,14 @@ namespace NALYSIS.Tests
                     Assert.Equal(new[] { "locoId 1234", "customerId CUSTOMER", "wheelDia 40", "pprIn 60", "iSpeedLimit 65535" },
                                  new[] { 0, 1, 2, 3, 23 }.Select(row).ToArray());
                     Assert.Single(Directory.GetFiles(run.Path, "C:\\NAlysisV2\\StatsBackup\\Stats_CUSTOMER_1234_*.bin"));
+                    grid.CurrentCell = grid[0, 3];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "abc";
+                    Assert.False(grid.EndEdit());
+                    grid.CancelEdit();
                     grid[0, 3].Value = "";
                     press("SetSetupBtn");
-                    Assert.Equal("Setup Entry Error\n\nField: pprIn is empty", Assert.Single(messages));
+                    Assert.Equal(new[] { "Setup Entry Error\n\nField: pprIn", "Setup Entry Error\n\nField: pprIn is empty" }, messages);
                     grid[0, 3].Value = "72";
                     press("SetSetupBtn");
                     CheckBox saved = Field<CheckBox>(Field<Form>(child, "m_frmNForceSetupStatus"), "checkBoxSavedToEEPROM");

@@ -453,6 +453,13 @@ namespace NALYSIS.GUI
             }
         }
 
+        // Mono's grid parses a typed entry into the type of the cell's value and refuses one that
+        // is not of it before CellValueChanged sees it, so the refusal is reported the same way.
+        private void SetupGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            MessageBox.Show("Setup Entry Error\n\nField: " + SetupGridView.Rows[e.RowIndex].HeaderCell.Value, "Setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         private void SetupGridView_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
             label74.Text = "Setup Parameters: " + Convert.ToString(SetupGridView.Rows[e.RowIndex].HeaderCell.Value);

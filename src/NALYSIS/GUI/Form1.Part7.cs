@@ -628,6 +628,7 @@ namespace NALYSIS.GUI
             this.TimerGetNForceSetupStats.Interval = 1000;
             this.TimerGetNForceSetupStats.Tick += new System.EventHandler(this.TimerGetNForceSetupStats_Tick);
             this.timerPassThru.Tick += new System.EventHandler(this.timerPassThru_Tick);
+            this.SetupGridView.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.SetupGridView_DataError);
             // 
             // Form1
             // 
