@@ -318,8 +318,8 @@ namespace NALYSIS.Tests
                     grid.CurrentCell = grid[0, 3];
                     grid.BeginEdit(true);
                     grid.EditingControl.Text = "abc";
-                    Assert.False(grid.EndEdit());
-                    grid.CancelEdit();
+                    grid.EndEdit();
+                    Assert.Equal((ushort)60, grid[0, 3].Value);
                     grid[0, 3].Value = "";
                     press("SetSetupBtn");
                     Assert.Equal(new[] { "Setup Entry Error\n\nField: pprIn", "Setup Entry Error\n\nField: pprIn is empty" }, messages);

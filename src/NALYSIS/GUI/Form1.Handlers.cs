@@ -454,9 +454,11 @@ namespace NALYSIS.GUI
         }
 
         // Mono's grid parses a typed entry into the type of the cell's value and refuses one that
-        // is not of it before CellValueChanged sees it, so the refusal is reported the same way.
+        // is not of it before CellValueChanged sees it, so the refusal is reported the same way,
+        // and the cell goes back to its value.
         private void SetupGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
+            SetupGridView.CancelEdit();
             MessageBox.Show("Setup Entry Error\n\nField: " + SetupGridView.Rows[e.RowIndex].HeaderCell.Value, "Setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
