@@ -11,6 +11,7 @@ STATUS = (1 << 13) | (5 << 8) | 0x01    # new EEPROM method, ACCUMULATING EEPROM
 FAILURE = 0xB5D5            # PACKET.REQUEST_FAILURE: data = exception code, fault number (Form1.2.cs:1944)
 EXC_UNKNOWN_REQUEST = 1     # exception codes picked for an id this unit has no handler for,
 EXC_BAD_DATA = 3            # and for request data a handler could not use (Form1 only counts them)
+RDU_INIT = 10               # seconds an RDU reports INITIALIZING after an erase or a sync
 
 
 def crc16(data, crc=0xFFFF):    # CRC-16/CCITT-FALSE, as cErrorCheck.Xmodem_crc
@@ -126,6 +127,11 @@ STATES = Struct([('nlimit', H, 1), ('throttle', H, 1), ('engine', H, 1), ('excit
 ENGDATA = Struct([('rpm', i, 1), ('waterTemp', i, 1), ('oilPressure', i, 1), ('oilTemp', i, 1), ('manifoldTemp', i, 4),
                   ('boostPress', i, 1), ('airInletPress', i, 1), ('exhaustTemp', i, 1), ('lamps', H, 4), ('targetRpm', H, 1),
                   ('state', H, 1)])
+IDRV = Struct([('analogInput', I, 22), ('iIn', I, 22), ('iInFault', H, 22), ('offset', I, 22), ('m1', I, 22), ('m2', I, 22)])
+IDLE = Struct([('violations', H, 16)] + [(n, H, 1) for n in ('SystemState', 'RclActive', 'Fwdmu8TIn', 'FPCRIn', 'Revmu9TIn', 'GFmu6TIn',
+              'IsolateIn', 'Throttle', 'Buzzer', 'LSCOut', 'AcReset_In', 'LoadShed_In')] +
+              [(n, i, 1) for n in ('MRpressure', 'BCpressure', 'CTD_In', 'AmbAirTemp', 'BatteryVolts')] + [('IdleTimer', I, 1)])
+SPEEDO = Struct([('overspeed', h, 1), ('ppr', h, 1), ('diameter', h, 1), ('clearLowSpeed', 'B', 1), ('imperial', 'B', 1)])
 
 # RTD channels this unit fills (group, index, description); every other description is empty and its show flag 0.
 CHANNELS = [('dspAnaIn', 0, 'SPEED'), ('dspAnaIn', 1, 'TM V'), ('dspAnaIn', 2, 'TM A'), ('dspAnaIn', 3, 'MG V'),
@@ -138,6 +144,9 @@ DESC_BLOCKS = [('dspAnaIn', 100), ('dspSpdIn', 4), ('dspAnaOut', 10), ('ioAnaIn'
 FLAG_BLOCKS = [('dspAnaIn', 100), ('dspSpdIn', 4), ('dspAnaOut', 10), ('ioDigIn', 384), ('ioDigOut', 192), ('ioAnaIn', 24),
                ('psAnaIn', 16), ('psAnaOut', 10), ('systemMessages', 10), ('activeFaults', 5), ('systemAna', 16), ('units', 1)]
 PAGES = ['MAIN', 'POWER', 'ENGINE', 'BRAKES', 'I/O']
+CUSTOM = [('TM V', 2), ('TM A', 2), ('MG V', 2), ('MG A', 2), ('KW', 2), ('RPM', 4), ('NOTCH', 4), ('FUEL', 4), ('THROTTLE', 4),
+          ('BP', 8), ('BC', 8), ('MR', 8), ('SPEED', 8 | 16), ('AXLE', 16), ('BATT', 16)]     # custom items, bit n: on page n (Form1.5.cs:309)
+RECORDERS = ('0246', '0249', '0303')    # parts of the event recorders (RDU, NCorder), whose 0x6003 carries the parameter block
 
 
 class Unit:
@@ -162,6 +171,8 @@ class Unit:
         self.radio = RADIO.new(serverPort=10013, rssi=20)
         self.commands, self.battery = bytearray(40), datetime.date.today()
         self.leds, self.pass_thru, self.chamber_test = False, False, 0
+        self.speedo = SPEEDO.new(overspeed=600, ppr=self.ppr, diameter=self.wheel * 10, clearLowSpeed=1, imperial=1)
+        self.rdu_busy, self.idle_t0 = 0, None    # RDU initializing until this time; start of the present idle
 
     def now(self):
         return datetime.datetime.now() + self.clock
@@ -301,13 +312,12 @@ class Unit:
         return b''
 
     def custom_desc(self, d):
-        names = [n for g, k, n in CHANNELS if g == 'dspAnaIn']
         return b''.join((PAGES[k] if k < len(PAGES) else '').encode() + b'\0' for k in range(8)) + \
-            b''.join((names[k] if k < len(names) else '').encode() + b'\0' for k in range(200))
+            b''.join((CUSTOM[k][0] if k < len(CUSTOM) else '').encode() + b'\0' for k in range(200))
 
-    def custom_data(self, d):
-        v = self.rtd()
-        return swap16(b''.join(struct.pack('<Ii', (1 + k // 2) | 1 << 21, RTD.get(v, 'dspAnaIn', k)) for k in range(8)))
+    def custom_data(self, d):           # page mask, data type 1 (unsigned word) at bit 21, value (cNforce.PopulateCustomData)
+        v, at = self.rtd(), {n: (g, k) for g, k, n in CHANNELS}
+        return swap16(b''.join(struct.pack('<Ii', pages | 1 << 21, RTD.get(v, *at[n])) for n, pages in CUSTOM).ljust(200 * 8, b'\0'))
 
     def commands_get(self, d):
         return swap16(self.commands)
@@ -319,6 +329,56 @@ class Unit:
     def canbus(self, d):
         n = int(self.up() * 10)
         return swap16(struct.pack('<64I', *([0] * 32 + [n] * 32)))
+
+    def can_mailbox(self, d):           # 32 mailboxes of id, MDH, MDL, low byte first after the swap (cNforce.GetCanMailBox)
+        e, s, n = swap16(self.engine_data(d)), self.signals(), int(self.up() * 10)    # frames received in MDH, values in MDL
+        v = [ENGDATA.get(e, f) for f in ('rpm', 'waterTemp', 'oilPressure', 'oilTemp', 'boostPress', 'airInletPress', 'exhaustTemp')] + \
+            [s[f] for f in ('speed', 'notch', 'tmv', 'tma', 'bp', 'bc', 'kw', 'dig')]     # the rest of the 32 are not in use
+        return swap16(b''.join(struct.pack('<HIi', 0x100 + k, n, v[k]) if k < len(v) else bytes(10) for k in range(32)))
+
+    def idrv(self, d):                  # the 22 integrated power drivers: the outputs that are on draw current
+        s, t = self.signals(), self.up()
+        img = IDRV.new(offset=[2048 + k for k in range(22)], m1=[100] * 22, m2=[4] * 22)
+        for k in range(22):     # the outputs as the RTD's ioDigOut
+            amps = ((0x7 if s['notch'] else 0x2) >> k & 1) * (15000 + 2000 * s['notch'] + int(200 * math.sin(t + k)))   # uA
+            IDRV.put(img, 'iIn', amps, k)
+            IDRV.put(img, 'analogInput', 2048 + k + amps * 4 // 100, k)     # raw = offset + iIn * m2 / m1
+        return swap16(img)
+
+    def idle_limiting(self, d):         # idle time counts in tenths while the throttle is in idle (notch 0), as the idle limit
+        s, mr, batt = self.signals(), 140, 74      # main reservoir and battery as the RTD's ioAnaIn
+        self.idle_t0 = (self.idle_t0 or time.time()) if s['notch'] == 0 else None
+        timer, limit = int((time.time() - self.idle_t0) * 10) if self.idle_t0 else 0, PARAMS.get(self.params, 'iSettableIdleLimitTimer')
+        state = 1 if timer >= limit else 3 if timer >= limit - 600 else 0      # PRE S/D, WARNING, STANDBY
+        fwd, rev, isol, gf, pcr = [s['dig'] >> b & 1 for b in range(5)]
+        viol = {8: int(mr < 110), 2: int(s['bc'] < 20), 1: int(batt < 64), 6: fwd | pcr, 7: rev | gf}   # what holds off a shut down
+        return swap16(IDLE.new(violations=[viol.get(k, 0) for k in range(16)], SystemState=state, Fwdmu8TIn=fwd, FPCRIn=pcr,
+                               Revmu9TIn=rev, GFmu6TIn=gf, IsolateIn=isol, Throttle=s['notch'] + 1, Buzzer=int(state == 3),
+                               MRpressure=mr, BCpressure=s['bc'], CTD_In=82, AmbAirTemp=20, BatteryVolts=batt, IdleTimer=timer))
+
+    def ram(self, d):                   # GET_RTC_NVRAM: the clock's registers (BCD), then its battery-backed RAM holding the
+        n, bcd = self.now(), lambda v: v // 10 << 4 | v % 10      # setup parameters as stored; one page, sent raw
+        rtc = bytes(bcd(v) for v in (n.second, n.minute, n.hour, n.isoweekday(), n.day, n.month, n.year % 100)) + b'\x10'
+        return (rtc + self.params_get(d)).ljust(self.page_size, b'\0')
+
+    def rdu_status(self, d):            # Constants.RDU_STATUS in the first byte, read raw: INITIALIZING after an erase or sync
+        return bytes([1 if time.time() < self.rdu_busy else 0, 0])
+
+    def rdu_sync(self, d):              # SET_EVENT_RECORDER_SIM: the RDU clears its data and syncs again with the recorder
+        self.rdu_busy = time.time() + RDU_INIT
+        return b''
+
+    def speedo_get(self, d):            # SPEEDO_SETUP_DATA, marshalled as it comes (no swap)
+        return bytes(self.speedo)
+
+    def speedo_set(self, d):            # overspeed, ppr, diameter low byte first and the latch byte; the units stay
+        self.speedo[:7] = bytes(d[:7]).ljust(7, b'\0')
+        return None                     # no reply: HandleNforceMessage has no case for 0x8000
+
+    def set_request(self, d):           # an event recorder's parameter block (Form2.button6_Click, the first 40 of its 42 bytes,
+        if self.fw[4:8] in RECORDERS:   # so the type word stays), else the nForce keypad's commands
+            return self.thresholds_set(bytes(d[:40]).ljust(40, b'\0') + struct.pack('>H', THRESH.get(self.thresh, 'ncorderType')))
+        return self.commands_set(d)
 
     def params_get(self, d):
         p = self.params
@@ -421,6 +481,7 @@ class Unit:
 
     def erase_log(self, d):
         self.pages, self.log_t0, self.last_page, self.flash_status = [], self.now(), 0, 3
+        self.rdu_busy = time.time() + RDU_INIT
         return b''
 
     def erase_faults(self, d):          # no fault records are kept (GF: 0 FAULTS), so the erase leaves the log pages
@@ -466,13 +527,14 @@ class Unit:
     def reset(self, d):                 # CMD_RESET: the CPU restarts (uptime from zero) and sends no reply
         self.t0, self.rtd_seq = time.time(), 0
 
-    def setter(self, attr, conv):      # a request that only sets one state value
+    def setter(self, attr, conv, reply=b''):   # a request that only sets one state value; reply None: none is sent (0x6004, 0x6006:
+        # HandleNforceMessage has no case for them; EPL's answer is the text of its "SDE nnn")
         def set_(d):
             try:
                 setattr(self, attr, conv(d))
             except ValueError:
                 pass
-            return b''
+            return reply
         return set_
 
     def handlers(self):
@@ -482,7 +544,9 @@ class Unit:
             0x5000: self.descriptions, 0x5001: self.dig_in_desc, 0x5002: self.dig_out_desc, 0x5005: self.rtd_flags,
             0x5004: self.rtd_data, 0x5012: self.rtd_data, 0x7004: self.rtd_data, 0x5006: self.general_stats, 0x5007: self.fault_list,
             0x5008: self.canbus, 0x500B: self.custom_data, 0x500C: self.custom_desc, 0x500D: lambda d: b'', 0x500E: lambda d: b'',
-            0x500F: self.commands_get, 0x6003: self.commands_set,
+            0x500F: self.commands_get, 0x6003: self.set_request,
+            0x5009: self.idrv, 0x5010: self.can_mailbox, 0x5011: self.idle_limiting, 0x555A: self.ram, 0x700D: self.rdu_sync,
+            0x700E: self.rdu_status, 0x8000: self.speedo_set, 0x8001: self.speedo_get,
             0x5014: self.system_states, 0x5015: self.fault_codes, 0x5016: self.engine_data, 0x6005: self.set_testcell,
             0xBEE5: self.params_get, 0xBEF0: self.params_get, 0xBEE4: self.params_set,
             0xBEE7: self.stats_get, 0xBEF1: self.stats_get, 0xBEE6: self.stats_set, 0xBEEB: self.erase_stats,
@@ -492,8 +556,8 @@ class Unit:
             0xBED9: self.nand_status, 0xBED5: self.erase_log, 0xBED6: self.erase_log, 0xBED7: self.erase_faults, 0xBEEE: self.change_baud,
             0x700A: self.event_data, 0x7009: self.evr_faults, 0xBED1: self.flash_read,
             0x5555: self.radio_get, 0x5556: self.radio_set, 0x5557: self.gps, 0x555B: self.nconnect,
-            0x6001: self.setter('wheel', num), 0x6002: self.setter('loco', num), 0x6004: self.setter('epl_pct', num),
-            0x6006: self.setter('ppr', lambda d: d[0] * 100 + d[1] * 10 + d[2]), 0xBEDD: lambda d: b'',   # no bad blocks to list
+            0x6001: self.setter('wheel', num), 0x6002: self.setter('loco', num), 0x6004: self.setter('epl_pct', num, None),
+            0x6006: self.setter('ppr', lambda d: d[0] * 100 + d[1] * 10 + d[2], None), 0xBEDD: lambda d: b'',   # no bad blocks to list
             0x7000: self.setter('leds', lambda d: True), 0x7001: self.setter('leds', lambda d: False),
             0x7006: self.setter('pass_thru', lambda d: True), 0x7007: self.setter('chamber_test', lambda d: d[0] if d else 1),
             0x7008: self.setter('chamber_test', lambda d: 0), 0xFFFE: self.reset,

@@ -1881,6 +1881,10 @@ namespace NALYSIS.GUI
                     }
                 case 0x8001:
                     {
+                        // Shown by the window thread, inside the Set dialog that asked, whose modal loop would
+                        // otherwise leave this dialog disabled.
+                        Invoke((Action)(() =>
+                        {
                         FormSpeedIndicator speedIndicatorDlg = new FormSpeedIndicator();
                         speedIndicatorDlg.Set(nforceMsging.SpeedSetupData);
                         if (speedIndicatorDlg.ShowDialog(this) == DialogResult.OK)
@@ -1888,6 +1892,7 @@ namespace NALYSIS.GUI
                             nforceMsging.Payload = speedIndicatorDlg.GetData();
                             nforceMsging.PushIntoBuffer(54, nforceMsging.MsgBuf);
                         }
+                        }));
                         break;
                     }
 

@@ -383,6 +383,7 @@ namespace NALYSIS.GUI
 
                     this.Width  = 420;
                     this.Height = 480;
+                    PeriodicIntervalBox.Location = WheelDiaBox.Location;
 
                     VigTimingComboBox.SelectedIndex = 0;
                     EotTypeComboBox.SelectedIndex = 0;
@@ -644,6 +645,7 @@ namespace NALYSIS.GUI
 
                     this.Width = 235;
                     this.Height = 300;
+                    SpeedIndicatorBox.Location = WheelDiaBox.Location;
 
                     // Message code 55 asks for the speed setup, then the code waits 150 ms before
                     // reading SpeedSetupData. The read does not check whether a reply came.
