@@ -11,7 +11,7 @@ STATUS = (1 << 13) | (5 << 8) | 0x01    # new EEPROM method, ACCUMULATING EEPROM
 FAILURE = 0xB5D5            # PACKET.REQUEST_FAILURE: data = exception code, fault number (Form1.2.cs:1944)
 EXC_UNKNOWN_REQUEST = 1     # exception codes picked for an id this unit has no handler for,
 EXC_BAD_DATA = 3            # and for request data a handler could not use (Form1 only counts them)
-RDU_INIT = 10               # seconds an RDU reports INITIALIZING after an erase or a sync
+RDU_INIT = 20               # seconds an RDU reports INITIALIZING after an erase or a sync
 
 
 def crc16(data, crc=0xFFFF):    # CRC-16/CCITT-FALSE, as cErrorCheck.Xmodem_crc
