@@ -174,5 +174,120 @@ namespace NALYSIS.Tests
                 }
             }
         }
+
+        // J45: Set > Event Recorder Thresholds and Parameters (NCORDER, RDU unit): values changed in the dialog go to the unit
+        // with OK (0x6003), and the dialog opened again reads them back from it (0xBEE0).
+        [Fact]
+        public void EventRecorderThresholdsAreSetAndReadBack()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0246-A12");
+                List<string> messages = new List<string>();
+                string[] shown = null;
+                using (CloseDialogs(f =>
+                {
+                    if (f is GUI.Form2 dialog && Field<GroupBox>(dialog, "PeriodicIntervalBox").Visible)
+                    {
+                        string[] boxes = { "periodicIntervalTextBox", "bcThresTextBox", "speedTextBox", "locoIdTextBox" };
+                        if (shown == null)
+                        {
+                            shown = boxes.Select(b => Field<Control>(dialog, b).Text).ToArray();
+                            foreach (var v in boxes.Zip(new[] { "30", "5", "2.5", "4321" }, (b, t) => new { b, t }))
+                                Field<Control>(dialog, v.b).Text = v.t;
+                            Field<Button>(dialog, "button6").PerformClick();
+                        }
+                        else
+                            shown = boxes.Select(b => Field<Control>(dialog, b).Text).ToArray();
+                    }
+                    else
+                    {
+                        Answer(f);
+                        StartTests.Answer(messages)(f);
+                    }
+                }))
+                using (MdiParentForm selector = OpenNCorder())
+                {
+                    GUI.Form1 child = Field<GUI.Form1>(selector, "childForm");
+                    Pump(() => child.nforceMsging.CheckPort());
+                    ToolStripMenuItem item = Field<ToolStripMenuItem>(selector, "eventRecorderPeriodicIntervalToolStripMenuItem");
+                    item.PerformClick();
+                    Assert.Equal(new[] { "10", "2", "1.0", "1234" }, shown);
+                    item.PerformClick();
+                    Assert.Equal(new[] { "30", "5", "2.5", "4321" }, shown);
+                    Assert.Empty(messages);
+                    selector.Close();
+                }
+            }
+        }
+
+        // J46: Set > Speed Indicator asks the unit (0x8001) and opens the speed indicator dialog with its settings; Send
+        // stores a changed overspeed in the unit (0x8000), and the dialog opened again shows it.
+        [Fact]
+        public void SpeedIndicatorIsSetAndReadBack()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0246-A12");
+                List<string> overspeeds = new List<string>();
+                using (CloseDialogs(f =>
+                {
+                    if (f is GUI.FormSpeedIndicator dialog)
+                    {
+                        NumericUpDown overspeed = Field<NumericUpDown>(dialog, "OverspeedSettingBox");
+                        overspeeds.Add(overspeed.Text);
+                        if (overspeeds.Count == 1)
+                        {
+                            overspeed.Text = "70";
+                            Field<Button>(dialog, "buttonSet").PerformClick();
+                        }
+                    }
+                    else if (!(f is GUI.Form2 set && Field<GroupBox>(set, "SpeedIndicatorBox").Visible))
+                        Answer(f);
+                }))
+                using (MdiParentForm selector = OpenNCorder())
+                {
+                    GUI.Form1 child = Field<GUI.Form1>(selector, "childForm");
+                    Pump(() => child.nforceMsging.CheckPort());
+                    ToolStripMenuItem item = Field<ToolStripMenuItem>(selector, "speedIndicatorToolStripMenuItem");
+                    item.PerformClick();
+                    Pump(() => overspeeds.Count == 1);
+                    item.PerformClick();
+                    Pump(() => overspeeds.Count == 2);
+                    Assert.Equal(new[] { "60", "70" }, overspeeds);
+                    selector.Close();
+                }
+            }
+        }
+
+        // J21: the NForce tab's BRAKES custom screen (Scrn4), IDRV, CAN mailboxes and idle limiting pages fill from the unit's
+        // replies (0x500B page masks, 0x5009, 0x5010, 0x5011), with no failure reply counted as unknown.
+        [Fact]
+        public void NForceDiagnosticScreensFill()
+        {
+            using (RunFolder run = new RunFolder())
+            {
+                run.StartDevice("--fw", "820-0441-A12");
+                using (CloseDialogs(Answer))
+                using (MdiParentForm selector = new MdiParentForm())
+                {
+                    GUI.Form1 child = Connect(selector);
+                    Field<TabControl>(child, "tabControl1").SelectedTab = Field<TabPage>(child, "NForceTab");
+                    Label[] labels = Field<Label[]>(child, "NforceLabel");
+                    var pages = new[] { ("Screen5RadioBtn", 0, "BP: "), ("IdrvRadioBtn", 0, "Ch: 1 Raw: "), ("CanAccessRadioBtn", 0, "mbox: 0-100"),
+                                        ("ILimitRadioBtn", 31, "Idle Time: ") };
+                    Field<RadioButton>(child, "radioButton4").Checked = true;
+                    foreach (var (radio, label, text) in pages)
+                    {
+                        Field<RadioButton>(child, radio).Checked = true;
+                        Pump(() => labels[label].Text.StartsWith(text));
+                        Assert.StartsWith(text, labels[label].Text);
+                    }
+                    Assert.DoesNotContain("0x", Field<Label>(child, "label27").Text);
+                    Field<Button>(child, "StartRtdBtn").PerformClick();
+                    selector.Close();
+                }
+            }
+        }
     }
 }
