@@ -1,6 +1,7 @@
 #!/bin/bash
 # Starts the program under Mono from the run folder ./run, which holds the files its C:\... paths name
-# (under Mono such a path is one file name in the working directory). Without a display it starts Xvfb :99.
+# (under Mono such a path is one file name in the working directory). Without a display it starts Xvfb :99 and the
+# window manager jwm on it, so that the program's windows can be maximised and its message boxes come up on top.
 # With --device [device.py args] it also serves the device stand-in on ./COM1 there, with the pty modem-line preload.
 set -euo pipefail
 device=0; [ "${1:-}" = --device ] && { device=1; shift; }
@@ -15,6 +16,7 @@ python3 "$root/stubs/LicenceServer/licence_server.py" 44000 &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 if [ -z "${DISPLAY:-}" ]; then
     Xvfb :99 -screen 0 1280x1024x24 & export DISPLAY=:99; sleep 1
+    jwm &
 fi
 if [ $device = 1 ]; then
     gcc -shared -fPIC -O2 -o libptyioctl.so "$root/stubs/ptyioctl/ptyioctl.c" -ldl
