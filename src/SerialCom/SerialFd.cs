@@ -194,12 +194,13 @@ namespace SerialCom
 
         /// <summary>
         /// Called holding m_oRxLock. Removes count bytes from the receive buffer and copies as
-        /// many as fit into buf.
+        /// many as fit into buf; the rest of buf is cleared, so it holds only what was received.
         /// </summary>
         private uint TakeBytes(int count, byte[] buf)
         {
             int iCopy = Math.Min(count, buf.Length);
             m_lstRx.CopyTo(0, buf, 0, iCopy);
+            Array.Clear(buf, iCopy, buf.Length - iCopy);
             m_lstRx.RemoveRange(0, count);
             return (uint)iCopy;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -233,15 +234,17 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J9: File > Firmware Update > ST resets the unit into its boot loader and runs parseMessage's transfer (its prompts, 1 KiB
-        // XMODEM-CRC blocks, EOT, the version confirmation answered with Y) to "update completed successfully"; the image the
-        // unit wrote to its flash equals the file.
+        // J9: File > Firmware Update > ST, after a framed reply (Get FW Version) as a user has it, resets the unit into its boot
+        // loader and runs parseMessage's transfer (its prompts, 1 KiB XMODEM-CRC blocks, EOT, the version confirmation answered
+        // with Y) to "update completed successfully"; the image the unit wrote to its flash equals the file, and the unit then
+        // reports the image's version.
         [Fact]
         public void FirmwareIsUpdatedThroughTheBootLoader()
         {
             using (RunFolder run = new RunFolder())
             {
                 byte[] image = Enumerable.Range(0, 3072).Select(k => (byte)(k * 7 % 251)).ToArray();
+                Encoding.ASCII.GetBytes("820-0441-B07").CopyTo(image, 100);
                 string file = Path.Combine(run.Path, "st.ecm");
                 File.WriteAllBytes(file, image);
                 run.StartDevice("--fw", "820-0441-A12", "--fw-image", "flashed.bin");
@@ -250,11 +253,19 @@ namespace NALYSIS.Tests
                 using (MdiParentForm selector = new MdiParentForm())
                 {
                     GUI.Form1 child = Connect(selector);
+                    ToolStripMenuItem getVersion = Field<ToolStripMenuItem>(selector, "getFWVersionToolStripMenuItem");
+                    GroupBox general = Field<GroupBox>(child, "NForceGeneralGroup");
+                    getVersion.PerformClick();
+                    Pump(() => general.Text.Contains("820-0441-A12"));
                     Field<ToolStripMenuItem>(selector, "sTToolStripMenuItem").PerformClick();
                     Label label = Field<Label>(child, "FileNameLbl");
                     Pump(() => label.Text.EndsWith("update completed successfully"), 30000);
                     Assert.Equal(file + " update completed successfully", label.Text);
                     Assert.Equal(image, File.ReadAllBytes("flashed.bin"));
+                    Pump(() => false, 1000);
+                    getVersion.PerformClick();
+                    Pump(() => general.Text.Contains("820-0441-B07"));
+                    Assert.StartsWith("NFORCE   820-0441-B07", general.Text);
                     selector.Close();
                 }
             }
@@ -384,7 +395,8 @@ namespace NALYSIS.Tests
         }
 
         // J46: Set > Speed Indicator asks the unit (0x8001) and opens the speed indicator dialog with its settings; Send
-        // stores a changed overspeed in the unit (0x8000), and the dialog opened again shows it.
+        // stores a changed overspeed in the unit (0x8000), and the dialog opened again shows it. The Set dialog's own Speed
+        // Indicator panel, once that dialog is closed, sends a wheel diameter with a decimal place (miles per hour) too.
         [Fact]
         public void SpeedIndicatorIsSetAndReadBack()
         {
@@ -392,19 +404,30 @@ namespace NALYSIS.Tests
             {
                 run.StartDevice("--fw", "820-0246-A12");
                 List<string> overspeeds = new List<string>();
+                HashSet<Form> panels = new HashSet<Form>();
                 using (CloseDialogs(f =>
                 {
                     if (f is GUI.FormSpeedIndicator dialog)
                     {
                         NumericUpDown overspeed = Field<NumericUpDown>(dialog, "OverspeedSettingBox");
-                        overspeeds.Add(overspeed.Text);
+                        overspeeds.Add(overspeed.Text + " " + Field<NumericUpDown>(dialog, "WheelDiameterSettingBox").Text);
                         if (overspeeds.Count == 1)
                         {
                             overspeed.Text = "70";
                             Field<Button>(dialog, "buttonSet").PerformClick();
                         }
                     }
-                    else if (!(f is GUI.Form2 set && Field<GroupBox>(set, "SpeedIndicatorBox").Visible))
+                    else if (f is GUI.Form2 set && Field<GroupBox>(set, "SpeedIndicatorBox").Visible)
+                    {
+                        if (panels.Add(set) && panels.Count == 2)   // the second time, the panel's own Send, in miles per hour
+                        {
+                            Field<NumericUpDown>(set, "OverspeedSettingBox").Text = "65";
+                            Field<NumericUpDown>(set, "WheelDiameterSettingBox").Text = "42.5";
+                            using (CloseDialogs())      // closes a message box the Send shows, as this tick can't
+                                Field<Button>(set, "button16").PerformClick();
+                        }
+                    }
+                    else
                         Answer(f);
                 }))
                 using (MdiParentForm selector = OpenNCorder())
@@ -415,8 +438,10 @@ namespace NALYSIS.Tests
                     item.PerformClick();
                     Pump(() => overspeeds.Count == 1);
                     item.PerformClick();
-                    Pump(() => overspeeds.Count == 2);
-                    Assert.Equal(new[] { "60", "70" }, overspeeds);
+                    Pump(() => overspeeds.Count == 2 && panels.Count == 2);
+                    item.PerformClick();
+                    Pump(() => overspeeds.Count == 3);
+                    Assert.Equal(new[] { "60 40", "70 40", "65 42.5" }, overspeeds);
                     selector.Close();
                 }
             }

@@ -28,13 +28,16 @@ namespace NALYSIS.Tests
             }
         }
 
-        /// <summary>Closes each modal dialog as a user would, after handing it to answer, so the caller's ShowDialog returns.</summary>
+        /// <summary>
+        /// Closes each modal dialog as a user would, after handing it to answer, so the caller's ShowDialog returns; a dialog
+        /// disabled under another one waits until that one is closed.
+        /// </summary>
         internal static Timer CloseDialogs(Action<Form> answer = null)
         {
             Timer closer = new Timer { Interval = 100 };
             closer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Enabled).ToList())
                 {
                     answer?.Invoke(f);
                     f.Close();

@@ -933,11 +933,11 @@ namespace NALYSIS.GUI{
                 Payload[(int)E_speed_setup_struct.ppr_LSB] = (byte)(var & 0xFF);  
                 Payload[(int)E_speed_setup_struct.ppr_MSB] = (byte)((var & 0xFF00) >> 8);
 
-                var = Convert.ToInt16(WheelDiameterSettingBox.Text);
                 // The KPH path scales the whole-number text by KM_MM/IN_MM. The other path keeps
                 // fractions in hundredths. For example, 36.5 becomes 3650.
                 if (theMainForm.nforceMsging.SpeedSetupData.imperial == (int)OVER_SPEED.KPH)
                 {
+                    var = Convert.ToInt16(WheelDiameterSettingBox.Text);
                     var = var * (int)MILES_KM_CONVERSION.KM_MM / 
                         (int)MILES_KM_CONVERSION.IN_MM;
                 }
