@@ -191,7 +191,8 @@ class Unit:
         notch = int(4 + 4 * math.sin(t / 45)) % 9
         rpm = 400 + notch * 125
         return dict(speed=int(speed), notch=notch, rpm=rpm, tmv=int(notch * 110 + 20 * math.sin(t)), tma=int(notch * 150),
-                    bp=int(90 - 20 * (notch == 0)), bc=int(30 * (notch == 0)), kw=notch * 350, dig=(1 << int(t) % 8) | 1)
+                    bp=int(90 - 20 * (notch == 0)), bc=int(30 * (notch == 0)), kw=notch * 350, dig=(1 << int(t) % 8) | 1,
+                    dout=0x7 if notch else 0x2)
 
     def rtc13(self, d):
         return [x for v in (d.day, d.month, d.year % 100, d.hour, d.minute, d.second) for x in digits(v)] + [d.microsecond // 100000]
@@ -204,7 +205,7 @@ class Unit:
         RTD.put(img, 'dspAnaIn', [s['speed'], s['tmv'], s['tma'], s['tmv'] + 40, s['tma'] * 4, s['rpm'], s['bp'], s['bc']])
         RTD.put(img, 'dspSpdIn', s['speed'] * 4)
         RTD.put(img, 'ioDigIn', s['dig'])
-        RTD.put(img, 'ioDigOut', 0x7 if s['notch'] else 0x2)
+        RTD.put(img, 'ioDigOut', s['dout'])
         RTD.put(img, 'ioAnaIn', [140, 74])
         RTD.put(img, 'psAnaIn', 800)
         RTD.put(img, 'systemAna', [s['kw'], s['notch']])
@@ -344,7 +345,7 @@ class Unit:
         s, t = self.signals(), self.up()
         img = IDRV.new(offset=[2048 + k for k in range(22)], m1=[100] * 22, m2=[4] * 22)
         for k in range(22):     # the outputs as the RTD's ioDigOut
-            amps = ((0x7 if s['notch'] else 0x2) >> k & 1) * (15000 + 2000 * s['notch'] + int(200 * math.sin(t + k)))   # uA
+            amps = (s['dout'] >> k & 1) * (15000 + 2000 * s['notch'] + int(200 * math.sin(t + k)))   # uA
             IDRV.put(img, 'iIn', amps, k)
             IDRV.put(img, 'analogInput', 2048 + k + amps * 4 // 100, k)     # raw = offset + iIn * m2 / m1
         return swap16(img)
@@ -611,7 +612,7 @@ class Unit:
 
     # ---- real-time screens: VT100 rows (ESC [ row ; col H text) as Form1.HandleVt100 parses them, no ';' in a text --------------
     def screen_rows(self, n):
-        s, st, dout = self.signals(), self.stats, 0x7 if self.signals()['notch'] else 0x2
+        s, st = self.signals(), self.stats
         rows = {'0': [('SPEED MPH', '%.1f' % (s['speed'] / 10)), ('PARALLEL KWH', STATS.get(st, 'lifeParallelKWH')),
                       ('TRACTION KWH', STATS.get(st, 'lifeTractionKWH')), ('DISTANCE FWD', STATS.get(st, 'lifeDistance', 0)),
                       ('DISTANCE REV', STATS.get(st, 'lifeDistance', 1)),
@@ -624,7 +625,7 @@ class Unit:
                       ('TARGET RPM', self.target_rpm), ('NOTCH', s['notch']), ('KW', s['kw'])],
                 'C': [('ACTIVE FAULTS', 0)],
                 'D': [('IN ' + nm, s['dig'] >> k & 1) for k, nm in enumerate(DIG_IN)] +
-                     [('OUT ' + nm, dout >> k & 1) for k, nm in enumerate(DIG_OUT)],
+                     [('OUT ' + nm, s['dout'] >> k & 1) for k, nm in enumerate(DIG_OUT)],
                 'E': [('LOAD TEST', 'ON' if s['notch'] else 'OFF'), ('NOTCH', s['notch']), ('KW', s['kw']),
                       ('MG VOLTS', s['tmv'] + 40), ('MG AMPS', s['tma'] * 4)]}[n]
         return ['%s  LOCO %s  %s' % (SCREENS[n], self.loco, self.now().strftime('%H:%M:%S')), ''] + \
