@@ -189,13 +189,13 @@ namespace FileFilter
                         endHeader_ = tempStingBuild.IndexOf("\n");
                         // A comma later than the newline means the line is used up. This also
                         // covers IndexOf returning -1 for a missing newline.
-                        if (startHeader_ > endHeader_)
+                        if (startHeader_ == -1 || startHeader_ > endHeader_)
                         {
                             return index;
                         }
-                        // Keeps only the field name. The comma is cut off, so a custom name can
-                        // also match as a prefix of a longer header.
-                        tempStingBuild = tempStingBuild.Remove(startHeader_, tempStingBuild.Length - startHeader_);
+                        // Keeps the field name with its trailing comma, so IndexOf matches a
+                        // whole name.
+                        tempStingBuild = tempStingBuild.Remove(startHeader_ + 1, tempStingBuild.Length - startHeader_ - 1);
                         Header[NbrCol] = tempStingBuild.ToString();
                         NbrCol++;
                     }
@@ -420,7 +420,7 @@ namespace FileFilter
                         return numErrors_;
                     }
                 }
-                if (fsSource.Position >= fsSource.Length)
+                if (fsSource.Position >= fsSource.Length && endHeader_ == -1)
                 {
                     break;
                 }
