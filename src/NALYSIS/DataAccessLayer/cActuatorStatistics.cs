@@ -152,7 +152,11 @@ namespace NALYSIS.DataAccessLayer
             {
                 string statDate = this.m_StatsTable.GetStatDate(i);
                 DATE_REC drec = this.Convert(this.m_Stats.dtVal[i].iMonthYearSpare, this.m_Stats.dtVal[i].iMinuteHourDay);
-                // There is no check here for an unset date, so a zero month or day throws.
+                // A date with a zero month or day was never set and is skipped.
+                if (drec.iMonth == 0 || drec.iDay == 0)
+                {
+                    continue;
+                }
                 DateTime time = new DateTime(drec.iYear + 0x7d0, drec.iMonth, drec.iDay, drec.iHour, drec.iMinute, drec.iSecond);
                 string str = time.ToString("yyyy/MM/dd, HH:mm");
                 list.Add(statDate + "," + str);
