@@ -110,6 +110,8 @@ namespace NALYSIS.DataAccessLayer
 
                     db_connection.Open();
 
+                    DbTransaction dbTrans = db_connection.BeginTransaction();
+
                     // remove previous data
                     dbcmd.CommandText = "DELETE FROM tblNVisionRTDParse WHERE fw_version = @fw_version" +
                                         " AND language = @language";
@@ -120,10 +122,10 @@ namespace NALYSIS.DataAccessLayer
                     // insert new items from file
                     StreamReader oFile = new StreamReader(sFilePathAndName_);
 
-                    // The inserts share one transaction. If any line throws, the using block
-                    // disposes the transaction without a commit, and none of that file's rows are
-                    // kept.
-                    using (DbTransaction dbTrans = db_connection.BeginTransaction())
+                    // The delete and the inserts share one transaction. If any line throws, the
+                    // using block disposes the transaction without a commit, so the old rows stay
+                    // and none of that file's rows are kept.
+                    using (dbTrans)
                     {
 
                         while (oFile.EndOfStream == false)
@@ -249,6 +251,8 @@ namespace NALYSIS.DataAccessLayer
 
                     db_connection.Open();
 
+                    DbTransaction dbTrans = db_connection.BeginTransaction();
+
                     // remove previous data
                     dbcmd.CommandText = "DELETE FROM tblNVisionSMParse WHERE fw_version = @fw_version" +
                                         " AND language = @language";
@@ -259,7 +263,7 @@ namespace NALYSIS.DataAccessLayer
                     // insert new items from file
                     StreamReader oFile = new StreamReader(sFilePathAndName_);
 
-                    using (DbTransaction dbTrans = db_connection.BeginTransaction())
+                    using (dbTrans)
                     {
 
                         while (oFile.EndOfStream == false)
@@ -375,6 +379,8 @@ namespace NALYSIS.DataAccessLayer
 
                     db_connection.Open();
 
+                    DbTransaction dbTrans = db_connection.BeginTransaction();
+
                     // remove previous data
                     dbcmd.CommandText = "DELETE FROM tblNVisionFaultParse WHERE fw_version = @fw_version" +
                                         " AND language = @language";
@@ -385,7 +391,7 @@ namespace NALYSIS.DataAccessLayer
                     // insert new items from file
                     StreamReader oFile = new StreamReader(sFilePathAndName_);
 
-                    using (DbTransaction dbTrans = db_connection.BeginTransaction())
+                    using (dbTrans)
                     {
 
                         while (oFile.EndOfStream == false)
