@@ -271,6 +271,13 @@ namespace NALYSIS.Devices
             // Speed is the big-endian pair that follows the digital bytes. With 4 analog and 3
             // digital signals it is read from bytes 37 and 38.
             EventRecorderPlotData.speed = (ushort)(tempBuf[spdIndex + (j - i)] << 8 | tempBuf[27 + (i * 2) + (j - i)]);
+
+            //Compare CRC's
+            EventRecorderPlotData.crc = (ushort)(tempBuf[1054] << 8 | tempBuf[1055]);
+            if (tempCRC != EventRecorderPlotData.crc)
+            {
+                return false;
+            }
             return true;
         }
     }
