@@ -79,13 +79,13 @@ namespace NALYSIS.Devices
         private bool m_bIsNewMethod;
 
         /// <summary>
-        /// Masks the status word with EEPROM_STATE_MASK and compares the result, unshifted, against
-        /// 5.
+        /// Masks the status word with EEPROM_STATE_MASK, shifts the result down by 8 and compares it
+        /// against 5.
         /// </summary>
         public bool IsReady(UInt32 iVal_)
         {
             bool bRet = false;
-            if ((EEPROM_STATE_MASK & iVal_) == 5)
+            if (((EEPROM_STATE_MASK & iVal_) >> 8) == 5)
             {
                 bRet = true;
             }
