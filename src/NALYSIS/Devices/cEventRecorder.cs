@@ -773,10 +773,10 @@ namespace NALYSIS.Devices
                                         ((uint)(tempBuf[idx + 4]) << 8) |
                                         ((uint)(tempBuf[idx + 5]));
 
-                                // Version 2 entries advance by five bytes even though six are
-                                // read, so each next id starts on the last byte of the previous
+                                // Version 2 entries advance by the full six bytes that were
+                                // read, so each next id starts right after the previous
                                 // value.
-                                idx += 5;
+                                idx += 6;
                             }
                             // Unknown ids are ignored by SetField. Values for known ids are cast
                             // down to the field width, so upper bits are dropped for 16-bit
@@ -1675,11 +1675,11 @@ namespace NALYSIS.Devices
                         Buffer.BlockCopy(temp, 0, byteArrPRO_, iPROCount_, sizeof(byte));
                         iPROCount_ += sizeof(byte);
 
-                        // In this branch each digit is followed by a comma. The other branches put
-                        // the comma before the value, so item2 punctuation differs between the two
-                        // modes.
-                        item2 = item2.Insert(item2.Length, new string(temp[0].ToString()[0], 1));
+                        // In this branch each digit is preceded by a comma, like the other
+                        // branches that put the comma before the value, so item2 punctuation
+                        // matches between the two modes.
                         item2 = item2.Insert(item2.Length, ",");
+                        item2 = item2.Insert(item2.Length, new string(temp[0].ToString()[0], 1));
                         nCorderDataRow_.Concatenate(true, temp[0].ToString());
 
                         ++indexSig;
