@@ -350,7 +350,8 @@ namespace NALYSIS.FileIO
 				{
 					if (bArrSM[ii] == false)
 					{
-						if (line.Contains("START SM" + (ii + 1)) == true)
+						if ((line.Contains("START SM" + (ii + 1)) == true) &&
+							(line.Contains("START SM" + (ii + 1) + "0") == false))
 						{
 							bArrSM[ii] = true;
 						}
@@ -513,6 +514,10 @@ namespace NALYSIS.FileIO
 			{
 				sFileName = m_sNV3File.ToLower().Replace(".bin", ".txt");
 			}
+			if (String.Compare(sFileName, m_sNV3File, true) == 0)
+			{
+				sFileName = m_sNV3File + ".txt";
+			}
 
 			rwFaultNV3 = new StreamWriter(sFileName, false);
 			bool bClose = false;
@@ -607,11 +612,11 @@ namespace NALYSIS.FileIO
 
 							if (bFault)
 							{
-								// Records that would run to the end of the file or past it are
-								// skipped, and a record that ends exactly at EOF is skipped too.
+								// Records that would run past the end of the file are skipped,
+								// and a record that ends exactly at EOF is still read.
 								// If this guard is left out, a truncated tail throws
 								// EndOfStreamException.
-								if (iPos + FAULT_REC_SIZE < iEndPos)
+								if (iPos + FAULT_REC_SIZE <= iEndPos)
 								{
 									UInt16 iFaultID = br.ReadUInt16();
 									sa.SwapBytes16(out iFaultID, iFaultID);
@@ -771,11 +776,12 @@ namespace NALYSIS.FileIO
 												{
 													int iSMNumber = 0;
 
-													// Takes the single digit after "SM", so only
-													// sub-resources SM1 to SM9 are looked up. A
+													// Takes the one or two digits after "SM", so
+													// sub-resources SM1 to SM10 are looked up. A
 													// non-digit there makes TryParse fail, and the raw
 													// value is printed instead.
-													if (Int32.TryParse(sSubResourceTmp.Substring(2, 1),
+													if (Int32.TryParse(sSubResourceTmp.Substring(2,
+														(sSubResourceTmp.Length > 3 && Char.IsDigit(sSubResourceTmp[3])) ? 2 : 1),
 														out iSMNumber))
 													{
 														// SM0 would index -1, so it is reported as an
@@ -1015,6 +1021,10 @@ namespace NALYSIS.FileIO
 			{
 				sFileName = m_sNV3File.ToLower().Replace(".bin", ".txt");
 			}
+			if (String.Compare(sFileName, m_sNV3File, true) == 0)
+			{
+				sFileName = m_sNV3File + ".txt";
+			}
 
 			rwFaultNV3 = new StreamWriter(sFileName, false);
 			string sLogError = "";
@@ -1092,9 +1102,8 @@ namespace NALYSIS.FileIO
 
 							if (bFault)
 							{
-								// The guard is strict, so a record that ends exactly at EOF is
-								// skipped.
-								if (iPos + FAULT_REC_SIZE < iEndPos)
+								// A record that ends exactly at EOF is still read.
+								if (iPos + FAULT_REC_SIZE <= iEndPos)
 								{
 									for (int ii = 0; ii < FAULT_REC_SIZE; ii++)
 									{
@@ -1127,7 +1136,7 @@ namespace NALYSIS.FileIO
 							}
 							else
 							{
-								if (iPos + EPL_REC_SIZE < iEndPos)
+								if (iPos + EPL_REC_SIZE <= iEndPos)
 								{
 									for (int ii = 0; ii < EPL_REC_SIZE; ii++)
 									{
