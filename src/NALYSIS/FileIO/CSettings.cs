@@ -72,8 +72,8 @@ namespace NALYSIS.FileIO
             {
                 // Mode 0 creates or truncates the file, then Save writes the current property
                 // values as the new setup.
-                fh.Open("C:\\NAlysisV2\\setup.dat", out fs, 0);
-                fh.Close(fs);
+                if (fh.Open("C:\\NAlysisV2\\setup.dat", out fs, 0))
+                    fh.Close(fs);
                 Save();
                 return;
             }
