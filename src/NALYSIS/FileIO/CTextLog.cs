@@ -52,14 +52,13 @@ namespace NALYSIS.FileIO
 
                             string _expanded_with_concat = "";
 
-                            // With a longer prefix, only the last character repeats and the rest
-                            // stays in front: "ab#3" gives "abbb," with a trailing comma, unlike
-                            // the single-character case.
+                            // With a longer prefix, the whole value repeats, separated by commas:
+                            // "ab#3" gives "ab,ab,ab", like the single-character case.
                             if (sArray2[0].Length > 1)
                             {
-                                _expanded_with_concat = sArray2[0].Substring(0, sArray2[0].Length - 1);
+                                _expanded_with_concat = "";
                                 for (int j = 0; j < iNumToCopy; j++) {                                    
-                                    expanded += sArray2[0].Last<char>().ToString() + ((j < iNumToCopy-1)?"":",");
+                                    expanded += sArray2[0] + ((j < iNumToCopy-1)?",":"");
                                 }
                             }
                             else {                                
