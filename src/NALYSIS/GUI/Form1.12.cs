@@ -191,9 +191,9 @@ namespace NALYSIS.GUI
                 MessageBoxIcon.Warning) == DialogResult.No)
                 return; // exit button on warning to load prefs for NF/att governor
 
-            // A config version of 0 means none has been set and maps to 1; any other value maps to
-            // 2.
-            ushort iConfigVersion = (ushort)(Actuator.GetConfigVersion() == 0 ? 1 : 2);
+            // A config version of 2 maps to 2; any other value, including 0 for none set, maps to
+            // 1.
+            ushort iConfigVersion = (ushort)(Actuator.GetConfigVersion() == 2 ? 2 : 1);
             // The payload is replaced only when every entry parses; otherwise it keeps its earlier
             // contents.
             if (PopulateEngConfigStruct(iConfigVersion))// populate the display structure
