@@ -60,7 +60,6 @@ namespace NALYSIS.GUI
 
                             // Six bytes fewer than RtdPayloadSize are written.
                             fhandle.Write(fs, nforceMsging.RtdPayloadSize - 6, nforceMsging.RtdPayload);
-                            fhandle.Close(fs);
                         }
                         catch (Exception e)
                         {
@@ -70,6 +69,10 @@ namespace NALYSIS.GUI
                             // recording.
                             TimeErrCount++;
                             label143.Text = "Time Err: " + TimeErrCount.ToString();
+                        }
+                        finally
+                        {
+                            fhandle.Close(fs);
                         }
                     }
                     else
@@ -132,7 +135,7 @@ namespace NALYSIS.GUI
                     
 
                 }
-                else if (Screen5RadioBtn.Checked)
+                else if (Screen6RadioBtn.Checked)
                 {
                    
                         RtdDataPageShow = 4;
