@@ -184,12 +184,11 @@ namespace NALYSIS.GUI
             if (options.pressUnits == Constants.PRES_UNITS_KPA && 
                 m_lstAnalogInputSignals.Count < Constants.MAX_RDU_ANALOG_SIGNALS)
             {
-                // The kPa conversion always reads Analog[1] and Analog[2], even when the indices
-                // from the signal list were used above, and it only applies when fewer than
-                // MAX_RDU_ANALOG_SIGNALS signals are listed. Example: 50 psi * 6.895 gives 344.75
-                // kPa.
-                BrakeValue[0] = (float)((double)Analog[1] * 6.895);
-                BrakeValue[1] = (float)((double)Analog[2] * 6.895);
+                // The kPa conversion uses the values selected above, and it only applies when
+                // fewer than MAX_RDU_ANALOG_SIGNALS signals are listed. Example: 50 psi * 6.895
+                // gives 344.75 kPa.
+                BrakeValue[0] = (float)((double)BrakeValue[0] * 6.895);
+                BrakeValue[1] = (float)((double)BrakeValue[1] * 6.895);
             }
             
             //The graph library has a restriction of having data greater than 0.
@@ -425,7 +424,7 @@ namespace NALYSIS.GUI
 			{
 				EnableRTDButtons(true);
                 // When the user declines to stop a running chamber test, the comm timers stay on
-                // and the button keeps "Stop". The timer and status label are still reset below.
+                // and the button keeps "Stop". The status label is still updated below.
                 if (StopChamberTest())
                 {
                     DisableCommTimers();
@@ -433,9 +432,8 @@ namespace NALYSIS.GUI
                     MissedMsgCount = 0;
                     CommErrCntLbl.Text = "Missed Msg: 0";
                     StartChamberTstBtn.Enabled = false;
+                    m_fNCorderTimer = 0;
                 }
-
-                m_fNCorderTimer = 0;
 
                 if (NcorderMajorVersion == Constants.SW_MAJOR_VERSION_249 ||
                     NcorderMajorVersion == Constants.SW_MAJOR_VERSION_303)
