@@ -88,11 +88,12 @@ namespace NALYSIS.GUI
         }
         catch (Exception executionException)
         {
-          // Reached when a text box does not parse as a number. The marks keep their previous
-          // values and the test keeps running.
+          // Reached when a text box does not parse as a number. The test is stopped.
           nforceMsging.PushIntoBuffer(64, nforceMsging.MsgBuf);
           Thread.Sleep(MAX_TERMINAL_MESSAGES);
           MessageBox.Show("Invalid Event Recorder Data\nCannot start Chamber Test. " + executionException.Message, "SAER", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+          StopChamberTest();
+          return;
         }
         // Digital inputs must see the output mask set for five checking ticks before they are
         // compared, so the count restarts with every capture tick.
@@ -751,7 +752,7 @@ namespace NALYSIS.GUI
         }
       }
 
-      // Logic outputs read bits from ioDigOut[0] and reuse the allDigitalOutputs boxes.
+      // Logic outputs read bits from ioDigOut[0] and paint the logicOutputs boxes.
       if (m_lstAllDigitalSignals[i].iGUILegend == 4)    //Logic outputs
       {
         int cnt_1 = 0;
@@ -762,17 +763,17 @@ namespace NALYSIS.GUI
             for (int l = 0; l < allDigitalOutputs.Length; l++)
             {
               #region Outputs
-              if (allDigitalOutputs[cnt_1].used == false)
+              if ((cnt_1 < logicOutputs.Length) && (logicOutputs[cnt_1].used == false))
               {
                 if ((nforceMsging.Nforce.rtd.ioDigOut[rdu_dev] & (1 << l)) != 0)
                 {
-                  allDigitalOutputs[cnt_1].textBox.BackColor = Color.DarkGreen;
+                  logicOutputs[cnt_1].textBox.BackColor = Color.DarkGreen;
                 }
                 else
                 {
-                  allDigitalOutputs[cnt_1].textBox.BackColor = Color.LightGray;
+                  logicOutputs[cnt_1].textBox.BackColor = Color.LightGray;
                 }
-                allDigitalOutputs[cnt_1].used = true;
+                logicOutputs[cnt_1].used = true;
               }
               cnt_1++;
               i++;
