@@ -222,9 +222,12 @@ namespace NALYSIS.GUI {
                     if ((ledc_CRC != nforceMsging.SystemStats.crc) && (nforceMsging.SystemStats.crc != 0x5AAD)) {
                         bRet = false;
                         string strTemp = "CRC Error in Stats table.";
-                        MessageBox.Show(strTemp + " Calculated = " + ledc_CRC + " but Actual = " + nforceMsging.SystemStats.crc +
+                        if (MessageBox.Show(strTemp + " Calculated = " + ledc_CRC + " but Actual = " + nforceMsging.SystemStats.crc +
                             ". Do you wish to use defaults?", "Stats",
-                            MessageBoxButtons.YesNo, MessageBoxIcon.Error);
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes) {
+                            ClearStatsBtn_Click(null, null);
+                            return false;
+                        }
                     }
                 }
                 else {
