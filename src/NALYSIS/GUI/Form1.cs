@@ -271,16 +271,17 @@ namespace NALYSIS.GUI
             m_timerFlashEraseRetry.Elapsed += new ElapsedEventHandler(this.TickFlashEraseRetryTimer);
             m_timerFlashEraseRetry.Start();
 
-            // This replaces m_timerPacketrx with a 5-second RDU status poll. After this,
-            // Start/StopTransferRateTimer act on the status poll, not the 10 ms counter.
-            m_timerPacketrx = new System.Timers.Timer(5000);    // 5 seconds
-            m_timerPacketrx.Enabled = true;
-            m_timerPacketrx.Elapsed += new ElapsedEventHandler(this.TickRDUGetStatusTimer);
-            m_timerPacketrx.Start();
+            // A 5-second RDU status poll runs in m_timerRDUStatus while the erase is retried.
+            // It stops together with the retry timer.
+            m_timerRDUStatus = new System.Timers.Timer(5000);    // 5 seconds
+            m_timerRDUStatus.Enabled = true;
+            m_timerRDUStatus.Elapsed += new ElapsedEventHandler(this.TickRDUGetStatusTimer);
+            m_timerRDUStatus.Start();
         }
         private void StopFlashEraseRetryTimer()
         {
             m_timerFlashEraseRetry.Stop();
+            m_timerRDUStatus.Stop();
         }
         private void TickFlashEraseRetryTimer(object sender, ElapsedEventArgs e)
         {
@@ -294,6 +295,7 @@ namespace NALYSIS.GUI
             else
             {
                 m_timerFlashEraseRetry.Stop();
+                m_timerRDUStatus.Stop();
                 m_frmRDUStatus.FailFlashErase();
                 EnableControlButtons(true);
 
@@ -425,9 +427,11 @@ namespace NALYSIS.GUI
             commandComboBox.SelectedIndex = 0;
             try
             {
-                // With no ports listed, the index is not set, so the combo box keeps no selection.
+                // With no ports listed, the index is not set and a warning is shown.
                 if (CommportComboBox.Items.Count > 0)
                     CommportComboBox.SelectedIndex = 0;
+                else
+                    MessageBox.Show("No Serial Ports Were Found. ", "Serial", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             catch (Exception e)
             {
