@@ -760,7 +760,14 @@ namespace NALYSIS.GUI
 
                     locoTypeBytes = encoding.GetBytes(LocoTypeTextBox.Text);
                     
-                    fileHandler.Open(saveFileDialog1.FileName, out fs, 0); 
+                    if (!fileHandler.Open(saveFileDialog1.FileName, out fs, 0))
+                    {
+                        MessageBox.Show(this, "File Open Error", 
+                                        "File Processed", 
+                                        MessageBoxButtons.OK, 
+                                        MessageBoxIcon.Hand);
+                        return;
+                    }
                     fileHandler.Write(fs, 1, fileVersion);
                     fileHandler.Write(fs, 1, units);
                     fileHandler.Write(fs, (uint)locoTypeBytes.Length, locoTypeBytes);
