@@ -271,14 +271,20 @@ namespace NALYSIS.GUI
 
             sSelection = this.listBoxSignals.Items[this.listBoxSignals.SelectedIndex].ToString( );
 
+            if (this.listBoxCriteria.Items.Count >= m_FindParameters.Length)
+            {
+                MessageBox.Show("No more signals can be added.",
+                        "Find", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
             // Every write below targets slot Items.Count and must happen before Items.Add. Once
             // the row is added, Count grows and later writes would land in the next slot.
             m_FindParameters[this.listBoxCriteria.Items.Count].item.value = fValue * fMultiple;
 
-            // GroupBoxAnalog.Enabled was set by FindSignalType from the current selection, so it
-            // decides analog versus digital here. Digital entries keep value 0, because the text
-            // box is parsed only for analog.
-            if (GroupBoxAnalog.Enabled == true)
+            // The current selection decides analog versus digital here, as in FindSignalType.
+            // Digital entries keep value 0, because the text box is parsed only for analog.
+            if (this.listBoxSignals.SelectedIndex < m_iStartingDigitalIndex)
             {
                 m_FindParameters[this.listBoxCriteria.Items.Count].item.analog = true;
                 m_FindParameters[this.listBoxCriteria.Items.Count].item.signal = this.listBoxSignals.SelectedIndex;
