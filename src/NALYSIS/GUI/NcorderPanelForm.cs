@@ -810,11 +810,11 @@ namespace NALYSIS.GUI
                 Out += this.FraListBox.Text + "\n";
 
                 
-                this.FraListBox.SelectedIndex++;
                 if (FraListBox.SelectedIndex >= (FraListBox.Items.Count-1))
                 {
                     break;
                 }
+                this.FraListBox.SelectedIndex++;
 
 
             }
@@ -940,7 +940,14 @@ namespace NALYSIS.GUI
                 // ASCII encoding gives one byte per character, so this is always 20 bytes.
                 typeStringAsBytes = typeStringAsASCII.GetBytes(LocoTypeTextBox.Text);
 
-                cfileHandle.Open(saveFileDialog1.FileName, out fs1, (UInt32)cFileHandle.PERMISSIONS.READ_WRITE);
+                if (!cfileHandle.Open(saveFileDialog1.FileName, out fs1, (UInt32)cFileHandle.PERMISSIONS.READ_WRITE))
+                {
+                    MessageBox.Show("File Open Error",
+                                "Fuel Table",
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Hand);
+                    return;
+                }
                 cfileHandle.Write(fs1, (UInt32)typeStringAsBytes.Length, typeStringAsBytes);
             
                 // Copies the 11 floats (11 × 4 = 44 bytes) in machine byte order and in
