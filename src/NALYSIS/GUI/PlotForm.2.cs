@@ -305,9 +305,9 @@ namespace NALYSIS.GUI
             }
             
             // Reads the last two records. The final one decides the end date and the one before it
-            // is the fallback. A file shorter than two records gives a negative seek position
-            // here.
-            fhandle.Seek(EventRecorderSourceFs, (EventRecorderSourceFs.Length - (2 * RecordLen)));
+            // is the fallback. A file shorter than two records is read from the start
+            // instead.
+            fhandle.Seek(EventRecorderSourceFs, Math.Max(0L, (EventRecorderSourceFs.Length - (2 * RecordLen))));
 
             byte[] DateBuffArrayTwo = new byte[2 * RecordLen]; //equal to (2 * the record length)
             fhandle.Read(EventRecorderSourceFs, 2 * RecordLen, DateBuffArrayTwo);
@@ -486,8 +486,8 @@ namespace NALYSIS.GUI
 
             double StartDOATime = PESGraph.PeData.Xii[0, 0];
             // X values are in days, so the span times 24 gives hours. Example: 0.5 days gives
-            // 12.00 hrs. This reads index TotalDataPts-1, which needs at least one loaded point.
-            double EndDOATime = (PESGraph.PeData.Xii[0, (int)TotalDataPts - 1] - StartDOATime) * 24;
+            // 12.00 hrs. This reads index TotalDataPts-1, and gives 0 when no point was loaded.
+            double EndDOATime = (TotalDataPts > 0) ? (PESGraph.PeData.Xii[0, (int)TotalDataPts - 1] - StartDOATime) * 24 : 0;
 
             label5.Text = "Err Count: " + iErrCounter.ToString();
 
