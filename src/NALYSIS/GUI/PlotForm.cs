@@ -119,6 +119,7 @@ namespace NALYSIS.GUI
             MaxSpeed = 0;
             
             //Get customer information HERE.
+            Array.Clear(temp, 0, temp.Length);
             for (i = 0; i < eventRecorder.EventRecorderConfig.customerId.Length; i++)
             {
                 temp[i] = (Byte)(eventRecorder.EventRecorderConfig.customerId[i] & 255);
