@@ -338,7 +338,7 @@ namespace NALYSIS.GUI
                 bpPress = (ushort)(NcorderBpSetting.Value * 10);
                 tmc = (ushort)(NcorderTmcSetting.Value * 10);
             }
-            theMainForm.nforceMsging.EventRecordersimData.speed = (ushort)(NcorderSpeedSetting.Value * 100);
+            theMainForm.nforceMsging.EventRecordersimData.speed = (ushort)(theMainForm.NcorderMajorVersion == 249 ? NcorderSpeedSetting.Value : NcorderSpeedSetting.Value * 100);
             theMainForm.nforceMsging.EventRecordersimData.bcPress = bcPress;
             theMainForm.nforceMsging.EventRecordersimData.bpPress = bpPress;
             theMainForm.nforceMsging.EventRecordersimData.tmc = tmc;
