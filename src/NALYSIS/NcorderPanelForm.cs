@@ -426,6 +426,7 @@ namespace NALYSIS
 
 
             itemString = SignalListBox.Items[SignalListBox.SelectedIndex].ToString();
+            SignalDisplayFindType();
 
             // The stored value is scaled by factor, but the list text below shows the unscaled
             // dummy.
@@ -658,7 +659,7 @@ namespace NALYSIS
 
             FraListBox.SelectedIndex = 0;
 
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < 100 && FraListBox.SelectedIndex < (FraListBox.Items.Count - 1); i++)
             {
                 printString = printString + FraListBox.Text + "\n";
                 
@@ -690,7 +691,7 @@ namespace NALYSIS
 
             FuelUsageListBox.SelectedIndex = 0;
 
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < 100 && FuelUsageListBox.SelectedIndex < (FuelUsageListBox.Items.Count - 1); i++)
             {
                 printString = printString + FuelUsageListBox.Text + "\n";
 
@@ -720,7 +721,7 @@ namespace NALYSIS
 
             DutyCycleListBox.SelectedIndex = 0;
 
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < 100 && DutyCycleListBox.SelectedIndex < (DutyCycleListBox.Items.Count - 1); i++)
             {
                 printString = printString + DutyCycleListBox.Text + "\n";
 
@@ -850,9 +851,8 @@ namespace NALYSIS
             }
 
             fileHandle.Read(stream, 20, tempBuf);
-            // Only 20 bytes are read into the 25-byte buffer, so the decoded type ends with five
-            // NUL characters.
-            LocoTypeTextBox.Text = System.Text.Encoding.ASCII.GetString(tempBuf);
+            // Only 20 bytes are read into the 25-byte buffer, so only those 20 bytes are decoded.
+            LocoTypeTextBox.Text = System.Text.Encoding.ASCII.GetString(tempBuf, 0, 20);
             LocoType = LocoTypeTextBox.Text;
 
             for (int i = 0; i < 11; i++)
