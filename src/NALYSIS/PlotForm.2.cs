@@ -329,8 +329,8 @@ namespace NALYSIS {
 			float TotalDistance;
 			// After the loop, j / PlotEvery is one past the last point index written, so
 			// subtracting 1 gives the last plotted point. The X values are in days, so multiplying
-			// by 24 gives hours. If the loop broke on its first pass, this index is -1.
-			TotalHours = (PESGraph.PeData.Xii[0, j / (int)PlotEvery - 1] - StartTime) * 24.0;
+			// by 24 gives hours. If the loop broke on its first pass, index 0 is used instead.
+			TotalHours = (PESGraph.PeData.Xii[0, Math.Max(j / (int)PlotEvery - 1, 0)] - StartTime) * 24.0;
 			// The stored distance is divided by 52800 before AdjustDistance applies the display
 			// unit.
 			TotalDistance = AdjustDistance((float)eventRecorder.EventRecorderPlotData.distance / 52800f);
@@ -392,11 +392,11 @@ namespace NALYSIS {
 
 			try 
 			{
-				if(EventRecorderSourceFs.Length < LastMinute)
+				if(EventRecorderSourceFs.Length < LastMinute + 546)
 				{
-					// The file is shorter than the window, so start at offset 546, where the whole
-					// file is read from. The record size here and in button1_Click_1 both depend
-					// on nbrAnalogs and nbrDigitals set by PopulatePlotList.
+					// The file is shorter than the header plus the window, so start at offset 546,
+					// where the whole file is read from. The record size here and in button1_Click_1
+					// both depend on nbrAnalogs and nbrDigitals set by PopulatePlotList.
 					EventRecorderFilePointer = 546;
 				}
 				else
