@@ -91,6 +91,7 @@ namespace NALYSIS.ProtocolLayer
 
 			// zero page totals prevent download
 			m_iBackEndPageStart									= 0;
+			m_iBackEndPageEnd									= 0;
 			// With every page bound at zero, the back-end read stops after one page, because the
 			// page counter is already at or past the end.
 			m_iFrontEndPageStart								= 0;
@@ -502,7 +503,8 @@ namespace NALYSIS.ProtocolLayer
 							// back-end
 							if (this.m_iPageCounter == this.m_iBackEndPageStart)
 							{
-								this.m_frmProgress.Visible = false;
+								if (this.m_frmProgress != null)
+									this.m_frmProgress.Visible = false;
 
 								if (this.m_bIsEPL)
 								{
