@@ -138,7 +138,8 @@ namespace NALYSIS.ProtocolLayer
 					if (!sPSS.m_bResponseReceived)
 					{
 						System.Threading.Thread.Sleep(5000);
-						this.SendMessage();
+						if (!sPSS.m_bResponseReceived)
+							this.SendMessage();
 					}
 					else
 						m_waitHandle.Reset();
