@@ -807,10 +807,12 @@ namespace NforceMsging
                         case (byte)CApi.MSG_RSP:
                             ConvertToBuffer16(0xadd0, out tempBuf);
                             tempBuf.CopyTo(Txbuffer, 4);
+                            payloadSize = 6;
                             break;
                         case (byte)CApi.RTD_DESC_RSP:
                             ConvertToBuffer16(0xadd1, out tempBuf);
                             tempBuf.CopyTo(Txbuffer, 4);
+                            payloadSize = 6;
                             break;
                         case (byte)CApi.PARAMETER_RESPONSE:
                             ConvertToBuffer16(0xbed0, out tempBuf);
@@ -2893,7 +2895,7 @@ namespace NforceMsging
        
                                 //write labels for elveno configurattion
                                 NALYSIS.GUI.Form1.WriteStringToActuatorLog("ELVENO Config\n\r");
-                                page_Size += 12;
+                                page_Size += 15;
                                 //write engine configuration data
                                 List<string> elvenoConfigData = m_ActuatorConfig.GetElvenoConfigData();
                                 for (int i = 0; i < elvenoConfigData.Count; i++)
