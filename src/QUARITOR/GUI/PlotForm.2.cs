@@ -49,6 +49,7 @@ namespace NALYSIS.GUI
             long                     ticksPrev            = 0           ;
             float                    totalWeightedDistance= 0.0f        ;
             char                     chCSVFileNameSuffix  = '1';
+            int                      nLastSplitCount      = 0;
 
             cErrorCheck cCRC = new cErrorCheck();
 
@@ -75,7 +76,8 @@ namespace NALYSIS.GUI
             string strCSVHeader,
                    strCSVHeaderNoTime;
             BuildCSVHeader(lstAnalogInputSignals_, lstDigitalSignals_, out strCSVHeader, out strCSVHeaderNoTime);
-            csvFragment.Write(strCSVHeader);
+            if (bOk)
+                csvFragment.Write(strCSVHeader);
             List<cNCorderCSV> gcConvertedCSVdata = new List<cNCorderCSV>();
             cNCorderCSV ncChunk = new cNCorderCSV();
             ncChunk.Concatenate(true, strCSVHeaderNoTime);
@@ -86,8 +88,10 @@ namespace NALYSIS.GUI
             {
                 while(fsBinarySource_.Position < fsBinarySource_.Length)
                 {
-                    if (0 == (totalBytesRead % 750000) && 0 != totalBytesRead)
+                    if (0 == (totalBytesRead % 750000) && 0 != totalBytesRead && nLastSplitCount != totalBytesRead)
                     {
+                        nLastSplitCount = totalBytesRead;
+                        csvFragment.Close();
                         chCSVFileNameSuffix++;
                         if (false == OpenCSVFilesForOutput(ref csvFragment,
                                                            chCSVFileNameSuffix,
@@ -420,7 +424,8 @@ namespace NALYSIS.GUI
             m_bConvertUnits = IsConvertUnits();
             PostProcessCSVForFRA(gcConvertedCSVdata, m_bConvertUnits);
             gcConvertedCSVdata.Clear();
-            csvFragment.Close();
+            if (null != csvFragment)
+                csvFragment.Close();
         }
 
 
@@ -942,8 +947,6 @@ namespace NALYSIS.GUI
                                     bFound = true;
                                     break;
                                 }
-                                else
-                                    iDataPoint_--;
 
                             iDataPoint_--;
                             continue;
