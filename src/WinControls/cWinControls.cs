@@ -29,7 +29,7 @@ namespace WinControls
 
         public void SetData()
         {
-            Segment3.Value = '\u0003';
+            Segment3.Value = '3';
         }
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void Dispose(bool disposing)
