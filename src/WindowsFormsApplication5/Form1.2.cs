@@ -597,10 +597,11 @@ namespace WindowsFormsApplication5
                             if (DumpInjection)
                             {
                                 ReadLocation = nforceMsging.InjectionConfig.logPointer.startAddress;
-                                // For injection dumps the chained assignment sets both
-                                // ReadLocation and ReadEnd to currentAddress, so the start address
-                                // assigned on the line above is overwritten.
-                                ReadEnd = ReadLocation = nforceMsging.InjectionConfig.logPointer.currentAddress;
+                                // For injection dumps the front segment runs from the start
+                                // address to the current address, both turned into pages.
+                                ReadEnd = nforceMsging.InjectionConfig.logPointer.currentAddress;
+                                ReadLocation = ReadLocation / 2112;
+                                ReadEnd = ReadEnd / 2112;
                             }
                             nforceMsging.CpuData.flashPage = (int)ReadLocation;
                         }
@@ -692,6 +693,9 @@ namespace WindowsFormsApplication5
                         nforceMsging.CpuData.flashPage = nforceMsging.CpuData.flashPage + 1;
                         if (nforceMsging.CpuData.flashPage > 1376)
                         {
+                            ErFileHandle.Open(saveFileDialog1.FileName, out ErStream, 1);
+                            ErFileHandle.Write(ErStream, FlashPageSize, nforceMsging.Payload);
+                            ErFileHandle.Close(ErStream);
                             StopProgressInfo();
 
                             MessageBox.Show("Download Complete", "Event Recorder Log", MessageBoxButtons.OK);
