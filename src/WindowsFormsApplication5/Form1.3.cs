@@ -319,6 +319,7 @@ namespace WindowsFormsApplication5
 
                         nforceMsging.SendNforceCommand(101u, new Byte[0]);
                         nforceMsging.ClosePort();
+                        break;
 
                     }
 
