@@ -54,11 +54,14 @@ namespace WindowsFormsApplication5
 
                             fhandle.Write(fs, RtdPayloadSize - 6,            //do not include time stamp
                                           RtdPayload);
-                            fhandle.Close(fs);
                         }
                         catch (Exception)
                         {
                             label143.Text = "Time Err: " + (++TimeErrCount).ToString();
+                        }
+                        finally
+                        {
+                            fhandle.Close(fs);
                         }
                     }
                     else
