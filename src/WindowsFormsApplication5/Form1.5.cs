@@ -80,7 +80,7 @@ namespace WindowsFormsApplication5
                   nforceMsging.EventRecorder.EventRecorderData.fra[0].rtcData.sec * 10 +
                   nforceMsging.EventRecorder.EventRecorderData.fra[0].rtcData.secLo
                   );
-                this.label105.Text = dt.ToString("MMM dd, yyyy hh:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                this.label105.Text = dt.ToString("MMM dd, yyyy hh:mm:ss tt", CultureInfo.CreateSpecificCulture("en-US"));
             }
             catch (Exception)
             {
@@ -511,9 +511,12 @@ namespace WindowsFormsApplication5
                 }
 
 
-                // The countdown is reset even when the stop was declined above.
-                m_fNCorderTimer = 0;
-                if (NcorderMajorVersion == 249 || NcorderMajorVersion == 303)
+                // The countdown is reset only when the stop went ahead above.
+                if (this.StartRdpBtn.Text == "Start")
+                {
+                    m_fNCorderTimer = 0;
+                }
+                if ((NcorderMajorVersion == 249 || NcorderMajorVersion == 303) && this.StartRdpBtn.Text == "Start")
                 {
                     labelRealTimeActivityStatus.Text = "Real Time Activity Time Left: " + m_fNCorderTimer.ToString() + " sec";
                 }
@@ -677,7 +680,7 @@ namespace WindowsFormsApplication5
             {
                 return;
             }
-            ch = (char)e.KeyValue;
+            ch = (e.KeyCode == Keys.OemPeriod || e.KeyCode == Keys.Decimal) ? '.' : '\0';
             if (ch != '.')
             {
                 return;
