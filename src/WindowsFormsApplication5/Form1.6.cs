@@ -72,6 +72,8 @@ namespace WindowsFormsApplication5
                 catch (Exception e1) { nforceMsging.PushIntoBuffer(64, nforceMsging.MsgBuf);
                     System.Threading.Thread.Sleep(500);
                     MessageBox.Show("Invalid Event Recorder Data" + "\n" + "Cannot start Chamber Test", "SAER", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    StopChamberTest();
+                    return;
                 }
 
                 // The hardware wait is reset on every capture tick, so the output-settle delay
@@ -589,7 +591,7 @@ namespace WindowsFormsApplication5
                 int RduToggleLampBoxesIndex = 0;
                 for (int i = 0; i < 2; i++)
                 {
-                    for (int j = 0; j < 16; j++)
+                    for (int j = 0; j < 1; j++)
                     {
                         // The bit tested is k, not j. Each input word is walked by k across up to
                         // LampBoxes.Length bits, while i selects ioDigIn[0] or ioDigIn[1].
