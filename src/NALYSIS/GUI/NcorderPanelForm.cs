@@ -499,8 +499,7 @@ namespace NALYSIS.GUI
     
         /// <summary>
         /// Adds the selected signal as a criterion in the next free slot. The slot's analog flag
-        /// must already have been set by SignalDisplayFindType when the signal was clicked or
-        /// chosen by key.
+        /// is set by SignalDisplayFindType from the current selection.
         /// </summary>
         private void FindSelectBtn_Click(object sender, System.EventArgs e) 
         {
@@ -577,6 +576,7 @@ namespace NALYSIS.GUI
                 }
 
                 workValue  = Value*scaleFactor;
+                SignalDisplayFindType();
 
                 // FindListBox.Items.Count is not yet incremented here, so every write below goes
                 // to the same new slot. The Items.Add at the end advances it.
