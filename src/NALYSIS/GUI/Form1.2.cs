@@ -964,6 +964,11 @@ namespace NALYSIS.GUI
                         // Bytes 1040 and 1041 of the payload hold the big-endian page number. For
                         // example, 0x05 0x60 gives 1376, and the increment then ends the download.
                         nforceMsging.CpuData.flashPage = ((nforceMsging.Payload[1040] << 8) | nforceMsging.Payload[1041]);
+                        // The file is reopened in mode 1 for every page and closed right after, so
+                        // each page is saved even if the download stops.
+                        ErFileHandle.Open(saveFileDialog1.FileName, out ErStream, 1);
+                        ErFileHandle.Write(ErStream, FlashPageSize, nforceMsging.Payload); // write full page
+                        ErFileHandle.Close(ErStream);
                         if (++nforceMsging.CpuData.flashPage > 1376)
                         {
                             StopProgressInfo();
@@ -971,11 +976,6 @@ namespace NALYSIS.GUI
                             progressBarPanel.Visible = false;
                             return (true);
                         }
-                        // The file is reopened in mode 1 for every page and closed right after, so
-                        // each page is saved even if the download stops.
-                        ErFileHandle.Open(saveFileDialog1.FileName, out ErStream, 1);
-                        ErFileHandle.Write(ErStream, FlashPageSize, nforceMsging.Payload); // write full page
-                        ErFileHandle.Close(ErStream);
 
                         nforceMsging.CpuData.flashBank = 1;
                         nforceMsging.PushIntoBuffer(17, nforceMsging.MsgBuf);
