@@ -794,6 +794,7 @@ namespace NALYSIS.GUI
                         }
                         nforceMsging.SendNforceCommand(101, new byte[] { });
                         nforceMsging.ClosePort();
+                        break;
                     }
                 }
 
