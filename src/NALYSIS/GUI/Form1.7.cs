@@ -249,7 +249,7 @@ namespace NALYSIS.GUI
                                                      nforceMsging.EventRecorder.EventRecorderData.fra[Constants.EVENT_RECORD_HEADER].rtcData.min * 10 + nforceMsging.EventRecorder.EventRecorderData.fra[Constants.EVENT_RECORD_HEADER].rtcData.minLo,
                                                      nforceMsging.EventRecorder.EventRecorderData.fra[Constants.EVENT_RECORD_HEADER].rtcData.sec * 10 + nforceMsging.EventRecorder.EventRecorderData.fra[Constants.EVENT_RECORD_HEADER].rtcData.secLo);
 
-                label105.Text = currentTime.ToString("MMM dd, yyyy hh:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                label105.Text = currentTime.ToString("MMM dd, yyyy hh:mm:ss tt", CultureInfo.CreateSpecificCulture("en-US"));
             }
             catch (Exception exception)
             {
@@ -649,7 +649,7 @@ namespace NALYSIS.GUI
                 return;
             }
 
-			key = (char)e.KeyValue;
+			key = (e.KeyCode == Keys.OemPeriod || e.KeyCode == Keys.Decimal) ? SysChrs.PROMPT : '\0';
 			if(key != SysChrs.PROMPT)
 			{
 				return;
