@@ -690,7 +690,7 @@ namespace NALYSIS.GUI
         int cnt_1 = 0, cnt_2 = 0;
         for (int rdu_dev = 0; rdu_dev < 2; rdu_dev++)
         {
-          for (int k = 0; k < 16; k++)		//16 Bits
+          for (int k = 0; k < 1; k++)		//one pass per input word
           {
             for (int l = 0; l < allDigitalOutputs.Length; l++)
             {
