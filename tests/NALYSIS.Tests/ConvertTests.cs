@@ -108,9 +108,10 @@ namespace NALYSIS.Tests
         /// <summary>
         /// Writes an NVision log (.NV3): a 16-byte packet, the 528-byte config (firmware "0441" at byte 42 as little-endian
         /// characters), then big-endian records: 36 49 and fault 17, rtc digits, stamp, end marker 36 32; 36 50 and the EPL
-        /// data (rtc, stamp, BATT V, ..., SPEED at word 85, I/O in from word 92, THROTTLE at 145), end marker 36 eol2.
+        /// data (rtc, stamp, BATT V, ..., SPEED at word 85, I/O in from word 92, THROTTLE at 145), end marker 36 eol2, then
+        /// tail zero words.
         /// </summary>
-        private static void WriteNv3(string path, int eol2)
+        private static void WriteNv3(string path, int eol2, int tail)
         {
             int[] epl = new int[169];
             Digits.CopyTo(epl, 0);
@@ -120,7 +121,7 @@ namespace NALYSIS.Tests
             epl[145] = 8;
             epl[167] = 36;
             epl[168] = eol2;
-            IEnumerable<int> words = new[] { 36, 49, 17 }.Concat(Digits).Concat(new[] { 0, 0, 36, 32, 36, 50 }).Concat(epl).Concat(new[] { 0 });
+            IEnumerable<int> words = new[] { 36, 49, 17 }.Concat(Digits).Concat(new[] { 0, 0, 36, 32, 36, 50 }).Concat(epl).Concat(new int[tail]);
             byte[] head = new byte[16 + 528];
             Encoding.Unicode.GetBytes("0441").CopyTo(head, 16 + 42);
             File.WriteAllBytes(path, head.Concat(words.SelectMany(w => new[] { (byte)(w >> 8), (byte)w })).ToArray());
@@ -130,17 +131,19 @@ namespace NALYSIS.Tests
         // typed in and the database and language left as offered, puts the parse file into the database; then File > Convert
         // > NVision Fault/EPL (.NV3) writes <name>.txt with the named header, the fault's text and the EPL values (I/O bits as
         // H/L, the throttle through its system message table). An EPL record with a wrong end marker is marked as corrupt and
-        // the conversion reported as failed.
+        // the conversion reported as failed; one that ends at the end of the file is converted too. A parse file that breaks
+        // off in its rows, imported after that, is refused and leaves the rows of the one before.
         [Theory]
-        [InlineData(32, "NV3 file was processed successfully!", "")]
-        [InlineData(99, "NV3 file processing encountered errors!", ",Corruption found in record.")]
-        public void NVisionLogIsConvertedWithItsImportedParseFile(int eol2, string message, string mark)
+        [InlineData(32, "NV3 file was processed successfully!", "", 1)]
+        [InlineData(99, "NV3 file processing encountered errors!", ",Corruption found in record.", 1)]
+        [InlineData(32, "NV3 file was processed successfully!", "", 0)]
+        public void NVisionLogIsConvertedWithItsImportedParseFile(int eol2, string message, string mark, int tail)
         {
             using (RunFolder run = new RunFolder())
             {
-                string nv3 = Path.Combine(run.Path, "log.nv3"), parse = Path.Combine(run.Path, "parse.txt");
+                string nv3 = Path.Combine(run.Path, "log.nv3"), parse = Path.Combine(run.Path, "parse.txt"), typed = parse;
                 WriteParseFile(parse);
-                WriteNv3(nv3, eol2);
+                WriteNv3(nv3, eol2, tail);
                 List<string> messages = new List<string>();
                 Action<Form> answer = Answer(messages, nv3);
                 using (CloseDialogs(f =>
@@ -148,14 +151,18 @@ namespace NALYSIS.Tests
                     answer(f);
                     if (f is GUI.FormImportNVisionParseFile import)
                     {
-                        Field<TextBox>(import, "textBoxParseFile").Text = parse;
+                        Field<TextBox>(import, "textBoxParseFile").Text = typed;
                         Field<Button>(import, "buttonOkay").PerformClick();
                     }
                 }))
                 using (MdiParentForm selector = OpenNCorder())
                 {
-                    typeof(MdiParentForm).GetMethod("makeNVisionDBImportFilesToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(selector, new object[] { null, EventArgs.Empty });
+                    MethodInfo importParseFile = typeof(MdiParentForm).GetMethod("makeNVisionDBImportFilesToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    importParseFile.Invoke(selector, new object[] { null, EventArgs.Empty });
+                    typed = Path.Combine(run.Path, "broken.txt");
+                    File.WriteAllLines(typed, File.ReadAllLines(parse).Select(line => line == "BATT V,S16," ? "BATT V" : line));
+                    importParseFile.Invoke(selector, new object[] { null, EventArgs.Empty });
+                    Assert.Contains(messages, m => m.StartsWith("CNVisionParseDAO::InsertRTDParseData at record"));
                     Field<ToolStripMenuItem>(selector, "nVision3ToolStripMenuItem").PerformClick();
                     Assert.Contains(message, messages);
                     string time = Stamp.ToString("yyyy/MM/dd, HH:mm:ss.f");

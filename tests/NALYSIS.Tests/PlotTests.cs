@@ -59,7 +59,8 @@ namespace NALYSIS.Tests
 
         // J58/J59/J70: in the plot window (Window > Process file), File > Process (*.bli) > NCorder turns a downloaded log into
         // a .pro file and a CSV with the signals named and scaled from the database, then (answering Yes to plot it) opens the
-        // .pro: the graph holds each record's speed and brake pipe pressure (divided as in the CSV). Inspect Data > Duty Cycle over the entire log
+        // .pro: the graph holds each record's speed and brake pipe pressure (divided as in the CSV), the customer id label the
+        // log's id alone (none here). Inspect Data > Duty Cycle over the entire log
         // gives the hours spent in each throttle notch.
         [Fact]
         public void DownloadedLogIsProcessedAndPlotted()
@@ -91,9 +92,11 @@ namespace NALYSIS.Tests
                     Assert.Equal("Date/Time,Brake Pipe,Throttle,Battery Volts,Horn,Bell,SPEED,DIST,Wheel Dia,PPR,Loco Id,", csv[0]);
                     Assert.StartsWith(Start.AddMinutes(6) + ",8.9,8,74.1,1,0,35,", csv[2]);
                     Assert.Equal(4, csv.Length);
-                    Gigasoft.ProEssentials.Pesgo graph = Field<Gigasoft.ProEssentials.Pesgo>(Field<GUI.PlotForm>(selector, "plotForm"), "PESGraph");
+                    GUI.PlotForm plot = Field<GUI.PlotForm>(selector, "plotForm");
+                    Gigasoft.ProEssentials.Pesgo graph = Field<Gigasoft.ProEssentials.Pesgo>(plot, "PESGraph");
                     Assert.Equal(new[] { 30f, 35f, 40f }, Enumerable.Range(0, 3).Select(i => graph.PeData.Y[0, i]));
                     Assert.Equal(new[] { 9f, 8.9f, 8.8f }, Enumerable.Range(0, 3).Select(i => graph.PeData.Y[1, i]));
+                    Assert.Equal("Customer ID: ", Field<Label>(plot, "CustomerIdLbl").Text.TrimEnd('\0'));
                     Field<ToolStripMenuItem>(selector, "dutyCycleToolStripMenuItem").PerformClick();
                     Assert.Contains("Notch4:                 0.1", dutyCycle);
                     Assert.Contains("Notch8:                 0.1", dutyCycle);
