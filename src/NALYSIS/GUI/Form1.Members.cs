@@ -443,18 +443,25 @@ namespace NALYSIS.GUI
         [DllImport("psapi.dll", EntryPoint = "EmptyWorkingSet")]
         static extern int PsapiEmptyWorkingSet(IntPtr hProcess_);
 
-        // Trims the working set where psapi exists (Windows); elsewhere there is nothing to trim.
+        static bool s_bNoPsapi;
+
+        // Trims the working set where psapi exists (Windows); elsewhere there is nothing to trim,
+        // and after the first failed call it is not tried again.
         static void EmptyWorkingSet(IntPtr hProcess_)
         {
+            if (s_bNoPsapi)
+                return;
             try
             {
                 PsapiEmptyWorkingSet(hProcess_);
             }
             catch (DllNotFoundException)
             {
+                s_bNoPsapi = true;
             }
             catch (EntryPointNotFoundException)
             {
+                s_bNoPsapi = true;
             }
         }
 
