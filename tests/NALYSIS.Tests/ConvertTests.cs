@@ -39,7 +39,7 @@ namespace NALYSIS.Tests
             File.WriteAllBytes(path, log.Concat(data).Concat(fault).ToArray());
         }
 
-        // J72: File > Convert > NAlysis RTD (.BIN) writes <name>.txt: a header of the named channels, then per record the date,
+        // File > Convert > NAlysis RTD (.BIN) writes <name>.txt: a header of the named channels, then per record the date,
         // time and "data" with each named value (throttle state as text), or the fault's text from the English fault list.
         [Fact]
         public void RealTimeLogIsConvertedToText()
@@ -64,7 +64,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J72 with a log that asks for its parse file: the user is told, picks the parse file, and the fault texts come from
+        // A real-time log that asks for its parse file: the user is told, picks the parse file, and the fault texts come from
         // its fault descriptions.
         [Fact]
         public void RealTimeLogTakesFaultTextsFromItsParseFile()
@@ -127,7 +127,7 @@ namespace NALYSIS.Tests
             File.WriteAllBytes(path, head.Concat(words.SelectMany(w => new[] { (byte)(w >> 8), (byte)w })).ToArray());
         }
 
-        // J75/J74: the Make NVision DB Import Files handler (its menu item is never enabled), answered with the parse file
+        // The Make NVision DB Import Files handler (its menu item is never enabled), answered with the parse file
         // typed in and the database and language left as offered, puts the parse file into the database; then File > Convert
         // > NVision Fault/EPL (.NV3) writes <name>.txt with the named header, the fault's text and the EPL values (I/O bits as
         // H/L, the throttle through its system message table). An EPL record with a wrong end marker is marked as corrupt and

@@ -34,7 +34,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J7: Options > Get FW Version asks the unit over the serial link (SerialFd, cNforceMsging, the receive threads) and
+        // Options > Get FW Version asks the unit over the serial link (SerialFd, cNforceMsging, the receive threads) and
         // the NFORCE display shows the version it answers, as does the "FW Version" message box (waited for, so that it does
         // not outlive the test).
         [Fact]
@@ -59,7 +59,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J24: Set > System Real Time Clock sends the date picked in the dialog (time as now) to the unit, which answers "Clock
+        // Set > System Real Time Clock sends the date picked in the dialog (time as now) to the unit, which answers "Clock
         // Set"; starting the NForce tab's display then reads the unit's clock back into its time label.
         [Fact]
         public void RealTimeClockIsSetAndReadBack()
@@ -119,7 +119,7 @@ namespace NALYSIS.Tests
             }
         };
 
-        // J18: Download Log > Diagnostic sends "GD" and captures the unit's text into the Diagnostic_<date>.txt the program
+        // Download Log > Diagnostic sends "GD" and captures the unit's text into the Diagnostic_<date>.txt the program
         // names, which then holds the dump line for line as the unit builds it (header, channels, digital inputs, faults).
         [Fact]
         public void DiagnosticLogIsDownloadedToItsFile()
@@ -146,7 +146,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J38: Download Log > NCorder > Percentage > 100 % in the NCORDER application, for a unit whose firmware has no row in
+        // Download Log > NCorder > Percentage > 100 % in the NCORDER application, for a unit whose firmware has no row in
         // tblNCorderFlashVersion (page version 2: each page sent after its number): the .bli holds the 16-byte header, the
         // 528-byte log configuration, then every page of the unit's log without its number (20 record-sized blocks, the last
         // page padded).
@@ -206,7 +206,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J43: NCORDER with an RDU: Start asks the unit's version, which shows the Pass Thru button; Pass Thru, Yes puts the unit
+        // NCORDER with an RDU: Start asks the unit's version, which shows the Pass Thru button; Pass Thru, Yes puts the unit
         // in pass through mode and the label counts the five minutes down.
         [Fact]
         public void PassThruCountsDown()
@@ -234,7 +234,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J9: File > Firmware Update > ST, after a framed reply (Get FW Version) as a user has it, resets the unit into its boot
+        // File > Firmware Update > ST, after a framed reply (Get FW Version) as a user has it, resets the unit into its boot
         // loader and runs parseMessage's transfer (its prompts, 1 KiB XMODEM-CRC blocks, EOT, the version confirmation answered
         // with Y) to "update completed successfully"; the image the unit wrote to its flash equals the file, and the unit then
         // reports the image's version.
@@ -271,7 +271,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J20: Real Time > Excitation/Traction (FS6) shows the unit's VT100 screen in the terminal's real-time list (HandleVt100),
+        // Real Time > Excitation/Traction (FS6) shows the unit's VT100 screen in the terminal's real-time list (HandleVt100),
         // redrawn each second from the unit's state; Close RT sends 'e' and the rows stay as they were last drawn.
         [Fact]
         public void RealTimeScreenIsRedrawnUntilClosed()
@@ -300,7 +300,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J30/J31: Setup tab > Get Data fills the setup grid from the unit under the shipped tblNForceSetup rows (regular
+        // Setup tab > Get Data fills the setup grid from the unit under the shipped tblNForceSetup rows (regular
         // firmware "820-0000") and writes the automatic backup; a typed entry that is not a number, and an empty cell on Set
         // Data, give "Setup Entry Error"; a value changed and sent with Set Data is what the next Get Data reads back.
         [Fact]
@@ -348,7 +348,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J45: Set > Event Recorder Thresholds and Parameters (NCORDER, RDU unit): values changed in the dialog go to the unit
+        // Set > Event Recorder Thresholds and Parameters (NCORDER, RDU unit): values changed in the dialog go to the unit
         // with OK (0x6003), and the dialog opened again reads them back from it (0xBEE0).
         [Fact]
         public void EventRecorderThresholdsAreSetAndReadBack()
@@ -394,7 +394,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J46: Set > Speed Indicator asks the unit (0x8001) and opens the speed indicator dialog with its settings; Send
+        // Set > Speed Indicator asks the unit (0x8001) and opens the speed indicator dialog with its settings; Send
         // stores a changed overspeed in the unit (0x8000), and the dialog opened again shows it. The Set dialog's own Speed
         // Indicator panel, once that dialog is closed, sends a wheel diameter with a decimal place (miles per hour) too.
         [Fact]
@@ -447,7 +447,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J21: the NForce tab's BRAKES custom screen (Scrn4), IDRV, CAN mailboxes and idle limiting pages fill from the unit's
+        // The NForce tab's BRAKES custom screen (Scrn4), IDRV, CAN mailboxes and idle limiting pages fill from the unit's
         // replies (0x500B page masks, 0x5009, 0x5010, 0x5011), with no failure reply counted as unknown.
         [Fact]
         public void NForceDiagnosticScreensFill()

@@ -57,7 +57,7 @@ namespace NALYSIS.Tests
                     " ('820-0441', 2, 'Battery Volts', 2, 10, 1), ('820-0441', 0, 'Horn', 3, 1, 3), ('820-0441', 1, 'Bell', 3, 1, 3);");
         }
 
-        // J58/J59/J70: in the plot window (Window > Process file), File > Process (*.bli) > NCorder turns a downloaded log into
+        // In the plot window (Window > Process file), File > Process (*.bli) > NCorder turns a downloaded log into
         // a .pro file and a CSV with the signals named and scaled from the database, then (answering Yes to plot it) opens the
         // .pro: the graph holds each record's speed and brake pipe pressure (divided as in the CSV), the customer id label the
         // log's id alone (none here). Inspect Data > Duty Cycle over the entire log
@@ -134,7 +134,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J68: Inspect Data > FRA Scan on a log whose signals come from the database lists each FRA signal, OK when its value
+        // Inspect Data > FRA Scan on a log whose signals come from the database lists each FRA signal, OK when its value
         // changes over the log and NO ACTIVITY when it never does; the other signals are not listed.
         [Fact]
         public void FraScanListsTheDatabaseFraSignals()
@@ -164,7 +164,7 @@ namespace NALYSIS.Tests
             }
         }
 
-        // J69: Inspect Data > Fuel Estimate over the entire log: the loco type and rates typed in the panel, then Calculate, give
+        // Inspect Data > Fuel Estimate over the entire log: the loco type and rates typed in the panel, then Calculate, give
         // the fuel used in each throttle notch (6 minutes in notch 4 and in notch 8) and its total.
         [Fact]
         public void FuelEstimateCalculatesFromTheTypedRates()

@@ -84,7 +84,7 @@ namespace NALYSIS.Tests
             return selector;
         }
 
-        // J1: the selector's NCORDER button opens the main window with the NCorder application's tabs and menus (the
+        // The selector's NCORDER button opens the main window with the NCorder application's tabs and menus (the
         // commport dialog it opens at start is closed).
         [Fact]
         public void NCorderButtonOpensItsApplicationWindow()
