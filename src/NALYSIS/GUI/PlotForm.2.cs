@@ -91,9 +91,9 @@ namespace NALYSIS.GUI
                         // Each subsystem chunk contains 16 bits
                         if ((eventRecorder.EventRecorderConfig.analogArray[iSubSys] & 1 << i) != 0)
                         {
-                            // Channels past the TIME_GAP_IN_MINUTES limit are still listed and
+                            // Channels past the limit of 15 are still listed and
                             // counted but start unchecked.
-                            if (PlotParameters.nbrDigitals + PlotParameters.nbrAnalogs < TIME_GAP_IN_MINUTES)
+                            if (PlotParameters.nbrDigitals + PlotParameters.nbrAnalogs < 15)
                             {
                                 // This is a hack to filter Bench Test Analog firmware
                                 if (i == 13 || i == 15)
@@ -157,7 +157,7 @@ namespace NALYSIS.GUI
                         if ((eventRecorder.EventRecorderConfig.digArray[iSubSys] & 1 << i) != 0)
                         {
                             // Only the first 15 signals are plotted by default
-                            if ((iDigSigCnt + iPlotLimit) < TIME_GAP_IN_MINUTES)
+                            if ((iDigSigCnt + iPlotLimit) < 15)
                             {
                                 string sDigSig = LookupDigitalSignalName(i + (iSubSys * 16));
                                 bLoadSignal = CheckIfDefaultSignal(sDigSig);
@@ -521,7 +521,7 @@ namespace NALYSIS.GUI
             Cursor = Cursors.Default;
             // speed change is done here so it doesn't affect Distance
 
-            PESGraph.PeData.SpeedBoost = PLOT_MAX_TEMP;
+            PESGraph.PeData.SpeedBoost = 10;
             PESGraph.PeFunction.ReinitializeResetImage();
             Refresh();
 

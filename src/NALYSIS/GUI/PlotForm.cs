@@ -79,9 +79,9 @@ namespace NALYSIS.GUI
             // 25 bytes, so fwVersion must not be longer than that.
             sFwVer = "820-" + Encoding.ASCII.GetString(buff);
 
-            // Two characters starting at index PLOT_MAX_TEMP are parsed as the guide version. This
+            // Two characters starting at index 10 are parsed as the guide version. This
             // throws if they are not numeric.
-            sGuideVer = Convert.ToInt16(sFwVer.Substring(PLOT_MAX_TEMP, 2));
+            sGuideVer = Convert.ToInt16(sFwVer.Substring(10, 2));
             // Only the first 8 characters of the firmware string are kept for the wheel resolution
             // lookup.
             sFwVer = sFwVer.Substring(0,8);

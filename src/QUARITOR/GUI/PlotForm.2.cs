@@ -34,7 +34,7 @@ namespace NALYSIS.GUI
             Constants.SERIAL_SETTINGS theSetting = theMainForm.GetSetupInfo();
             byte[]                   readBuffer         = new byte[1];
             byte[]                   commandByteBuffer  = new byte[2];
-            byte[]                   prevTenthsBuffer   = new byte[MAX_DIGITAL_INPUTS];
+            byte[]                   prevTenthsBuffer   = new byte[32];
             int                      nBufferOffset        = 0;
             int                      totalBytesRead       = 0;
             byte                     inputSignal          = 0;
@@ -201,7 +201,7 @@ namespace NALYSIS.GUI
                             case Constants.PARTIAL_PACKET_TYPE.REPEAT:
                             {
                                 if (eventRecorder.EvHeader.fileVersion <= 1)
-                                    packetFullSize = MAX_DIGITAL_INPUTS;
+                                    packetFullSize = 32;
                                 else
                                     packetFullSize = 16;
 
@@ -242,14 +242,14 @@ namespace NALYSIS.GUI
                                     {
                                         prevTenthsBuffer[0] = 0xf0;
                                         prevTenthsBuffer[1] = 0x0d;
-                                        packetFullSize = MAX_DIGITAL_INPUTS;
+                                        packetFullSize = 32;
                                         packetType = Constants.PARTIAL_PACKET_TYPE.REPEAT_CORRUPT;
                                         packetRepeatCorrupt = true;
                                     }
                                 }
                             }
                         }
-                        else if (nBufferOffset>TIME_GAP_IN_MINUTES)
+                        else if (nBufferOffset>15)
                         {
                             if (prevTenthsBuffer[12]==0x60)
                             {
@@ -299,7 +299,7 @@ namespace NALYSIS.GUI
                     {
                         packetType = Constants.PARTIAL_PACKET_TYPE.REPEAT;
                         if (eventRecorder.EvHeader.fileVersion <= 1)
-                            packetFullSize = MAX_DIGITAL_INPUTS;
+                            packetFullSize = 32;
                         else
                             packetFullSize = 16;
 

@@ -183,7 +183,7 @@ namespace NALYSIS.GUI
         private const int MAX_DIGITAL_INPUTS = 32;
         /// <summary>
         /// Half-width of the sample listing: 10 rows before and 10 after the clicked point, plus
-        /// the point itself in row 10. It is also used below as digInDesc index 10.
+        /// the point itself in row 10.
         /// </summary>
         private const int PLOT_MAX_TEMP = 10;
         /// <summary>
@@ -191,8 +191,8 @@ namespace NALYSIS.GUI
         /// </summary>
         private const int RECORDS_PER_PLOT = 345600;
         /// <summary>
-        /// Also used below as digInDesc index 15, so changing this value changes which spare
-        /// descriptor case 47 reads.
+        /// A gap of this many minutes or more between two records counts as the recorder being
+        /// off in the duty cycle.
         /// </summary>
         private const int TIME_GAP_IN_MINUTES = 15;
 
@@ -359,9 +359,9 @@ namespace NALYSIS.GUI
                     FraDigSignal.Add(0);
                     break;
                 case 28:            //v2 and above digInDesc 21
-                    // PLOT_MAX_TEMP is 10 here, so this reads descriptor 10, the eleventh spare.
-                    if (eventRecorder.EventRecorderConfig.digInDesc[PLOT_MAX_TEMP] < MAX_DIGITAL_INPUTS)
-                        signal = eventRecorder.DigitalInSpareList[eventRecorder.EventRecorderConfig.digInDesc[PLOT_MAX_TEMP]];
+                    // This reads descriptor 10, the eleventh spare.
+                    if (eventRecorder.EventRecorderConfig.digInDesc[10] < MAX_DIGITAL_INPUTS)
+                        signal = eventRecorder.DigitalInSpareList[eventRecorder.EventRecorderConfig.digInDesc[10]];
                     else
                         signal = "Spare D11";
                     FraDigSignal.Add(0);
@@ -451,10 +451,9 @@ namespace NALYSIS.GUI
                     FraDigSignal.Add(0);
                     break;
                 case 47:            //v2 and above digInDesc 26
-                    // TIME_GAP_IN_MINUTES is 15 here, so this reads descriptor 15, the sixteenth
-                    // spare.
-                    if (eventRecorder.EventRecorderConfig.digInDesc[TIME_GAP_IN_MINUTES] < MAX_DIGITAL_INPUTS)
-                        signal = eventRecorder.DigitalInSpareList[eventRecorder.EventRecorderConfig.digInDesc[TIME_GAP_IN_MINUTES]];
+                    // This reads descriptor 15, the sixteenth spare.
+                    if (eventRecorder.EventRecorderConfig.digInDesc[15] < MAX_DIGITAL_INPUTS)
+                        signal = eventRecorder.DigitalInSpareList[eventRecorder.EventRecorderConfig.digInDesc[15]];
                     else
                         signal = "Spare D16";
                     FraDigSignal.Add(0);
@@ -1134,9 +1133,9 @@ namespace NALYSIS.GUI
                             signal = "S D15";
                         break;
                     case 47:    //v2 and above
-                        if (eventRecorder.EventRecorderConfig.digInDesc[TIME_GAP_IN_MINUTES] < MAX_DIGITAL_INPUTS)
+                        if (eventRecorder.EventRecorderConfig.digInDesc[15] < MAX_DIGITAL_INPUTS)
                         {
-                            signal = eventRecorder.DigitalInSpareList[eventRecorder.EventRecorderConfig.digInDesc[TIME_GAP_IN_MINUTES]];
+                            signal = eventRecorder.DigitalInSpareList[eventRecorder.EventRecorderConfig.digInDesc[15]];
                         }
                         else
                             signal = "S D16";
