@@ -697,10 +697,9 @@ namespace NALYSIS.Devices
 			//Validate data here, we only return good or CRC error in V1-2 of ER Data.
 			if (calculatedCRC != EventRecorderData.fra[0].crc)
 			{
-				// A stored crc of 0xFFFF is the same sentinel value as the version 3 packet size.
-				// On a mismatch it yields status 2 instead of CRC_ERROR, so callers can tell a
-				// blank crc from a bad one.
-				if (EventRecorderData.fra[0].crc != HEADER_VERSION_3_PACKET_SIZE_VARIES)
+				// A stored crc of 0xFFFF (blank) yields status 2 on a mismatch instead of
+				// CRC_ERROR, so callers can tell a blank crc from a bad one.
+				if (EventRecorderData.fra[0].crc != 0xFFFF)
 				{
 					return (int)Constants.STATUS_CODE.CRC_ERROR;
 				}

@@ -48,12 +48,12 @@ namespace NALYSIS.FileIO
 			{
 				// Each field is stored as a tens digit plus a units digit (BCD-like). For example,
 				// hour=1 and hourLo=7 give 17. The year is offset from 2000, so 2 and 3 give 2023.
-				dt_.hour = (ushort)(dt_.hour * SM_COUNT + dt_.hourLo);
-				dt_.min = (ushort)(dt_.min * SM_COUNT + dt_.minLo);
-				dt_.sec = (ushort)(dt_.sec * SM_COUNT + dt_.secLo);
-				dt_.year = (ushort)(dt_.year * SM_COUNT + dt_.yearLo + 2000);
-				dt_.month = (ushort)(dt_.month * SM_COUNT + dt_.monthLo);
-				dt_.day = (ushort)(dt_.day * SM_COUNT + dt_.dayLo);
+				dt_.hour = (ushort)(dt_.hour * 10 + dt_.hourLo);
+				dt_.min = (ushort)(dt_.min * 10 + dt_.minLo);
+				dt_.sec = (ushort)(dt_.sec * 10 + dt_.secLo);
+				dt_.year = (ushort)(dt_.year * 10 + dt_.yearLo + 2000);
+				dt_.month = (ushort)(dt_.month * 10 + dt_.monthLo);
+				dt_.day = (ushort)(dt_.day * 10 + dt_.dayLo);
 				// Tenths of a second are converted to milliseconds; 7 gives 700.
 				dt_.tenth *= 100;
 				myDate = new DateTime(dt_.year, dt_.month, dt_.day,
@@ -1229,9 +1229,8 @@ namespace NALYSIS.FileIO
 									sLogError = "IO Out";
 									for (int ii = 0; ii < eplRecord.uiIOOut.Length; ii++)
 									{
-										// PACKET_SIZE is 16 here, one column per bit of each
-										// 16-bit output word.
-										for (int jj = 0; jj < (PACKET_SIZE); jj++)
+										// One column per bit of each 16-bit output word.
+										for (int jj = 0; jj < 16; jj++)
 										{
 											if (m_lstHeaderDesc[index] != BLANK)
 											{
