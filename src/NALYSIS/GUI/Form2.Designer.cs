@@ -152,7 +152,7 @@ namespace NALYSIS.GUI
         {
             theMainForm.OpenMsgPanel("Waiting for CPU Response, Please Wait...");
             string sPulseCountforChange;
-            if (System.Convert.ToInt16(this.NfPprComboBox.Text) < TMC_THRESHOLD_DEFAULT)
+            if (System.Convert.ToInt16(this.NfPprComboBox.Text) < 100)
             {
                 sPulseCountforChange = "SA 0" + this.NfPprComboBox.Text;
             }

@@ -283,12 +283,11 @@ namespace NALYSIS.GUI
                         sVal = Convert.ToInt16(Convert.ToDouble(speedTextBox.Text) / 0.1609);
                     }
                     else
-                        sVal = Convert.ToInt16(Convert.ToDecimal(speedTextBox.Text) * PERIODIC_INTERVAL_DEFAULT);
+                        sVal = Convert.ToInt16(Convert.ToDecimal(speedTextBox.Text) * 10);
                 }
-                else sVal = Convert.ToInt16(Convert.ToDecimal(speedTextBox.Text) * PERIODIC_INTERVAL_DEFAULT);
+                else sVal = Convert.ToInt16(Convert.ToDecimal(speedTextBox.Text) * 10);
 
-                // Speed is stored in tenths. PERIODIC_INTERVAL_DEFAULT (10) is the scale factor
-                // here, so 1.0 → 10; changing that default changes this scaling.
+                // Speed is stored in tenths, so 1.0 → 10.
                 m_byteArrData[3] = (byte)(sVal & 0xff);
                 m_byteArrData[2] = (byte)((sVal & 0xff00) >> 8);
                 // 4 - bp threshold
@@ -300,7 +299,7 @@ namespace NALYSIS.GUI
                 m_byteArrData[7] = (byte)(sVal & 0xff);
                 m_byteArrData[6] = (byte)((sVal & 0xff00) >> 8);
                 // 8 - dbv threshold
-                sVal = (short)(Convert.ToInt16(dbvThresTextBox.Text) * PERIODIC_INTERVAL_DEFAULT);
+                sVal = (short)(Convert.ToInt16(dbvThresTextBox.Text) * 10);
                 m_byteArrData[9] = (byte)(sVal & 0xff);
                 m_byteArrData[8] = (byte)((sVal & 0xff00) >> 8);
                 // 10 - tmc threshold
@@ -522,7 +521,7 @@ namespace NALYSIS.GUI
                             if (evr_.analog != null)//defaults have no analog values
                             {
                                 if (sTemp == "dbv") //dbv has to be divided by sample period
-                                    Threshold[j].Text = (evr_.analog[i] / PERIODIC_INTERVAL_DEFAULT).ToString();
+                                    Threshold[j].Text = (evr_.analog[i] / 10).ToString();
                                 else
                                     Threshold[j].Text = evr_.analog[i].ToString();
                             }
@@ -611,7 +610,7 @@ namespace NALYSIS.GUI
                     speedTextBox.Text = string.Format("{0:0.0}",dKPH);
                 }
                 else
-                    speedTextBox.Text = (Convert.ToDecimal(evr_.speed) / PERIODIC_INTERVAL_DEFAULT).ToString("0.0");
+                    speedTextBox.Text = (Convert.ToDecimal(evr_.speed) / 10).ToString("0.0");
 
                 locoIdTextBox.Text = evr_.locoId.ToString();
                 if (Diameterlbl.Text.Contains("mm"))
