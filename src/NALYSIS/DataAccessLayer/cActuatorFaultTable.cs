@@ -59,12 +59,12 @@ namespace NALYSIS.DataAccessLayer
         /// </summary>
         public string GetLevel(int iVal_)
         {
-            string str = iVal_.ToString() + " UNKNOWN";
+            string sLevel = iVal_.ToString() + " UNKNOWN";
             if ((iVal_ > -1) && (iVal_ < 4))
             {
-                str = this.m_sArrLevel[iVal_];
+                sLevel = this.m_sArrLevel[iVal_];
             }
-            return str;
+            return sLevel;
         }
 
         /// <summary>
@@ -72,12 +72,12 @@ namespace NALYSIS.DataAccessLayer
         /// </summary>
         public string GetCategory(int iVal_)
         {
-            string str = iVal_.ToString() + " UNKNOWN";
+            string sCategory = iVal_.ToString() + " UNKNOWN";
             if ((iVal_ > -1) && (iVal_ < 7))
             {
-                str = this.m_sArrCategory[iVal_];
+                sCategory = this.m_sArrCategory[iVal_];
             }
-            return str;
+            return sCategory;
         }
 
         /// <summary>
@@ -87,13 +87,13 @@ namespace NALYSIS.DataAccessLayer
         {
             int length = Marshal.SizeOf(typeof(FLT_LIST_STRUCT));
             byte[] buffer = new byte[length];
-            int num2 = (int)(Math.Min(iArrSize_, (uint)byteArr_.Length) / length);
-            for (int i = 0; i < num2; i++)
+            int recordCount = (int)(Math.Min(iArrSize_, (uint)byteArr_.Length) / length);
+            for (int i = 0; i < recordCount; i++)
             {
-                int num4 = i * length;
+                int offset = i * length;
                 for (int j = 0; j < length; j++)
                 {
-                    buffer[j] = byteArr_[num4 + j];
+                    buffer[j] = byteArr_[offset + j];
                 }
                 this.Add((FLT_LIST_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(FLT_LIST_STRUCT), buffer));
             }

@@ -35,16 +35,16 @@ namespace NALYSIS.DataAccessLayer
         public void Parse(byte[] byteArr_, uint iArrSize_)
         {
             int length = Marshal.SizeOf(typeof(ACT_FLT_STRUCT));
-            int num2 = (int)(Math.Min(iArrSize_, (uint)byteArr_.Length) / length);
+            int recordCount = (int)(Math.Min(iArrSize_, (uint)byteArr_.Length) / length);
             // One buffer is reused for every record; this relies on ByteArrayToStruct copying the
             // bytes out before the next pass overwrites them.
             byte[] buffer = new byte[length];
-            for (int i = 0; i < num2; i++)
+            for (int i = 0; i < recordCount; i++)
             {
-                int num4 = i * length;
+                int offset = i * length;
                 for (int j = 0; j < length; j++)
                 {
-                    buffer[j] = byteArr_[num4 + j];
+                    buffer[j] = byteArr_[offset + j];
                 }
                 this.Add((ACT_FLT_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(ACT_FLT_STRUCT), buffer));
             }
@@ -52,12 +52,12 @@ namespace NALYSIS.DataAccessLayer
 
         public string GetHeaderDesc(int i)
         {
-            string str = "";
+            string sDesc = "";
             if ((i > -1) && (i < this.m_sArrHeaderDesc.Length))
             {
-                str = this.m_sArrHeaderDesc[i];
+                sDesc = this.m_sArrHeaderDesc[i];
             }
-            return str;
+            return sDesc;
         }
 
         public int GetHeaderCount()
@@ -103,16 +103,16 @@ namespace NALYSIS.DataAccessLayer
         /// </summary>
         public string GetData(int i)
         {
-            string str = "";
+            string sRow = "";
             if ((i > -1) && (i < this.m_lstData.Count))
             {
-                ACT_FLT_STRUCT act_flt_struct = this.m_lstData[i];
-                string stringVal = act_flt_struct.ID.ToString();
+                ACT_FLT_STRUCT fault = this.m_lstData[i];
+                string stringVal = fault.ID.ToString();
                 if (stringVal.Length == 1)
                 {
                     stringVal = "0" + stringVal;
                 }
-                str = str + stringVal + ",";
+                sRow = sRow + stringVal + ",";
                 // SetFaultTable must be called before this, or m_FaultTable is null here.
                 cActuatorFaultTable.FLT_LIST_STRUCT rec = this.m_FaultTable.Get(this.m_lstData[i].ID);
                 if (rec.ID != 0xff)
@@ -122,13 +122,13 @@ namespace NALYSIS.DataAccessLayer
                     {
                         stringVal = stringVal + ((char)rec.Name[j]).ToString();
                     }
-                    str = str + stringVal + ",";
+                    sRow = sRow + stringVal + ",";
                     stringVal = this.m_FaultTable.GetLevel(rec.iLevel);
-                    str = str + stringVal + ",";
+                    sRow = sRow + stringVal + ",";
                     stringVal = this.m_FaultTable.GetCategory(rec.iCategory);
-                    str = str + stringVal + ",";
-                    act_flt_struct = this.m_lstData[i];
-                    stringVal = act_flt_struct.iCounter.ToString();
+                    sRow = sRow + stringVal + ",";
+                    fault = this.m_lstData[i];
+                    stringVal = fault.iCounter.ToString();
                     if (stringVal.Length == 1)
                     {
                         stringVal = "000000" + stringVal;
@@ -153,30 +153,30 @@ namespace NALYSIS.DataAccessLayer
                     {
                         stringVal = "0" + stringVal;
                     }
-                    str = str + stringVal + ",";
-                    DATE_REC drec = this.Convert(this.m_lstData[i].FaultTime.iDayMonthYear, this.m_lstData[i].FaultTime.iSecondMinuteHour);
-                    DATE_REC drec2 = this.Convert(this.m_lstData[i].ClearTime.iDayMonthYear, this.m_lstData[i].ClearTime.iSecondMinuteHour);
+                    sRow = sRow + stringVal + ",";
+                    DATE_REC faultDate = this.Convert(this.m_lstData[i].FaultTime.iDayMonthYear, this.m_lstData[i].FaultTime.iSecondMinuteHour);
+                    DATE_REC clearDate = this.Convert(this.m_lstData[i].ClearTime.iDayMonthYear, this.m_lstData[i].ClearTime.iSecondMinuteHour);
                     // A year of zero marks a time that was never set. When either time is unset,
                     // both timestamps are left off, so the row ends with a trailing comma after
                     // the count. Other out-of-range fields make the DateTime constructor throw.
-                    if ((drec.iYear != 0) && (drec2.iYear != 0))
+                    if ((faultDate.iYear != 0) && (clearDate.iYear != 0))
                     {
-                        DateTime time = new DateTime(drec.iYear + 0x7d0, drec.iMonth, drec.iDay, drec.iHour, drec.iMinute, drec.iSecond);
-                        DateTime time2 = new DateTime(drec2.iYear + 0x7d0, drec2.iMonth, drec2.iDay, drec2.iHour, drec2.iMinute, drec2.iSecond);
+                        DateTime faultTime = new DateTime(faultDate.iYear + 0x7d0, faultDate.iMonth, faultDate.iDay, faultDate.iHour, faultDate.iMinute, faultDate.iSecond);
+                        DateTime clearTime = new DateTime(clearDate.iYear + 0x7d0, clearDate.iMonth, clearDate.iDay, clearDate.iHour, clearDate.iMinute, clearDate.iSecond);
                         // Each formatted value holds a comma, so each timestamp fills the separate
                         // date and time header columns.
-                        stringVal = time.ToString("yyyy/MM/dd, HH:mm:ss");
-                        str = str + stringVal + ",";
-                        stringVal = time2.ToString("yyyy/MM/dd, HH:mm:ss");
-                        str = str + stringVal;
+                        stringVal = faultTime.ToString("yyyy/MM/dd, HH:mm:ss");
+                        sRow = sRow + stringVal + ",";
+                        stringVal = clearTime.ToString("yyyy/MM/dd, HH:mm:ss");
+                        sRow = sRow + stringVal;
                     }
                 }
                 else
                 {
-                    str = "NF";
+                    sRow = "NF";
                 }
             }
-            return str;
+            return sRow;
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace NALYSIS.DataAccessLayer
         /// </summary>
         public List<string> GetTimerData()
         {
-            List<string> list = new List<string>();
+            List<string> rows = new List<string>();
             for (int i = 0; i < 0xe; i++)
             {
                 string statTimer = this.m_StatsTable.GetStatTimer(i);
@@ -72,31 +72,31 @@ namespace NALYSIS.DataAccessLayer
                 // and ends up seven characters long.
                 if (stringVal.Length < 7)
                 {
-                    string str2 = "0";
+                    string lifePadding = "0";
                     for (int k = 0; k < (6 - stringVal.Length); k++)
                     {
-                        str2 = str2 + "0";
+                        lifePadding = lifePadding + "0";
                     }
-                    stringVal = str2 + stringVal;
+                    stringVal = lifePadding + stringVal;
                 }
-                string str3 = this.m_Stats.recTrip.iArrTimers[i].ToString();
-                if (str3.Length < 7)
+                string tripVal = this.m_Stats.recTrip.iArrTimers[i].ToString();
+                if (tripVal.Length < 7)
                 {
-                    string str4 = "0";
-                    for (int m = 0; m < (6 - str3.Length); m++)
+                    string tripPadding = "0";
+                    for (int m = 0; m < (6 - tripVal.Length); m++)
                     {
-                        str4 = str4 + "0";
+                        tripPadding = tripPadding + "0";
                     }
-                    str3 = str4 + str3;
+                    tripVal = tripPadding + tripVal;
                 }
-                list.Add(statTimer + "," + stringVal + "," + str3);
+                rows.Add(statTimer + "," + stringVal + "," + tripVal);
             }
-            return list;
+            return rows;
         }
 
         public List<string> GetCounterData()
         {
-            List<string> list = new List<string>();
+            List<string> rows = new List<string>();
             for (int i = 0; i < 6; i++)
             {
                 string statCounter = this.m_StatsTable.GetStatCounter(i);
@@ -104,26 +104,26 @@ namespace NALYSIS.DataAccessLayer
                 if (stringVal.Length < 7)
                 {
 
-                    string str2 = "0";
+                    string lifePadding = "0";
                     for (int k = 0; k < (6 - stringVal.Length); k++)
                     {
-                        str2 = str2 + "0";
+                        lifePadding = lifePadding + "0";
                     }
-                    stringVal = str2 + stringVal;
+                    stringVal = lifePadding + stringVal;
                 }
-                string str3 = this.m_Stats.recTrip.iArrCounters[i].ToString();
-                if (str3.Length < 7)
+                string tripVal = this.m_Stats.recTrip.iArrCounters[i].ToString();
+                if (tripVal.Length < 7)
                 {
-                    string str4 = "0";
-                    for (int m = 0; m < (6 - str3.Length); m++)
+                    string tripPadding = "0";
+                    for (int m = 0; m < (6 - tripVal.Length); m++)
                     {
-                        str4 = str4 + "0";
+                        tripPadding = tripPadding + "0";
                     }
-                    str3 = str4 + str3;
+                    tripVal = tripPadding + tripVal;
                 }
-                list.Add(statCounter + "," + stringVal + "," + str3);
+                rows.Add(statCounter + "," + stringVal + "," + tripVal);
             }
-            return list;
+            return rows;
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace NALYSIS.DataAccessLayer
 
         public List<string> GetDateData()
         {
-            List<string> list = new List<string>();
+            List<string> rows = new List<string>();
             for (int i = 0; i < 12; i++)
             {
                 string statDate = this.m_StatsTable.GetStatDate(i);
@@ -157,11 +157,11 @@ namespace NALYSIS.DataAccessLayer
                 {
                     continue;
                 }
-                DateTime time = new DateTime(drec.iYear + 0x7d0, drec.iMonth, drec.iDay, drec.iHour, drec.iMinute, drec.iSecond);
-                string str = time.ToString("yyyy/MM/dd, HH:mm");
-                list.Add(statDate + "," + str);
+                DateTime dateTime = new DateTime(drec.iYear + 0x7d0, drec.iMonth, drec.iDay, drec.iHour, drec.iMinute, drec.iSecond);
+                string sDate = dateTime.ToString("yyyy/MM/dd, HH:mm");
+                rows.Add(statDate + "," + sDate);
             }
-            return list;
+            return rows;
         }
 
         public struct ACT_STATS

@@ -36,13 +36,13 @@ namespace NALYSIS.DataAccessLayer
         /// </summary>
         public string GetStatTimer(int iID_)
         {
-            STAT_TMR_LIST_STRUCT stat_tmr_list_struct = this.m_lstStatTimer[iID_];
-            string str = "";
+            STAT_TMR_LIST_STRUCT timer = this.m_lstStatTimer[iID_];
+            string sName = "";
             for (int i = 0; i < 10; i++)
             {
-                str = str + ((char)stat_tmr_list_struct.Name[i]).ToString();
+                sName = sName + ((char)timer.Name[i]).ToString();
             }
-            return str;
+            return sName;
         }
 
         public void AddStatCounter(STAT_COUNTER_LIST_STRUCT rec_)
@@ -52,13 +52,13 @@ namespace NALYSIS.DataAccessLayer
 
         public string GetStatCounter(int iID_)
         {
-            STAT_COUNTER_LIST_STRUCT stat_counter_list_struct = this.m_lstStatCounter[iID_];
-            string str = "";
+            STAT_COUNTER_LIST_STRUCT counter = this.m_lstStatCounter[iID_];
+            string sName = "";
             for (int i = 0; i < 10; i++)
             {
-                str = str + ((char)stat_counter_list_struct.Name[i]).ToString();
+                sName = sName + ((char)counter.Name[i]).ToString();
             }
-            return str;
+            return sName;
         }
 
         public void AddStatDate(STAT_DATE_LIST_STRUCT rec_)
@@ -68,13 +68,13 @@ namespace NALYSIS.DataAccessLayer
 
         public string GetStatDate(int iID_)
         {
-            STAT_DATE_LIST_STRUCT stat_date_list_struct = this.m_lstStatDate[iID_];
-            string str = "";
+            STAT_DATE_LIST_STRUCT date = this.m_lstStatDate[iID_];
+            string sName = "";
             for (int i = 0; i < 12; i++)
             {
-                str = str + ((char)stat_date_list_struct.Name[i]).ToString();
+                sName = sName + ((char)date.Name[i]).ToString();
             }
-            return str;
+            return sName;
         }
 
         /// <summary>
@@ -86,8 +86,8 @@ namespace NALYSIS.DataAccessLayer
         /// </summary>
         public bool Parse(byte[] byteArr_, uint iArrSize_)
         {
-            bool flag = true;
-            uint num = 0;
+            bool bFailed = true;
+            uint offset = 0;
             if (iArrSize_ > byteArr_.Length)
             {
                 iArrSize_ = (uint)byteArr_.Length;
@@ -97,12 +97,12 @@ namespace NALYSIS.DataAccessLayer
                 BitConverter.ToUInt16(byteArr_, 0);
                 if (iArrSize_ > 3)
                 {
-                    ushort num2 = BitConverter.ToUInt16(byteArr_, 2);
-                    if (iArrSize_ >= (4 + (num2 * 2)))
+                    ushort timerWords = BitConverter.ToUInt16(byteArr_, 2);
+                    if (iArrSize_ >= (4 + (timerWords * 2)))
                     {
                         // Integer division drops any units that don't fill a whole name, but the
                         // offset below still skips the whole section.
-                        for (int i = 0; i < (num2 / 10); i++)
+                        for (int i = 0; i < (timerWords / 10); i++)
                         {
                             byte[] buffer = new byte[20];
                             int index = 4 + ((i * 10) * 2);
@@ -112,66 +112,66 @@ namespace NALYSIS.DataAccessLayer
                             }
                             this.AddStatTimer((STAT_TMR_LIST_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(STAT_TMR_LIST_STRUCT), buffer));
                         }
-                        num = (uint)(4 + (num2 * 2));
-                        flag = false;
+                        offset = (uint)(4 + (timerWords * 2));
+                        bFailed = false;
                     }
                 }
             }
-            // The flag is reset to true so that each section has to succeed on its own.
-            if (!flag)
+            // bFailed is reset to true so that each section has to succeed on its own.
+            if (!bFailed)
             {
-                flag = true;
-                if (iArrSize_ > (num + 1))
+                bFailed = true;
+                if (iArrSize_ > (offset + 1))
                 {
-                    BitConverter.ToUInt16(byteArr_, (int)num);
-                    if (iArrSize_ > (num + 3))
+                    BitConverter.ToUInt16(byteArr_, (int)offset);
+                    if (iArrSize_ > (offset + 3))
                     {
-                        ushort num5 = BitConverter.ToUInt16(byteArr_, (int)(num + 2));
-                        if (iArrSize_ >= (num + 4 + (num5 * 2)))
+                        ushort counterWords = BitConverter.ToUInt16(byteArr_, (int)(offset + 2));
+                        if (iArrSize_ >= (offset + 4 + (counterWords * 2)))
                         {
-                            for (int k = 0; k < (num5 / 10); k++)
+                            for (int k = 0; k < (counterWords / 10); k++)
                             {
-                                byte[] buffer2 = new byte[20];
-                                int num7 = (int)(num + 4 + ((k * 10) * 2));
+                                byte[] counterBuffer = new byte[20];
+                                int counterIndex = (int)(offset + 4 + ((k * 10) * 2));
                                 for (int m = 0; m < 20; m++)
                                 {
-                                    buffer2[m] = byteArr_[num7 + m];
+                                    counterBuffer[m] = byteArr_[counterIndex + m];
                                 }
-                                this.AddStatCounter((STAT_COUNTER_LIST_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(STAT_COUNTER_LIST_STRUCT), buffer2));
+                                this.AddStatCounter((STAT_COUNTER_LIST_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(STAT_COUNTER_LIST_STRUCT), counterBuffer));
                             }
-                            num += (uint)(4 + (num5 * 2));
-                            flag = false;
+                            offset += (uint)(4 + (counterWords * 2));
+                            bFailed = false;
                         }
                     }
                 }
             }
-            if (!flag)
+            if (!bFailed)
             {
-                flag = true;
-                if (iArrSize_ > (num + 1))
+                bFailed = true;
+                if (iArrSize_ > (offset + 1))
                 {
-                    BitConverter.ToUInt16(byteArr_, (int)num);
-                    if (iArrSize_ > (num + 3))
+                    BitConverter.ToUInt16(byteArr_, (int)offset);
+                    if (iArrSize_ > (offset + 3))
                     {
-                        ushort num9 = BitConverter.ToUInt16(byteArr_, (int)(num + 2));
-                        if (iArrSize_ >= (num + 4 + (num9 * 2)))
+                        ushort dateWords = BitConverter.ToUInt16(byteArr_, (int)(offset + 2));
+                        if (iArrSize_ >= (offset + 4 + (dateWords * 2)))
                         {
-                            for (int n = 0; n < (num9 / 12); n++)
+                            for (int n = 0; n < (dateWords / 12); n++)
                             {
-                                byte[] buffer3 = new byte[0x18];
-                                int num11 = (int)(num + 4 + ((n * 12) * 2));
-                                for (int num12 = 0; num12 < 0x18; num12++)
+                                byte[] dateBuffer = new byte[0x18];
+                                int dateIndex = (int)(offset + 4 + ((n * 12) * 2));
+                                for (int b = 0; b < 0x18; b++)
                                 {
-                                    buffer3[num12] = byteArr_[num11 + num12];
+                                    dateBuffer[b] = byteArr_[dateIndex + b];
                                 }
-                                this.AddStatDate((STAT_DATE_LIST_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(STAT_DATE_LIST_STRUCT), buffer3));
+                                this.AddStatDate((STAT_DATE_LIST_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(STAT_DATE_LIST_STRUCT), dateBuffer));
                             }
-                            flag = false;
+                            bFailed = false;
                         }
                     }
                 }
             }
-            return flag;
+            return bFailed;
         }
 
         public struct STAT_COUNTER_LIST_STRUCT

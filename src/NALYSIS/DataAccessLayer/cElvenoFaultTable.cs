@@ -50,12 +50,12 @@ namespace NALYSIS.DataAccessLayer
 
         public string GetHeaderDesc(int i)
         {
-            string str = "";
+            string sDesc = "";
             if ((i > -1) && (i < this.m_sArrHeaderDesc.Length))
             {
-                str = this.m_sArrHeaderDesc[i];
+                sDesc = this.m_sArrHeaderDesc[i];
             }
-            return str;
+            return sDesc;
         }
 
         public int GetHeaderCount()
@@ -70,13 +70,13 @@ namespace NALYSIS.DataAccessLayer
         {
             int length = Marshal.SizeOf(typeof(FLT_LIST_STRUCT));
             byte[] buffer = new byte[length];
-            int num2 = (int)(Math.Min(iArrSize_, (uint)byteArr_.Length) / length);
-            for (int i = 0; i < num2; i++)
+            int recordCount = (int)(Math.Min(iArrSize_, (uint)byteArr_.Length) / length);
+            for (int i = 0; i < recordCount; i++)
             {
-                int num4 = i * length;
+                int offset = i * length;
                 for (int j = 0; j < length; j++)
                 {
-                    buffer[j] = byteArr_[num4 + j];
+                    buffer[j] = byteArr_[offset + j];
                 }
                 this.Add((FLT_LIST_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(FLT_LIST_STRUCT), buffer));
             }
@@ -93,16 +93,16 @@ namespace NALYSIS.DataAccessLayer
         /// </summary>
         public string GetData(int i)
         {
-            string str = "";
+            string sRow = "";
             if ((i > -1) && (i < this.m_lstData.Count))
             {
-                FLT_LIST_STRUCT flt_list_struct = this.m_lstData[i];
-                string stringVal = flt_list_struct.ID.ToString();
+                FLT_LIST_STRUCT entry = this.m_lstData[i];
+                string stringVal = entry.ID.ToString();
                 if (stringVal.Length == 1)
                 {
                     stringVal = "0" + stringVal;
                 }
-                str = str + stringVal + ",";
+                sRow = sRow + stringVal + ",";
                 if (this.m_lstData[i].ID != 0xff)
                 {
                     stringVal = "";
@@ -112,14 +112,14 @@ namespace NALYSIS.DataAccessLayer
                     {
                         stringVal = stringVal + ((char)this.m_lstData[i].Name[j]).ToString();
                     }
-                    str = str + stringVal;
+                    sRow = sRow + stringVal;
                 }
                 else
                 {
-                    str = "NF";
+                    sRow = "NF";
                 }
             }
-            return str;
+            return sRow;
         }
 
         /// <summary>

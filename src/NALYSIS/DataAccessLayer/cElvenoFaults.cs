@@ -33,14 +33,14 @@ namespace NALYSIS.DataAccessLayer
         public void Parse(byte[] byteArr_, uint iArrSize_)
         {
             int length = Marshal.SizeOf(typeof(ELVENO_FLT_STRUCT));
-            int num2 = (int)(Math.Min(iArrSize_, (uint)byteArr_.Length) / length);
+            int recordCount = (int)(Math.Min(iArrSize_, (uint)byteArr_.Length) / length);
             byte[] buffer = new byte[length];
-            for (int i = 0; i < num2; i++)
+            for (int i = 0; i < recordCount; i++)
             {
-                int num4 = i * length;
+                int offset = i * length;
                 for (int j = 0; j < length; j++)
                 {
-                    buffer[j] = byteArr_[num4 + j];
+                    buffer[j] = byteArr_[offset + j];
                 }
                 this.Add((ELVENO_FLT_STRUCT)STRUCTARRAY.StructArray.ByteArrayToStruct(typeof(ELVENO_FLT_STRUCT), buffer));
             }
@@ -48,12 +48,12 @@ namespace NALYSIS.DataAccessLayer
 
         public string GetHeaderDesc(int i)
         {
-            string str = "";
+            string sDesc = "";
             if ((i > -1) && (i < this.m_sArrHeaderDesc.Length))
             {
-                str = this.m_sArrHeaderDesc[i];
+                sDesc = this.m_sArrHeaderDesc[i];
             }
-            return str;
+            return sDesc;
         }
 
         public int GetHeaderCount()
@@ -98,33 +98,33 @@ namespace NALYSIS.DataAccessLayer
         /// </summary>
         public string GetData(int i)
         {
-            string str = "";
+            string sRow = "";
             if ((i > -1) && (i < this.m_lstData.Count))
             {
-                ELVENO_FLT_STRUCT elveno_flt_struct = this.m_lstData[i];
-                string stringVal = elveno_flt_struct.ID.ToString();
+                ELVENO_FLT_STRUCT fault = this.m_lstData[i];
+                string stringVal = fault.ID.ToString();
                 if (stringVal.Length == 1)
                 {
                     stringVal = "0" + stringVal;
                 }
-                str = str + stringVal + ",";
+                sRow = sRow + stringVal + ",";
                 // Needs SetFaultTable to have been called first.
-                cElvenoFaultTable.FLT_LIST_STRUCT flt_list_struct = m_FaultTable.Get(m_lstData[i].ID);
-                if (flt_list_struct.ID != 0xff)
+                cElvenoFaultTable.FLT_LIST_STRUCT tableEntry = m_FaultTable.Get(m_lstData[i].ID);
+                if (tableEntry.ID != 0xff)
                 {
                     stringVal = "";
-                    for (int j = 0; j < flt_list_struct.Name.Length; j++)
+                    for (int j = 0; j < tableEntry.Name.Length; j++)
                     {
-                        stringVal = stringVal + ((char)flt_list_struct.Name[j]).ToString();
+                        stringVal = stringVal + ((char)tableEntry.Name[j]).ToString();
                     }
-                    str = str + stringVal;
+                    sRow = sRow + stringVal;
                 }
                 else
                 {
-                    str = "NF";
+                    sRow = "NF";
                 }
             }
-            return str;
+            return sRow;
         }
 
         /// <summary>

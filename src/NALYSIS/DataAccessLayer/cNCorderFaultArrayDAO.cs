@@ -40,12 +40,12 @@ namespace NALYSIS.DataAccessLayer
                     DbDataReader reader = command.ExecuteReader();
                     while (reader.Read())
                     {
-                        cNCorderFaultArrayRecord record2 = new cNCorderFaultArrayRecord();
+                        cNCorderFaultArrayRecord record = new cNCorderFaultArrayRecord();
                         // Casting straight to int fails unless the column holds a value boxed as
                         // Int32. Any error stops the read, and the rows gathered so far are kept.
-                        record2.iBitPosition = (int)reader[0];
-                        record2.sDesc = reader[1].ToString();
-                        list.Add(record2);
+                        record.iBitPosition = (int)reader[0];
+                        record.sDesc = reader[1].ToString();
+                        list.Add(record);
                     }
                 }
                 catch (Exception exception)
