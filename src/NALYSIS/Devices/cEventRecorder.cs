@@ -1499,7 +1499,7 @@ namespace NALYSIS.Devices
                              , float fTotalDistance_
                              , bool bUseMetric_)
         {
-            // Builds one CSV row, also returned as item2, and one binary PRO record with fields in
+            // Builds one CSV row, also returned as sRow, and one binary PRO record with fields in
             // this order: RTC struct (swapped words), analog words, one byte per digital, speed,
             // distance, wheel diameter, ppr, loco id and te. All multi-byte numbers are
             // big-endian.
@@ -1527,7 +1527,7 @@ namespace NALYSIS.Devices
                 csvDate = new DateTime(fra.rtcData.year, fra.rtcData.month, fra.rtcData.day, fra.rtcData.hour, fra.rtcData.min, fra.rtcData.sec, fra.rtcData.tenth);
             }
 
-            string item2 = csvDate.ToString();
+            string sRow = csvDate.ToString();
 			nCorderDataRow_.Concatenate(true, csvDate.ToString());
 			// The PRO record gets the possibly replaced date, with its words swapped to the
 			// on-disk byte order.
@@ -1568,7 +1568,7 @@ namespace NALYSIS.Devices
                         {
                             // Throttle is shown as the stored value minus one, so a stored 0
                             // prints as -1.
-                            item2 = item2 + "," + (fra.analogArray[value] - 1).ToString();
+                            sRow = sRow + "," + (fra.analogArray[value] - 1).ToString();
                             nCorderDataRow_.Concatenate(true, (fra.analogArray[value] - 1).ToString());
                         }
                         //For the water temp, we need to cast this
@@ -1577,18 +1577,18 @@ namespace NALYSIS.Devices
                             // Water temperature is read as signed, so 0xFFF6 becomes -10 before
                             // the divisor is applied. A divisor of 0 gives infinity or NaN, not an
                             // exception.
-                            item2 = item2 + "," + ((float)((short)fra.analogArray[value]) / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString();
+                            sRow = sRow + "," + ((float)((short)fra.analogArray[value]) / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString();
                             nCorderDataRow_.Concatenate(true, ((float)((short)fra.analogArray[value]) / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString());
                         }
                         else if (!sName.Contains("flt array"))
                         {
-                            item2 = item2 + "," + ((float)fra.analogArray[value] / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString();
+                            sRow = sRow + "," + ((float)fra.analogArray[value] / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString();
                             nCorderDataRow_.Concatenate(true, ((float)fra.analogArray[value] / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString());
                         }
                         else
                         {
                             string test = GetFaultArrayDesc(sName, fra.analogArray[value], lstFaultArray1, lstFaultArray2);
-                            item2 = item2 + "," + ((float)fra.analogArray[value] / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString() + "=" + test;
+                            sRow = sRow + "," + ((float)fra.analogArray[value] / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString() + "=" + test;
                             nCorderDataRow_.Concatenate(true, ((float)fra.analogArray[value] / (float)lstAnalogInputSignals_[indexSig].iDivisor).ToString() + "=" + test);
                         }
 
@@ -1639,13 +1639,13 @@ namespace NALYSIS.Devices
                             if (sName.Contains("FaultAr"))
                             {
                                 string test = GetFaultArrayDesc(sName, fra.analogArray[value], lstFaultArray1, lstFaultArray2);
-                                item2 = item2 + "," + fra.analogArray[value].ToString() + "=" + test;
+                                sRow = sRow + "," + fra.analogArray[value].ToString() + "=" + test;
                             }
                             else
                             {
-                                item2 = item2 + "," + fra.analogArray[value].ToString();
+                                sRow = sRow + "," + fra.analogArray[value].ToString();
                             }
-                            // The CSV row gets the bare value, while item2 also carries the fault
+                            // The CSV row gets the bare value, while sRow also carries the fault
                             // text for fault array slots.
                             nCorderDataRow_.Concatenate(true, fra.analogArray[value].ToString());
                         }
@@ -1675,10 +1675,10 @@ namespace NALYSIS.Devices
                         iPROCount_ += sizeof(byte);
 
                         // In this branch each digit is preceded by a comma, like the other
-                        // branches that put the comma before the value, so item2 punctuation
+                        // branches that put the comma before the value, so sRow punctuation
                         // matches between the two modes.
-                        item2 = item2.Insert(item2.Length, ",");
-                        item2 = item2.Insert(item2.Length, new string(temp[0].ToString()[0], 1));
+                        sRow = sRow.Insert(sRow.Length, ",");
+                        sRow = sRow.Insert(sRow.Length, new string(temp[0].ToString()[0], 1));
                         nCorderDataRow_.Concatenate(true, temp[0].ToString());
 
                         ++indexSig;
@@ -1715,7 +1715,7 @@ namespace NALYSIS.Devices
                             Buffer.BlockCopy(temp, 0, byteArrPRO_, iPROCount_, sizeof(byte));
                             iPROCount_ += sizeof(byte);
 
-                            item2 = item2 + "," + temp[0].ToString();
+                            sRow = sRow + "," + temp[0].ToString();
                             nCorderDataRow_.Concatenate(true, temp[0].ToString());
                         }
                     }
@@ -1743,7 +1743,7 @@ namespace NALYSIS.Devices
             iPROCount_ += sizeof(UInt16);
 
             // Speed is stored in tenths, so 966 shows as "96.6".
-            item2 = item2 + "," + ((float)intSpeed / 10).ToString("0.0");
+            sRow = sRow + "," + ((float)intSpeed / 10).ToString("0.0");
             nCorderDataRow_.Concatenate(true, ((float)intSpeed / 10).ToString("0.0"));
 
             temp[0] = (byte)((((int)fra.distance) & 0xff000000) >> 24);
@@ -1754,9 +1754,9 @@ namespace NALYSIS.Devices
             Buffer.BlockCopy(temp, 0, byteArrPRO_, iPROCount_, sizeof(uint));
             iPROCount_ += sizeof(uint);
 
-            // item2 shows the caller's total distance divided by 52800, so 52800 shows as "1.00".
+            // sRow shows the caller's total distance divided by 52800, so 52800 shows as "1.00".
             // The CSV row receives the record's own distance instead.
-            item2 = item2 + "," + ((float)fltTotalLocoDistance / 52800).ToString("0.00");
+            sRow = sRow + "," + ((float)fltTotalLocoDistance / 52800).ToString("0.00");
 			nCorderDataRow_.SetFRADistance((float)fra.distance, false);
             nCorderDataRow_.SetOriginalDistance(((float)fra.distance));
 
@@ -1767,7 +1767,7 @@ namespace NALYSIS.Devices
             iPROCount_ += sizeof(UInt16);
             // Metric wheel diameter is multiplied by 254 and divided by 100, then shown divided by
             // 10 in integer math, so 400 becomes 1016 and displays as 101.
-            item2 = item2 + "," + (intWheelDia / 10).ToString();
+            sRow = sRow + "," + (intWheelDia / 10).ToString();
             nCorderDataRow_.Concatenate(false, (intWheelDia / 10).ToString());
 
             temp[0] = (byte)((((int)fra.ppr) & 0xff00) >> 8);
@@ -1776,7 +1776,7 @@ namespace NALYSIS.Devices
             Buffer.BlockCopy(temp, 0, byteArrPRO_, iPROCount_, sizeof(UInt16));
             iPROCount_ += sizeof(UInt16);
 
-            item2 = item2 + "," + fra.ppr.ToString();            
+            sRow = sRow + "," + fra.ppr.ToString();            
             nCorderDataRow_.Concatenate(false, fra.ppr.ToString());
 
             //Now do the locoID
@@ -1799,14 +1799,14 @@ namespace NALYSIS.Devices
             temp[1] = (byte)(((int)fra.te) & 0x00ff);
 
             // te is written after the loco id in the PRO record but is not added to the CSV row or
-            // item2.
+            // sRow.
             Buffer.BlockCopy(temp, 0, byteArrPRO_, iPROCount_, sizeof(UInt16));
             iPROCount_ += sizeof(UInt16);
 
-            item2 = item2 + "," + System.Text.Encoding.ASCII.GetString(s);
+            sRow = sRow + "," + System.Text.Encoding.ASCII.GetString(s);
             nCorderDataRow_.Concatenate(false, System.Text.Encoding.ASCII.GetString(s));
 
-            return item2;
+            return sRow;
         }
     }
 }

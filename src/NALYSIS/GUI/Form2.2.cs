@@ -298,25 +298,25 @@ namespace NALYSIS.GUI{
         /// </summary>
         public void UpdateStripText()
         {
-            string text = CommportComboBox.Text + "," + BaudRateComboBox.Text + " bps, ";
+            string statusText = CommportComboBox.Text + "," + BaudRateComboBox.Text + " bps, ";
             // The settings file is read again here to get the current language.
             SERIAL_SETTINGS theSettings = GetSetupInfo();
             switch (theSettings.language)
             {
                 case 0:
-                    text += ", English";
+                    statusText += ", English";
                     break;
                 case 1:
-                    text += ", Spanish";
+                    statusText += ", Spanish";
                     break;
                 case 2:
-                    text += ", French";
+                    statusText += ", French";
                     break;
                 default:
-                    text += ", English";
+                    statusText += ", English";
                     break;
             }
-            theMainForm.UpdateStatusStrip(text);
+            theMainForm.UpdateStatusStrip(statusText);
         }
         /// <summary>
         /// Connects to or disconnects from a NCorder over the serial port
