@@ -113,7 +113,7 @@ namespace NALYSIS.FileIO
             try
             {
                 buff = STRUCTARRAY.StructArray.StructToByteArray(
-                                                    (object)m_serialSettings);
+                                                    m_serialSettings);
             }
             catch (Exception e)
             {
