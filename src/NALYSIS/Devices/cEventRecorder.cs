@@ -1003,7 +1003,7 @@ namespace NALYSIS.Devices
                     // For version 2 live data each byte is printed as two hex digits and then
                     // parsed as decimal, which decodes packed BCD. For example 0x25 becomes "25",
                     // which becomes 25. Byte order here is month, day, hour, year, second, minute.
-                    everRef_.fra[0].rtcData.year = (ushort)((int)System.Convert.ToUInt16(String.Format("{0:X2}", byteBuff_[3])) + 2000);
+                    everRef_.fra[0].rtcData.year = (ushort)(System.Convert.ToUInt16(String.Format("{0:X2}", byteBuff_[3])) + 2000);
                     everRef_.fra[0].rtcData.month = System.Convert.ToUInt16(String.Format("{0:X2}", byteBuff_[0]));
                     everRef_.fra[0].rtcData.day = System.Convert.ToUInt16(String.Format("{0:X2}", byteBuff_[1]));
                     everRef_.fra[0].rtcData.hour = System.Convert.ToUInt16(String.Format("{0:X2}", byteBuff_[2]));
