@@ -987,7 +987,7 @@ namespace NALYSIS.GUI {
             // 
             this.ReadFlashBtn.Location = new System.Drawing.Point(355, 22);
             this.ReadFlashBtn.Name = "ReadFlashBtn";
-            this.ReadFlashBtn.Size = new System.Drawing.Size(STATS_TOP_POSITION, 23);
+            this.ReadFlashBtn.Size = new System.Drawing.Size(70, 23);
             this.ReadFlashBtn.TabIndex = 2;
             this.ReadFlashBtn.Text = "Read Flash";
             this.toolTip1.SetToolTip(this.ReadFlashBtn, "Read Selected Page");
@@ -998,7 +998,7 @@ namespace NALYSIS.GUI {
             // 
             this.NextBtn.Location = new System.Drawing.Point(270, 22);
             this.NextBtn.Name = "NextBtn";
-            this.NextBtn.Size = new System.Drawing.Size(STATS_TOP_POSITION, 23);
+            this.NextBtn.Size = new System.Drawing.Size(70, 23);
             this.NextBtn.TabIndex = 5;
             this.NextBtn.Text = "Next";
             this.toolTip1.SetToolTip(this.NextBtn, "Read Next Page");
@@ -1055,7 +1055,7 @@ namespace NALYSIS.GUI {
             // 
             this.PrevBtn.Location = new System.Drawing.Point(185, 22);
             this.PrevBtn.Name = "PrevBtn";
-            this.PrevBtn.Size = new System.Drawing.Size(STATS_TOP_POSITION, 23);
+            this.PrevBtn.Size = new System.Drawing.Size(70, 23);
             this.PrevBtn.TabIndex = 10;
             this.PrevBtn.Text = "Previous";
             this.toolTip1.SetToolTip(this.PrevBtn, "Read Previous Page");
@@ -1076,9 +1076,9 @@ namespace NALYSIS.GUI {
             // 
             // button11
             // 
-            this.button11.Location = new System.Drawing.Point(55, MAX_TERMINAL_MESSAGES);
+            this.button11.Location = new System.Drawing.Point(55, 100);
             this.button11.Name = "button11";
-            this.button11.Size = new System.Drawing.Size(STATS_TOP_POSITION, 23);
+            this.button11.Size = new System.Drawing.Size(70, 23);
             this.button11.TabIndex = 28;
             this.button11.Text = "Connect";
             this.toolTip1.SetToolTip(this.button11, "Open Selected Commport");
@@ -1089,7 +1089,7 @@ namespace NALYSIS.GUI {
             // 
             this.readRamBtn.Location = new System.Drawing.Point(355, 55);
             this.readRamBtn.Name = "readRamBtn";
-            this.readRamBtn.Size = new System.Drawing.Size(STATS_TOP_POSITION, 23);
+            this.readRamBtn.Size = new System.Drawing.Size(70, 23);
             this.readRamBtn.TabIndex = 20;
             this.readRamBtn.Text = "Read RAM";
             this.toolTip1.SetToolTip(this.readRamBtn, "Read RTC Battery Backed RAM");

@@ -181,7 +181,7 @@ namespace NALYSIS.GUI
             // label27
             //
             this.label27.AutoSize = true;
-            this.label27.Location = new System.Drawing.Point(105, STATS_TOP_POSITION);
+            this.label27.Location = new System.Drawing.Point(105, 70);
             this.label27.Name = "label27";
             this.label27.Size = new System.Drawing.Size(25, 13);
             this.label27.TabIndex = 21;
@@ -201,7 +201,7 @@ namespace NALYSIS.GUI
             // label22
             //
             this.label22.AutoSize = true;
-            this.label22.Location = new System.Drawing.Point(10, STATS_TOP_POSITION);
+            this.label22.Location = new System.Drawing.Point(10, 70);
             this.label22.Name = "label22";
             this.label22.Size = new System.Drawing.Size(44, 13);
             this.label22.TabIndex = 19;
@@ -221,7 +221,7 @@ namespace NALYSIS.GUI
             // labelPressureSwitch2
             //
             this.labelPressureSwitch2.AutoSize = true;
-            this.labelPressureSwitch2.Location = new System.Drawing.Point(10, CHAMBER_TEST_TMC_TARGET_DEVIATION);
+            this.labelPressureSwitch2.Location = new System.Drawing.Point(10, 50);
             this.labelPressureSwitch2.Name = "labelPressureSwitch2";
             this.labelPressureSwitch2.Size = new System.Drawing.Size(71, 13);
             this.labelPressureSwitch2.TabIndex = 28;
@@ -241,7 +241,7 @@ namespace NALYSIS.GUI
             // labelPressureSwitch4
             //
             this.labelPressureSwitch4.AutoSize = true;
-            this.labelPressureSwitch4.Location = new System.Drawing.Point(180, CHAMBER_TEST_TMC_TARGET_DEVIATION);
+            this.labelPressureSwitch4.Location = new System.Drawing.Point(180, 50);
             this.labelPressureSwitch4.Name = "labelPressureSwitch4";
             this.labelPressureSwitch4.Size = new System.Drawing.Size(24, 13);
             this.labelPressureSwitch4.TabIndex = 30;
@@ -251,7 +251,7 @@ namespace NALYSIS.GUI
             // labelDigIn4
             //
             this.labelDigIn4.AutoSize = true;
-            this.labelDigIn4.Location = new System.Drawing.Point(10, MAX_TERMINAL_MESSAGES);
+            this.labelDigIn4.Location = new System.Drawing.Point(10, 100);
             this.labelDigIn4.Name = "labelDigIn4";
             this.labelDigIn4.Size = new System.Drawing.Size(48, 13);
             this.labelDigIn4.TabIndex = 30;
@@ -271,7 +271,7 @@ namespace NALYSIS.GUI
             // labelDigIn2
             //
             this.labelDigIn2.AutoSize = true;
-            this.labelDigIn2.Location = new System.Drawing.Point(10, CHAMBER_TEST_TMC_TARGET_DEVIATION);
+            this.labelDigIn2.Location = new System.Drawing.Point(10, 50);
             this.labelDigIn2.Name = "labelDigIn2";
             this.labelDigIn2.Size = new System.Drawing.Size(53, 13);
             this.labelDigIn2.TabIndex = 28;
@@ -341,7 +341,7 @@ namespace NALYSIS.GUI
             // labelDigIn10
             // 
             this.labelDigIn10.AutoSize = true;
-            this.labelDigIn10.Location = new System.Drawing.Point(120, CHAMBER_TEST_TMC_TARGET_DEVIATION);
+            this.labelDigIn10.Location = new System.Drawing.Point(120, 50);
             this.labelDigIn10.Name = "labelDigIn10";
             this.labelDigIn10.Size = new System.Drawing.Size(49, 13);
             this.labelDigIn10.TabIndex = 40;
@@ -351,7 +351,7 @@ namespace NALYSIS.GUI
             // labelDigIn12
             // 
             this.labelDigIn12.AutoSize = true;
-            this.labelDigIn12.Location = new System.Drawing.Point(120, MAX_TERMINAL_MESSAGES);
+            this.labelDigIn12.Location = new System.Drawing.Point(120, 100);
             this.labelDigIn12.Name = "labelDigIn12";
             this.labelDigIn12.Size = new System.Drawing.Size(54, 13);
             this.labelDigIn12.TabIndex = 45;
@@ -383,7 +383,7 @@ namespace NALYSIS.GUI
             this.labelDigIn14.AutoSize = true;
             this.labelDigIn14.Location = new System.Drawing.Point(120, 150);
             this.labelDigIn14.Name = "labelDigIn14";
-            this.labelDigIn14.Size = new System.Drawing.Size(CHAMBER_TEST_TMC_TARGET_DEVIATION, 13);
+            this.labelDigIn14.Size = new System.Drawing.Size(50, 13);
             this.labelDigIn14.TabIndex = 48;
             this.labelDigIn14.Text = "MVAL IN";
             this.toolTip1.SetToolTip(this.labelDigIn14, "Missed Message Counter");
@@ -404,7 +404,7 @@ namespace NALYSIS.GUI
             this.DigInSpare2Lbl.Location = new System.Drawing.Point(120, 200);
             this.DigInSpare2Lbl.Name = "DigInSpare2Lbl";
             this.DigInSpare2Lbl.Size = new System.Drawing.Size(49, 13);
-            this.DigInSpare2Lbl.TabIndex = CHAMBER_TEST_TMC_TARGET_DEVIATION;
+            this.DigInSpare2Lbl.TabIndex = 50;
             this.DigInSpare2Lbl.Text = "SPARE2";
             this.toolTip1.SetToolTip(this.DigInSpare2Lbl, "Missed Message Counter");
             // 
@@ -586,36 +586,36 @@ namespace NALYSIS.GUI
             this.EventCustIdBox.Location = new System.Drawing.Point(295, 42);
             this.EventCustIdBox.Name = "EventCustIdBox";
             this.EventCustIdBox.ReadOnly = true;
-            this.EventCustIdBox.Size = new System.Drawing.Size(MAX_TERMINAL_MESSAGES, 20);
+            this.EventCustIdBox.Size = new System.Drawing.Size(100, 20);
             this.EventCustIdBox.TabIndex = 20;
             this.toolTip1.SetToolTip(this.EventCustIdBox, "Customer ID");
             //
             // EventWheelDiaBox
             //
             this.EventWheelDiaBox.BackColor = System.Drawing.Color.White;
-            this.EventWheelDiaBox.Location = new System.Drawing.Point(MAX_TERMINAL_MESSAGES, 67);
+            this.EventWheelDiaBox.Location = new System.Drawing.Point(100, 67);
             this.EventWheelDiaBox.Name = "EventWheelDiaBox";
             this.EventWheelDiaBox.ReadOnly = true;
-            this.EventWheelDiaBox.Size = new System.Drawing.Size(STATS_TOP_POSITION, 20);
+            this.EventWheelDiaBox.Size = new System.Drawing.Size(70, 20);
             this.EventWheelDiaBox.TabIndex = 18;
             this.toolTip1.SetToolTip(this.EventWheelDiaBox, "Wheel Diameter in inches");
             //
             // EventLocoIdBox
             //
             this.EventLocoIdBox.BackColor = System.Drawing.Color.White;
-            this.EventLocoIdBox.Location = new System.Drawing.Point(MAX_TERMINAL_MESSAGES, 42);
+            this.EventLocoIdBox.Location = new System.Drawing.Point(100, 42);
             this.EventLocoIdBox.Name = "EventLocoIdBox";
-            this.EventLocoIdBox.Size = new System.Drawing.Size(STATS_TOP_POSITION, 20);
+            this.EventLocoIdBox.Size = new System.Drawing.Size(70, 20);
             this.EventLocoIdBox.TabIndex = 1;
             this.toolTip1.SetToolTip(this.EventLocoIdBox, "Locomotive ID");
             //
             // EventPprBox
             //
             this.EventPprBox.BackColor = System.Drawing.Color.White;
-            this.EventPprBox.Location = new System.Drawing.Point(MAX_TERMINAL_MESSAGES, 92);
+            this.EventPprBox.Location = new System.Drawing.Point(100, 92);
             this.EventPprBox.Name = "EventPprBox";
             this.EventPprBox.ReadOnly = true;
-            this.EventPprBox.Size = new System.Drawing.Size(STATS_TOP_POSITION, 20);
+            this.EventPprBox.Size = new System.Drawing.Size(70, 20);
             this.EventPprBox.TabIndex = 36;
             this.toolTip1.SetToolTip(this.EventPprBox, "Axle generator pulses/rev");
             //
@@ -655,7 +655,7 @@ namespace NALYSIS.GUI
             this.Screen6RadioBtn.Location = new System.Drawing.Point(315, 20);
             this.Screen6RadioBtn.Name = "Screen6RadioBtn";
             this.Screen6RadioBtn.Size = new System.Drawing.Size(53, 17);
-            this.Screen6RadioBtn.TabIndex = MIN_SIZE_OF_FAULT_PACKET;
+            this.Screen6RadioBtn.TabIndex = 12;
             this.Screen6RadioBtn.Text = "Scrn5";
             this.toolTip1.SetToolTip(this.Screen6RadioBtn, "Screen 5");
             this.Screen6RadioBtn.UseVisualStyleBackColor = true;
@@ -674,7 +674,7 @@ namespace NALYSIS.GUI
             // DigInSpare4Lbl
             // 
             this.DigInSpare4Lbl.AutoSize = true;
-            this.DigInSpare4Lbl.Location = new System.Drawing.Point(230, CHAMBER_TEST_TMC_TARGET_DEVIATION);
+            this.DigInSpare4Lbl.Location = new System.Drawing.Point(230, 50);
             this.DigInSpare4Lbl.Name = "DigInSpare4Lbl";
             this.DigInSpare4Lbl.Size = new System.Drawing.Size(41, 13);
             this.DigInSpare4Lbl.TabIndex = 68;
@@ -694,10 +694,10 @@ namespace NALYSIS.GUI
             // DigInSpare6Lbl
             // 
             this.DigInSpare6Lbl.AutoSize = true;
-            this.DigInSpare6Lbl.Location = new System.Drawing.Point(230, MAX_TERMINAL_MESSAGES);
+            this.DigInSpare6Lbl.Location = new System.Drawing.Point(230, 100);
             this.DigInSpare6Lbl.Name = "DigInSpare6Lbl";
             this.DigInSpare6Lbl.Size = new System.Drawing.Size(41, 13);
-            this.DigInSpare6Lbl.TabIndex = STATS_TOP_POSITION;
+            this.DigInSpare6Lbl.TabIndex = 70;
             this.DigInSpare6Lbl.Text = "Spare6";
             this.toolTip1.SetToolTip(this.DigInSpare6Lbl, "Missed Message Counter");
             // 
@@ -746,7 +746,7 @@ namespace NALYSIS.GUI
             this.DigInSpare11Lbl.AutoSize = true;
             this.DigInSpare11Lbl.Location = new System.Drawing.Point(340, 25);
             this.DigInSpare11Lbl.Name = "DigInSpare11Lbl";
-            this.DigInSpare11Lbl.Size = new System.Drawing.Size(CHAMBER_TEST_TMC_TARGET_DEVIATION, 13);
+            this.DigInSpare11Lbl.Size = new System.Drawing.Size(50, 13);
             this.DigInSpare11Lbl.TabIndex = 75;
             this.DigInSpare11Lbl.Text = "Spare11 ";
             this.toolTip1.SetToolTip(this.DigInSpare11Lbl, "Missed Message Counter");
@@ -754,7 +754,7 @@ namespace NALYSIS.GUI
             // DigInSpare12Lbl
             // 
             this.DigInSpare12Lbl.AutoSize = true;
-            this.DigInSpare12Lbl.Location = new System.Drawing.Point(340, CHAMBER_TEST_TMC_TARGET_DEVIATION);
+            this.DigInSpare12Lbl.Location = new System.Drawing.Point(340, 50);
             this.DigInSpare12Lbl.Name = "DigInSpare12Lbl";
             this.DigInSpare12Lbl.Size = new System.Drawing.Size(47, 13);
             this.DigInSpare12Lbl.TabIndex = 77;
@@ -774,7 +774,7 @@ namespace NALYSIS.GUI
             // DigInSpare14Lbl
             // 
             this.DigInSpare14Lbl.AutoSize = true;
-            this.DigInSpare14Lbl.Location = new System.Drawing.Point(340, MAX_TERMINAL_MESSAGES);
+            this.DigInSpare14Lbl.Location = new System.Drawing.Point(340, 100);
             this.DigInSpare14Lbl.Name = "DigInSpare14Lbl";
             this.DigInSpare14Lbl.Size = new System.Drawing.Size(47, 13);
             this.DigInSpare14Lbl.TabIndex = 79;
@@ -867,7 +867,7 @@ namespace NALYSIS.GUI
             // TargetRpmUpDown
             //
             this.TargetRpmUpDown.Increment = new decimal(new int[] {
-            MAX_TERMINAL_MESSAGES,
+            100,
             0,
             0,
             0});
@@ -878,7 +878,7 @@ namespace NALYSIS.GUI
             0,
             0});
             this.TargetRpmUpDown.Name = "TargetRpmUpDown";
-            this.TargetRpmUpDown.Size = new System.Drawing.Size(CHAMBER_TEST_TMC_TARGET_DEVIATION, 20);
+            this.TargetRpmUpDown.Size = new System.Drawing.Size(50, 20);
             this.TargetRpmUpDown.TabIndex = 99;
             this.toolTip1.SetToolTip(this.TargetRpmUpDown, "Adjust Target RPM");
             this.TargetRpmUpDown.ValueChanged += new System.EventHandler(this.TargetRpmUpDown_ValueChanged);
@@ -899,7 +899,7 @@ namespace NALYSIS.GUI
             0,
             0});
             this.EngSelectUpDown.Name = "EngSelectUpDown";
-            this.EngSelectUpDown.Size = new System.Drawing.Size(CHAMBER_TEST_TMC_TARGET_DEVIATION, 20);
+            this.EngSelectUpDown.Size = new System.Drawing.Size(50, 20);
             this.EngSelectUpDown.TabIndex = 102;
             this.toolTip1.SetToolTip(this.EngSelectUpDown, "Engine Selection");
             this.EngSelectUpDown.Value = new decimal(new int[] {
@@ -941,7 +941,7 @@ namespace NALYSIS.GUI
             0,
             0});
             this.NgenSelectUpDown.Name = "NgenSelectUpDown";
-            this.NgenSelectUpDown.Size = new System.Drawing.Size(CHAMBER_TEST_TMC_TARGET_DEVIATION, 20);
+            this.NgenSelectUpDown.Size = new System.Drawing.Size(50, 20);
             this.NgenSelectUpDown.TabIndex = 104;
             this.toolTip1.SetToolTip(this.NgenSelectUpDown, "Engine Type");
             // 
@@ -983,7 +983,7 @@ namespace NALYSIS.GUI
             this.WaitPanel.Controls.Add(this.labelStartingNCorder);
             this.WaitPanel.Location = new System.Drawing.Point(677, 167);
             this.WaitPanel.Name = "WaitPanel";
-            this.WaitPanel.Size = new System.Drawing.Size(200, MAX_TERMINAL_MESSAGES);
+            this.WaitPanel.Size = new System.Drawing.Size(200, 100);
             this.WaitPanel.TabIndex = 61;
             this.WaitPanel.Visible = false;
             // 
@@ -1083,12 +1083,12 @@ namespace NALYSIS.GUI
             this.SpareDO1Box.Name = "SpareDO1Box";
             this.SpareDO1Box.ReadOnly = true;
             this.SpareDO1Box.Size = new System.Drawing.Size(20, 20);
-            this.SpareDO1Box.TabIndex = STATS_TOP_POSITION;
+            this.SpareDO1Box.TabIndex = 70;
             // 
             // labelDigOut4
             // 
             this.labelDigOut4.AutoSize = true;
-            this.labelDigOut4.Location = new System.Drawing.Point(10, MAX_TERMINAL_MESSAGES);
+            this.labelDigOut4.Location = new System.Drawing.Point(10, 100);
             this.labelDigOut4.Name = "labelDigOut4";
             this.labelDigOut4.Size = new System.Drawing.Size(52, 13);
             this.labelDigOut4.TabIndex = 69;
@@ -1134,7 +1134,7 @@ namespace NALYSIS.GUI
             // labelDigOut2
             // 
             this.labelDigOut2.AutoSize = true;
-            this.labelDigOut2.Location = new System.Drawing.Point(10, CHAMBER_TEST_TMC_TARGET_DEVIATION);
+            this.labelDigOut2.Location = new System.Drawing.Point(10, 50);
             this.labelDigOut2.Name = "labelDigOut2";
             this.labelDigOut2.Size = new System.Drawing.Size(72, 13);
             this.labelDigOut2.TabIndex = 64;
@@ -1192,7 +1192,7 @@ namespace NALYSIS.GUI
             "115200"});
             this.BaudRateComboBox.Location = new System.Drawing.Point(55, 61);
             this.BaudRateComboBox.Name = "BaudRateComboBox";
-            this.BaudRateComboBox.Size = new System.Drawing.Size(STATS_TOP_POSITION, 21);
+            this.BaudRateComboBox.Size = new System.Drawing.Size(70, 21);
             this.BaudRateComboBox.TabIndex = 29;
             // 
             // CommportComboBox
@@ -1201,7 +1201,7 @@ namespace NALYSIS.GUI
             this.CommportComboBox.FormattingEnabled = true;
             this.CommportComboBox.Location = new System.Drawing.Point(55, 19);
             this.CommportComboBox.Name = "CommportComboBox";
-            this.CommportComboBox.Size = new System.Drawing.Size(STATS_TOP_POSITION, 21);
+            this.CommportComboBox.Size = new System.Drawing.Size(70, 21);
             this.CommportComboBox.TabIndex = 27;
             // 
             // groupBox16
@@ -1236,7 +1236,7 @@ namespace NALYSIS.GUI
             this.groupBox16.Controls.Add(this.EOTBPLabel);
             this.groupBox16.Location = new System.Drawing.Point(485, 255);
             this.groupBox16.Name = "groupBox16";
-            this.groupBox16.Size = new System.Drawing.Size(PASS_THROUGH_TIMOUT, 235);
+            this.groupBox16.Size = new System.Drawing.Size(300, 235);
             this.groupBox16.TabIndex = 62;
             this.groupBox16.TabStop = false;
             this.groupBox16.Text = "EOT Input Signals";
@@ -1331,7 +1331,7 @@ namespace NALYSIS.GUI
             this.labelEOTIn8.AutoSize = true;
             this.labelEOTIn8.Location = new System.Drawing.Point(180, 83);
             this.labelEOTIn8.Name = "labelEOTIn8";
-            this.labelEOTIn8.Size = new System.Drawing.Size(CHAMBER_TEST_TMC_TARGET_DEVIATION, 13);
+            this.labelEOTIn8.Size = new System.Drawing.Size(50, 13);
             this.labelEOTIn8.TabIndex = 51;
             this.labelEOTIn8.Text = "Dead BV";
             // 
@@ -1341,7 +1341,7 @@ namespace NALYSIS.GUI
             this.labelEOTIn7.Location = new System.Drawing.Point(180, 51);
             this.labelEOTIn7.Name = "labelEOTIn7";
             this.labelEOTIn7.Size = new System.Drawing.Size(53, 13);
-            this.labelEOTIn7.TabIndex = CHAMBER_TEST_TMC_TARGET_DEVIATION;
+            this.labelEOTIn7.TabIndex = 50;
             this.labelEOTIn7.Text = "FR Comm";
             // 
             // labelEOTIn6
@@ -1421,14 +1421,14 @@ namespace NALYSIS.GUI
             // 
             this.textBox11.Location = new System.Drawing.Point(260, 22);
             this.textBox11.Name = "textBox11";
-            this.textBox11.Size = new System.Drawing.Size(CHAMBER_TEST_TMC_TARGET_DEVIATION, 20);
+            this.textBox11.Size = new System.Drawing.Size(50, 20);
             this.textBox11.TabIndex = 27;
             // 
             // EotBpPressBox
             // 
             this.EotBpPressBox.Location = new System.Drawing.Point(110, 22);
             this.EotBpPressBox.Name = "EotBpPressBox";
-            this.EotBpPressBox.Size = new System.Drawing.Size(CHAMBER_TEST_TMC_TARGET_DEVIATION, 20);
+            this.EotBpPressBox.Size = new System.Drawing.Size(50, 20);
             this.EotBpPressBox.TabIndex = 26;
             // 
             // label108

@@ -611,9 +611,9 @@ namespace NALYSIS.GUI
             this.timer5.Tick += new System.EventHandler(this.timer5_Tick);
             this.timer6.Interval = 1000;
             this.timer6.Tick += new System.EventHandler(this.timer6_Tick);
-            this.timer7.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
+            this.timer7.Interval = 500;
             this.timer7.Tick += new System.EventHandler(this.timer7_Tick);
-            this.timer8.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
+            this.timer8.Interval = 500;
             this.timer8.Tick += new System.EventHandler(this.timer8_Tick);
             this.timer9.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
             this.timer9.Tick += new System.EventHandler(this.timer9_Tick);
@@ -623,7 +623,7 @@ namespace NALYSIS.GUI
             this.DownloadTimer.Tick += new System.EventHandler(this.DownloadTimer_Tick);
             this.StatusTimer.Interval = 1000;
             this.StatusTimer.Tick += new System.EventHandler(this.StatusTimer_Tick);
-            this.TestCellCommTimer.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
+            this.TestCellCommTimer.Interval = 500;
             this.TestCellCommTimer.Tick += new System.EventHandler(this.TestCellCommTimer_Tick);
             this.TimerGetNForceSetupStats.Interval = 1000;
             this.TimerGetNForceSetupStats.Tick += new System.EventHandler(this.TimerGetNForceSetupStats_Tick);
