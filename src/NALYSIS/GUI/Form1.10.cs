@@ -227,7 +227,7 @@ namespace NALYSIS.GUI
                 }
                 this.textBoxAnalogInput8.Text = "NA";
                 this.textBoxAnalogInput13.Text = string.Format("0x{0:X}", (object) System.Convert.ToUInt16(this.Analog[11]));
-                this.textBoxAnalogInput14.Text = string.Format("0x{0:X}", (object) System.Convert.ToUInt16(this.Analog[MIN_SIZE_OF_FAULT_PACKET]));
+                this.textBoxAnalogInput14.Text = string.Format("0x{0:X}", (object) System.Convert.ToUInt16(this.Analog[12]));
             }
             else
                 this.UpdateAnalogSignalValues(bytePressUnits_);
@@ -427,10 +427,9 @@ namespace NALYSIS.GUI
                     this.StartTestCellBtn.Text = "Stop";
                     this.timer3.Enabled = true;
                     this.nforceMsging.PushIntoBuffer(59, this.nforceMsging.MsgBuf);
-                    // The sleep blocks the UI thread, and its length comes from
-                    // MAX_TERMINAL_MESSAGES as milliseconds. It puts a gap between message 59 and
-                    // the first target RPM.
-                    Thread.Sleep(MAX_TERMINAL_MESSAGES);
+                    // The sleep blocks the UI thread for 100 ms. It puts a gap between message 59
+                    // and the first target RPM.
+                    Thread.Sleep(100);
                     this.SendTargetRpm((int)this.TargetRpmUpDown.Value);
                     this.TestCellCommTimer.Enabled = true;
                 }
@@ -438,7 +437,7 @@ namespace NALYSIS.GUI
                 {
                     // The interval is reset when the test stops, so the next Start runs at the
                     // real-time update rate.
-                    this.TestCellCommTimer.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
+                    this.TestCellCommTimer.Interval = 500;
                     this.DisableCommTimers();
                     this.FaultListBox.Items.Clear();
                     for (int index = 0; index < this.NforceLabel.Length; ++index)
@@ -457,10 +456,9 @@ namespace NALYSIS.GUI
         private void TestCellCommTimer_Tick(object sender, EventArgs e)
         {
             this.timer3.Enabled = true;
-            // The payload length comes from CHAMBER_TEST_TMC_TARGET_DEVIATION. The engine number
-            // is zero-based and stored big-endian in bytes 0 and 1; for example, engine 3 becomes
-            // 00 02.
-            byte[] numArray1 = new byte[CHAMBER_TEST_TMC_TARGET_DEVIATION];
+            // The payload is 50 bytes long. The engine number is zero-based and stored big-endian
+            // in bytes 0 and 1; for example, engine 3 becomes 00 02.
+            byte[] numArray1 = new byte[50];
             // Convert.ToInt16 throws if the up-down value falls outside the short range.
             int num = System.Convert.ToInt16(this.EngSelectUpDown.Value - 1M);
             numArray1[1] = (byte)(num & (int)byte.MaxValue);
@@ -479,7 +477,7 @@ namespace NALYSIS.GUI
 
         private void InitFaultCodesDataGrid()
         {
-            this.FaultCodesDataGrid.Width = CHAMBER_TEST_SPEED_UPPER_THRESHOLD;
+            this.FaultCodesDataGrid.Width = 305;
             this.FaultCodesDataGrid.Height = 135;
             this.FaultCodesDataGrid.ColumnCount = 3;
             this.FaultCodesDataGrid.ColumnHeadersVisible = true;
@@ -500,16 +498,16 @@ namespace NALYSIS.GUI
         private void InitEngineDataGrid()
         {
             this.EngineDataGrid.Width = 295;
-            this.EngineDataGrid.Height = PASS_THRU_TIMER_MAX;
+            this.EngineDataGrid.Height = 300;
             this.EngineDataGrid.Left = 30;
             this.EngineDataGrid.Top = 400;
             this.EngineDataGrid.ColumnCount = 2;
             this.EngineDataGrid.RowHeadersVisible = true;
             for (int index = 0; index < this.EngineDataGrid.ColumnCount; ++index)
                 this.EngineDataGrid.Columns[index].Width = 65;
-            // The rows below are labelled 0 to 10, so MAX_ANALOG_INPUT_WIDGETS - 1 must be at
-            // least 11 or the row access throws.
-            for (int index = 1; index < MAX_ANALOG_INPUT_WIDGETS; ++index)
+            // The rows below are labelled 0 to 10, so the 13 rows added here must be at least
+            // 11 or the row access throws.
+            for (int index = 1; index < 14; ++index)
                 this.EngineDataGrid.Rows.Add(new object[2]{"", ""});
             this.EngineDataGrid.Columns[0].HeaderText = "";
             int index1;
@@ -663,7 +661,7 @@ namespace NALYSIS.GUI
 
         private void SendTargetRpm(int targetRpm)
         {
-            byte[] payload = new byte[CHAMBER_TEST_TMC_TARGET_DEVIATION];
+            byte[] payload = new byte[50];
             try
             {
                 // Target RPM and NGEN type are each stored high byte first; for example, 1500
@@ -682,7 +680,7 @@ namespace NALYSIS.GUI
                 payload[8] = (byte)221;
                 this.nforceMsging.Payload = payload;
                 // The same constant sets both the payload length and the message id.
-                this.nforceMsging.PushIntoBuffer(CHAMBER_TEST_TMC_TARGET_DEVIATION, this.nforceMsging.MsgBuf);
+                this.nforceMsging.PushIntoBuffer(50, this.nforceMsging.MsgBuf);
             }
             catch (Exception ex)
             {

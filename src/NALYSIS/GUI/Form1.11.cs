@@ -24,7 +24,7 @@ namespace NALYSIS.GUI
             // because both walk the rows with a running index and no field names. iIdx is
             // incremented as each cell is read, so when a conversion throws, iIdx - 1 is the row
             // that failed, and the catch block uses it to name the field.
-            byte[] bBuf = new byte[CHAMBER_TEST_TMC_TARGET_DEVIATION];
+            byte[] bBuf = new byte[50];
             Int32 iIdx = 0;
             Int32 i;
             System.Text.ASCIIEncoding ascii = new System.Text.ASCIIEncoding();
@@ -130,7 +130,7 @@ namespace NALYSIS.GUI
                     }
                 }
 
-                byte[] buf = new byte[NCORDER_REAL_TIME_UPDATE_INTERVAL];
+                byte[] buf = new byte[500];
                 buf = STRUCTARRAY.StructArray.StructToByteArray(nforceMsging.SystemParameters);
                 buf = STRUCTARRAY.StructArray.SwapByteArray16(buf);
                 // The CRC must be the last step, because any field changed after it makes the
@@ -261,7 +261,7 @@ namespace NALYSIS.GUI
             string sVersion = "NA";
             int iIndex = 0;
             int crc = 0;
-            byte[] buf = new byte[NCORDER_REAL_TIME_UPDATE_INTERVAL];
+            byte[] buf = new byte[500];
 
 
             buf = STRUCTARRAY.StructArray.StructToByteArray(nforceMsging.SystemParameters);

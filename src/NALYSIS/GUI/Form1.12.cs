@@ -325,7 +325,7 @@ namespace NALYSIS.GUI
         public void GetPageRange()
         {
             // clear the counter to wait for fault log
-            SerialMsgType = MIN_SIZE_OF_FAULT_PACKET; // new protocol for setting up fault packet
+            SerialMsgType = 12; // new protocol for setting up fault packet
             // the nforce will respond to this command with the page range to download including partial pages
             MonitorDownload = 1; // this trips the downstream processing
             // SerialMsgType and MonitorDownload are set before the request is queued, so the reply
@@ -349,9 +349,9 @@ namespace NALYSIS.GUI
                 KeyPressEventArgs keypressevent = new KeyPressEventArgs('e');
                 // A simulated 'e' keypress reuses the key handler to end the real time log.
                 Form1_KeyPress(this, keypressevent);
-                // This blocks the UI thread, so the form stays open for one update interval while
-                // the stop request is processed.
-                Thread.Sleep(NCORDER_REAL_TIME_UPDATE_INTERVAL); // allow for processing of the ending realtime request
+                // This blocks the UI thread, so the form stays open for 500 ms while the stop
+                // request is processed.
+                Thread.Sleep(500); // allow for processing of the ending realtime request
             }
             // Each protocol's response thread lives until it is unloaded, and would keep the
             // program running once its windows have closed.
@@ -483,9 +483,9 @@ namespace NALYSIS.GUI
                 TimerGetNForceSetupStats.Interval = 10000;
                 TimerGetNForceSetupStats.Start();
                 m_iGetSetupDataCounter++; // used in timer tick counter to time out getting environment data
-                // The request is resent on each tick until the counter reaches
-                // MIN_SIZE_OF_FAULT_PACKET, then polling stops and the button text is restored.
-                if (m_iGetSetupDataCounter < MIN_SIZE_OF_FAULT_PACKET)
+                // The request is resent on each tick until the counter reaches 12, then polling
+                // stops and the button text is restored.
+                if (m_iGetSetupDataCounter < 12)
                 {
                     nforceMsging.PushIntoBuffer(80, nforceMsging.MsgBuf);
                     return;

@@ -1409,14 +1409,14 @@ namespace NALYSIS.GUI
                     {
                         // Each signal name is written as 30 bytes and then 2 bytes of type. The
                         // file is reopened in mode 1 for every entry.
-                        for (int i = 0; i < MAX_TERMINAL_MESSAGES; i++)
+                        for (int i = 0; i < 100; i++)
                         {
                             ErFileHandle.Open(saveFileDialog1.FileName, out ErStream, 1);
                             ErFileHandle.Write(ErStream, 30, nforceMsging.InjectionSigNames[i].name);
                             ErFileHandle.Write(ErStream, 2, nforceMsging.InjectionSigNames[i].sigType);
                             ErFileHandle.Close(ErStream);
                         }
-                        nforceMsging.PushIntoBuffer(STATS_TOP_POSITION, nforceMsging.MsgBuf);
+                        nforceMsging.PushIntoBuffer(70, nforceMsging.MsgBuf);
                         MsgCount++;
                         break;
                     }
@@ -1746,9 +1746,9 @@ namespace NALYSIS.GUI
                             }
                         }
                         EventPprBox.Text = nforceMsging.EvrThresholds.ppr.ToString();
-                        // The buffer is CHAMBER_TEST_TMC_TARGET_DEVIATION bytes long. customerId
+                        // The buffer is 50 bytes long. customerId
                         // must not be longer than that, and unused bytes decode as NUL characters.
-                        byte[] tempCustId = new byte[CHAMBER_TEST_TMC_TARGET_DEVIATION];
+                        byte[] tempCustId = new byte[50];
                         for (int i = 0; i < nforceMsging.EvrThresholds.customerId.Length; i++)
                         {
                             tempCustId[i] = (byte)nforceMsging.EvrThresholds.customerId[i];

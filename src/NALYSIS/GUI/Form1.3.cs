@@ -156,7 +156,7 @@ namespace NALYSIS.GUI
             // The progress window may already be gone, for example after a cancel, so it is only
             // updated when it still exists.
             if (m_frmProgress != null)
-                m_frmProgress.SetThresholds(0, MAX_TERMINAL_MESSAGES);
+                m_frmProgress.SetThresholds(0, 100);
 
 
         }
@@ -716,8 +716,8 @@ namespace NALYSIS.GUI
                 }
 
                 // The column must be 0..200 to fit the 200-byte line buffer. The row must be below
-                // CHAMBER_TEST_TMC_TARGET_DEVIATION.
-                if (startIndex_ < 0 || startIndex_ > 200 || rowIndex_ < 0 || rowIndex_ >= CHAMBER_TEST_TMC_TARGET_DEVIATION)
+                // 50.
+                if (startIndex_ < 0 || startIndex_ > 200 || rowIndex_ < 0 || rowIndex_ >= 50)
                 {
                     return (0);
                 }
@@ -848,7 +848,7 @@ namespace NALYSIS.GUI
                 }));
 
 
-                return (MAX_ANALOG_INPUT_WIDGETS);
+                return (14);
             }
             else
                 return (0);
@@ -925,7 +925,7 @@ namespace NALYSIS.GUI
 
                 this.eventRecorder.GetHeader((ushort)NcorderMajorVersion, (ushort)NcorderMinorVersion, NcorderGroupBox.Text);
 
-                byte[] Header = new byte[MAX_TERMINAL_MESSAGES];
+                byte[] Header = new byte[100];
 
                 Header = STRUCTARRAY.StructArray.StructToByteArray(eventRecorder.EvHeader);
 

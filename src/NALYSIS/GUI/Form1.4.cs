@@ -153,7 +153,7 @@ namespace NALYSIS.GUI
 
         private void button6_Click(object sender, System.EventArgs e)
         {
-            byte[] txBuffer = new byte[MIN_SIZE_OF_FAULT_PACKET + 13];
+            byte[] txBuffer = new byte[25];
             server = Dns.GetHostName();
             server = "192.168.47.57";
             int port = 10013;
@@ -796,7 +796,7 @@ namespace NALYSIS.GUI
             RTGraph.PeUserInterface.Allow.Zooming = AllowZooming.HorzAndVert;
             RTGraph.PeUserInterface.Allow.ZoomStyle = ZoomStyle.Transparent;
 
-            RTGraph.PePlot.Option.GradientBars = MIN_SIZE_OF_FAULT_PACKET;
+            RTGraph.PePlot.Option.GradientBars = 12;
             RTGraph.PeColor.BitmapGradientMode = false;
             RTGraph.PeColor.QuickStyle = QuickStyle.LightShadow;
             RTGraph.PeLegend.Style = LegendStyle.OneLineTopOfAxis;

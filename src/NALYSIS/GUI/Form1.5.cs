@@ -53,11 +53,11 @@ namespace NALYSIS.GUI
             {
                 NforceLabel[i + 40].Text = "mbox: " + i.ToString() + "-" + nforceMsging.Nforce.canbusMailbox[i].stdmSgid.ToString("x");
                 NforceLabel[i + 45].Text = "MDH:" + nforceMsging.Nforce.canbusMailbox[i].mdh.ToString("x");
-                NforceLabel[i + CHAMBER_TEST_TMC_TARGET_DEVIATION].Text = "MDL:" + nforceMsging.Nforce.canbusMailbox[i].mdl.ToString("x");
+                NforceLabel[i + 50].Text = "MDL:" + nforceMsging.Nforce.canbusMailbox[i].mdl.ToString("x");
             }
             for (i = 25; i < 30; i++)
             {
-                NforceLabel[i + CHAMBER_TEST_TMC_TARGET_DEVIATION].Text = "mbox: " + i.ToString() + "-" + nforceMsging.Nforce.canbusMailbox[i].stdmSgid.ToString("x");
+                NforceLabel[i + 50].Text = "mbox: " + i.ToString() + "-" + nforceMsging.Nforce.canbusMailbox[i].stdmSgid.ToString("x");
                 NforceLabel[i + 55].Text = "MDH:" + nforceMsging.Nforce.canbusMailbox[i].mdh.ToString("x");
                 NforceLabel[i + 60].Text = "MDL:" + nforceMsging.Nforce.canbusMailbox[i].mdl.ToString("x");
             }
@@ -65,7 +65,7 @@ namespace NALYSIS.GUI
             {
                 NforceLabel[i + 60].Text = "mbox: " + i.ToString() + "-" + nforceMsging.Nforce.canbusMailbox[i].stdmSgid.ToString("x");
                 NforceLabel[i + 65].Text = "MDH:" + nforceMsging.Nforce.canbusMailbox[i].mdh.ToString("x");
-                NforceLabel[i + STATS_TOP_POSITION].Text = "MDL:" + nforceMsging.Nforce.canbusMailbox[i].mdl.ToString("x");
+                NforceLabel[i + 70].Text = "MDL:" + nforceMsging.Nforce.canbusMailbox[i].mdl.ToString("x");
             }
             // The 32 mailboxes fill labels 0 to 101. The loop blanks the rest, which may still
             // hold text from another screen.
@@ -99,15 +99,15 @@ namespace NALYSIS.GUI
                 NforceLabel[i + 35].Text = " Flt: " + nforceMsging.Nforce.idrv.iInFault[i].ToString();
                 NforceLabel[i + 40].Text = " Off: " + nforceMsging.Nforce.idrv.offset[i].ToString();
                 NforceLabel[i + 45].Text = " M1: " + nforceMsging.Nforce.idrv.m1[i].ToString();
-                NforceLabel[i + CHAMBER_TEST_TMC_TARGET_DEVIATION].Text = " M2: " + nforceMsging.Nforce.idrv.m2[i].ToString();
+                NforceLabel[i + 50].Text = " M2: " + nforceMsging.Nforce.idrv.m2[i].ToString();
             }
             for (i = 10; i < 15; i++)
             {
-                NforceLabel[i + CHAMBER_TEST_TMC_TARGET_DEVIATION].Text = "Ch: " + (i + 1).ToString() + " Raw: " + nforceMsging.Nforce.idrv.analogInput[i].ToString();
+                NforceLabel[i + 50].Text = "Ch: " + (i + 1).ToString() + " Raw: " + nforceMsging.Nforce.idrv.analogInput[i].ToString();
                 NforceLabel[i + 55].Text = " Iin(uA): " + nforceMsging.Nforce.idrv.iIn[i].ToString();
                 NforceLabel[i + 60].Text = " Flt: " + nforceMsging.Nforce.idrv.iInFault[i].ToString();
                 NforceLabel[i + 65].Text = " Off: " + nforceMsging.Nforce.idrv.offset[i].ToString();
-                NforceLabel[i + STATS_TOP_POSITION].Text = " M1: " + nforceMsging.Nforce.idrv.m1[i].ToString();
+                NforceLabel[i + 70].Text = " M1: " + nforceMsging.Nforce.idrv.m1[i].ToString();
                 NforceLabel[i + 75].Text = " M2: " + nforceMsging.Nforce.idrv.m2[i].ToString();
             }
 
@@ -118,14 +118,14 @@ namespace NALYSIS.GUI
                 NforceLabel[i + 85].Text = " Flt: " + nforceMsging.Nforce.idrv.iInFault[i].ToString();
                 NforceLabel[i + 90].Text = " Off: " + nforceMsging.Nforce.idrv.offset[i].ToString();
                 NforceLabel[i + 95].Text = " M1: " + nforceMsging.Nforce.idrv.m1[i].ToString();
-                NforceLabel[i + MAX_TERMINAL_MESSAGES].Text = " M2: " + nforceMsging.Nforce.idrv.m2[i].ToString();
+                NforceLabel[i + 100].Text = " M2: " + nforceMsging.Nforce.idrv.m2[i].ToString();
             }
 
             // Only channels 21 and 22 remain, so this block fills just the first two labels of
             // each field.
             for (i = 20; i < 22; i++)
             {
-                NforceLabel[i + MAX_TERMINAL_MESSAGES].Text = "Ch: " + (i + 1).ToString() + " Raw: " + nforceMsging.Nforce.idrv.analogInput[i].ToString();
+                NforceLabel[i + 100].Text = "Ch: " + (i + 1).ToString() + " Raw: " + nforceMsging.Nforce.idrv.analogInput[i].ToString();
                 NforceLabel[i + 105].Text = " Iin(uA): " + nforceMsging.Nforce.idrv.iIn[i].ToString();
                 NforceLabel[i + 110].Text = " Flt: " + nforceMsging.Nforce.idrv.iInFault[i].ToString();
                 NforceLabel[i + 115].Text = " Off: " + nforceMsging.Nforce.idrv.offset[i].ToString();
@@ -560,7 +560,7 @@ namespace NALYSIS.GUI
                 // set, so the protocol moves on with the full range.
                 m_ProtocolFaultLog.HasResponded();
 
-                m_frmProgress.SetThresholds(0, MAX_TERMINAL_MESSAGES);
+                m_frmProgress.SetThresholds(0, 100);
                 m_frmProgress.ShowFlashWidgets(true);
                 if (m_ProtocolFaultLog.IsEPL() == true)
                 {

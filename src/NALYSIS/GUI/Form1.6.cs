@@ -24,7 +24,7 @@ namespace NALYSIS.GUI
             // The scratch buffer holds one ASCII row per digital word: 32 characters for the
             // inputs, 16 for the outputs. Each character is '1', '0' or 'X' for a point not shown
             // on this page.
-            var mask = new byte[MAX_TERMINAL_MESSAGES];
+            var mask = new byte[100];
             var whereToPutId = 0;
             RtdItems.Clear();
             startRow = 0;
@@ -53,10 +53,10 @@ namespace NALYSIS.GUI
                                 new DateTime(nforceMsging.RtdPayload[8] * 10 + nforceMsging.RtdPayload[10] + 2000,
                                              nforceMsging.RtdPayload[4] * 10 + nforceMsging.RtdPayload[6],
                                              nforceMsging.RtdPayload[0] * 10 + nforceMsging.RtdPayload[2],
-                                             nforceMsging.RtdPayload[MIN_SIZE_OF_FAULT_PACKET] * 10 + nforceMsging.RtdPayload[MAX_ANALOG_INPUT_WIDGETS],
+                                             nforceMsging.RtdPayload[12] * 10 + nforceMsging.RtdPayload[14],
                                              nforceMsging.RtdPayload[16] * 10 + nforceMsging.RtdPayload[18],
                                              nforceMsging.RtdPayload[20] * 10 + nforceMsging.RtdPayload[22],
-                                             nforceMsging.RtdPayload[24] * MAX_TERMINAL_MESSAGES);
+                                             nforceMsging.RtdPayload[24] * 100);
 
                             // Six bytes fewer than RtdPayloadSize are written.
                             fhandle.Write(fs, nforceMsging.RtdPayloadSize - 6, nforceMsging.RtdPayload);
@@ -150,7 +150,7 @@ namespace NALYSIS.GUI
             // a later tick.
             if (nforceMsging.Nforce.rtdShowFlags.dspAnaIn == null)
             {
-                Thread.Sleep(MAX_TERMINAL_MESSAGES);
+                Thread.Sleep(100);
                 nforceMsging.PushIntoBuffer(24, nforceMsging.MsgBuf);
                 return;
             }
@@ -163,10 +163,10 @@ namespace NALYSIS.GUI
                     new DateTime(nforceMsging.RtdPayload[8] * 10 + nforceMsging.RtdPayload[10] + 2000,
                                  nforceMsging.RtdPayload[4] * 10 + nforceMsging.RtdPayload[6],
                                  nforceMsging.RtdPayload[0] * 10 + nforceMsging.RtdPayload[2],
-                                 nforceMsging.RtdPayload[MIN_SIZE_OF_FAULT_PACKET] * 10 + nforceMsging.RtdPayload[MAX_ANALOG_INPUT_WIDGETS],
+                                 nforceMsging.RtdPayload[12] * 10 + nforceMsging.RtdPayload[14],
                                  nforceMsging.RtdPayload[16] * 10 + nforceMsging.RtdPayload[18],
                                  nforceMsging.RtdPayload[20] * 10 + nforceMsging.RtdPayload[22],
-                                 nforceMsging.RtdPayload[24] * MAX_TERMINAL_MESSAGES);
+                                 nforceMsging.RtdPayload[24] * 100);
             }
             catch (Exception e)
             {
@@ -323,7 +323,7 @@ namespace NALYSIS.GUI
 
             // Each row is one 32-bit input word. Flags and descriptions are indexed bit + row*32,
             // so row 1 bit 3 is item 35.
-            for (var row = 0; row < MIN_SIZE_OF_FAULT_PACKET; row++)
+            for (var row = 0; row < 12; row++)
             {
                 for (var i = 0; i < 32; i++)
                 {
@@ -348,8 +348,8 @@ namespace NALYSIS.GUI
                     else
                         mask[31 - i] = (byte)'X';
                 }
-                // GetString covers the whole buffer, so each row string is MAX_TERMINAL_MESSAGES
-                // characters long, including any positions beyond 32.
+                // GetString covers the whole buffer, so each row string is 100 characters long,
+                // including any positions beyond 32.
                 RtdItems.Add(Encoding.ASCII.GetString(mask));
             }
 
@@ -357,7 +357,7 @@ namespace NALYSIS.GUI
             Array.Clear(mask, 0, mask.Length);
             // Output words are 16 bits, indexed bit + row*16. Only the first 16 mask bytes are
             // rewritten, and the cleared tail stays at zero.
-            for (var row = 0; row < MIN_SIZE_OF_FAULT_PACKET; row++)
+            for (var row = 0; row < 12; row++)
             {
                 for (var i = 0; i < 16; i++)
                 {
@@ -499,7 +499,7 @@ namespace NALYSIS.GUI
                 NforceLabel[i].Location = new Point(Xlocate, yLocate);
                 NforceLabel[i].Name = "";
                 NforceLabel[i].Size = new Size(54, 17);
-                NforceLabel[i].TabIndex = MAX_ANALOG_INPUT_WIDGETS;
+                NforceLabel[i].TabIndex = 14;
             }
             Xlocate = -100;
             yLocate = 130;
@@ -520,7 +520,7 @@ namespace NALYSIS.GUI
                 NforceLabel[i].Location = new Point(Xlocate, yLocate);
                 NforceLabel[i].Name = "";
                 NforceLabel[i].Size = new Size(54, 17);
-                NforceLabel[i].TabIndex = MAX_ANALOG_INPUT_WIDGETS;
+                NforceLabel[i].TabIndex = 14;
             }
             Xlocate = -100;
             yLocate = 250;
@@ -541,7 +541,7 @@ namespace NALYSIS.GUI
                 NforceLabel[i].Location = new Point(Xlocate, yLocate);
                 NforceLabel[i].Name = "";
                 NforceLabel[i].Size = new Size(54, 17);
-                NforceLabel[i].TabIndex = MAX_ANALOG_INPUT_WIDGETS;
+                NforceLabel[i].TabIndex = 14;
             }
             Xlocate = -100;
             yLocate = 370;
@@ -562,7 +562,7 @@ namespace NALYSIS.GUI
                 NforceLabel[i].Location = new Point(Xlocate, yLocate);
                 NforceLabel[i].Name = "";
                 NforceLabel[i].Size = new Size(54, 17);
-                NforceLabel[i].TabIndex = MAX_ANALOG_INPUT_WIDGETS;
+                NforceLabel[i].TabIndex = 14;
             }
             Xlocate = -100;
             yLocate = 490;
@@ -583,7 +583,7 @@ namespace NALYSIS.GUI
                 NforceLabel[i].Location = new Point(Xlocate, yLocate);
                 NforceLabel[i].Name = "";
                 NforceLabel[i].Size = new Size(54, 17);
-                NforceLabel[i].TabIndex = MAX_ANALOG_INPUT_WIDGETS;
+                NforceLabel[i].TabIndex = 14;
             }
             MainDisplayGroupBox.Controls.AddRange(NforceLabel);
 
@@ -862,7 +862,7 @@ namespace NALYSIS.GUI
                 StartRtdBtn.Text = "Stop";
                 timer3.Enabled = true;
                 nforceMsging.PushIntoBuffer(59, nforceMsging.MsgBuf);
-                Thread.Sleep(MAX_TERMINAL_MESSAGES);
+                Thread.Sleep(100);
                 nforceMsging.PushIntoBuffer(18, nforceMsging.MsgBuf);
                 Thread.Sleep(250);
                 nforceMsging.PushIntoBuffer(19, nforceMsging.MsgBuf);
@@ -881,7 +881,7 @@ namespace NALYSIS.GUI
             else
             {
                 // Stopping restores the default interval, because recording may have changed it.
-                timer7.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
+                timer7.Interval = 500;
                 DisableCommTimers();
                 FaultListBox.Items.Clear();
                 for (var j = 0; j < NforceLabel.Length; j++)

@@ -404,16 +404,16 @@ namespace NALYSIS.GUI
 				// requests, all sent before timer9 begins polling. The UI thread is blocked
 				// throughout.
 				nforceMsging.PushIntoBuffer(15, nforceMsging.MsgBuf);
-                Thread.Sleep(NCORDER_REAL_TIME_UPDATE_INTERVAL);
+                Thread.Sleep(500);
 				// Cleared here so it reflects the reply to the firmware version request that
 				// follows.
 				m_bHasRDU = false;
 				nforceMsging.PushIntoBuffer(Constants.NFORCE_TX_MSG_ID_FW_VERSION, nforceMsging.MsgBuf);
                 Thread.Sleep(100);
 				nforceMsging.PushIntoBuffer(Constants.NFORCE_TX_MSG_ID_EVR_RTD_RESPONSE, nforceMsging.MsgBuf);
-                Thread.Sleep(NCORDER_REAL_TIME_UPDATE_INTERVAL);
+                Thread.Sleep(500);
 				nforceMsging.PushIntoBuffer(Constants.NFORCE_TX_MSG_ID_TIME, nforceMsging.MsgBuf);
-                Thread.Sleep(MAX_TERMINAL_MESSAGES);
+                Thread.Sleep(100);
 				timer9.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
 				timer9.Enabled = true;
                 StartChamberTstBtn.Enabled = true;
@@ -697,7 +697,7 @@ namespace NALYSIS.GUI
             DBVThresBox.Text = "400";
             TEThresBox.Text = "400";
             nforceMsging.PushIntoBuffer(Constants.NFORCE_TX_MSG_ID_DAC_EVENT, nforceMsging.MsgBuf);
-            Thread.Sleep(MAX_TERMINAL_MESSAGES);
+            Thread.Sleep(100);
             timer9.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
             ComFailCounter = 0;
             RdpRtGraph.PeGrid.Configure.ManualScaleControlY = ManualScaleControl.MinMax;
@@ -721,7 +721,7 @@ namespace NALYSIS.GUI
                     return false;
                 }
                 FileStream ChamberTestStream;
-                byte[] B = new byte[MAX_TERMINAL_MESSAGES];
+                byte[] B = new byte[100];
                 ASCIIEncoding encoding = new ASCIIEncoding();
                                 fhandle = new cFileHandle();
                 if (!fhandle.Open(ChamberTestFileName, out ChamberTestStream, 1))
@@ -753,7 +753,7 @@ namespace NALYSIS.GUI
                 CommErrCntLbl.Visible = false;
 
                 nforceMsging.PushIntoBuffer(Constants.NFORCE_TX_MSG_ID_STD_EVENT, nforceMsging.MsgBuf);
-                Thread.Sleep(MAX_TERMINAL_MESSAGES);
+                Thread.Sleep(100);
 
                 return true;
             }

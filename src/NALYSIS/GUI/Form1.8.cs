@@ -24,7 +24,7 @@ namespace NALYSIS.GUI
     private void CheckSaerChamberTest()
     {
       FileStream fs;
-      byte[] b_array = new byte[MAX_TERMINAL_MESSAGES];
+      byte[] b_array = new byte[100];
       uint EOT_Mask;
       int DigitalLimit;
       int EOTDigitalLimitLow;
@@ -90,7 +90,7 @@ namespace NALYSIS.GUI
         {
           // Reached when a text box does not parse as a number. The test is stopped.
           nforceMsging.PushIntoBuffer(64, nforceMsging.MsgBuf);
-          Thread.Sleep(MAX_TERMINAL_MESSAGES);
+          Thread.Sleep(100);
           MessageBox.Show("Invalid Event Recorder Data\nCannot start Chamber Test. " + executionException.Message, "SAER", MessageBoxButtons.OK, MessageBoxIcon.Warning);
           StopChamberTest();
           return;
@@ -223,8 +223,8 @@ namespace NALYSIS.GUI
           ChamberWaitHwDebounce = 0;
         }
         //speed
-        if ((Analog[MAX_ANALOG_INPUT_WIDGETS] > (SpeedControl + 70)) ||
-            (Analog[MAX_ANALOG_INPUT_WIDGETS] < (SpeedControl - 70)))
+        if ((Analog[14] > (SpeedControl + 70)) ||
+            (Analog[14] < (SpeedControl - 70)))
         {
           // The pattern below applies to every check. A fault bit is set on the first logged
           // deviation and suppresses repeats. It is cleared when the value returns within
@@ -236,7 +236,7 @@ namespace NALYSIS.GUI
             fhandle.Write(fs, (uint)b_array.Length, b_array);
             b_array = asci_encoding.GetBytes("Speed Fault   ");
             fhandle.Write(fs, (uint)b_array.Length, b_array);
-            b_array = asci_encoding.GetBytes("Fault value: " + Analog[MAX_ANALOG_INPUT_WIDGETS].ToString()
+            b_array = asci_encoding.GetBytes("Fault value: " + Analog[14].ToString()
               + "    Mark value: " + SpeedControl.ToString() + "\r\n");
             fhandle.Write(fs, (uint)b_array.Length, b_array);
             ChamberFault |= 2u;
@@ -428,7 +428,7 @@ namespace NALYSIS.GUI
         }
 
         // The EOT UART fault uses bit 15 (32768) and is checked for every test type.
-        if (nforceMsging.EvrSystemFaults[MIN_SIZE_OF_FAULT_PACKET].active == 2)
+        if (nforceMsging.EvrSystemFaults[12].active == 2)
         {
           if ((ChamberFault & 32768u) == 0)
           {

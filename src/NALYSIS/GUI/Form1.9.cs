@@ -496,7 +496,7 @@ namespace NALYSIS.GUI
             // Timers and controls are reset even when no file is open, so the form always returns
             // to its idle state.
             RtdRxDescTimer = 0;
-            timer7.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
+            timer7.Interval = 500;
 
             DisableCommTimers();
             RecordBtn.Enabled = true;

@@ -20,17 +20,17 @@ namespace NALYSIS.GUI
     public partial class Form1 : Form
     {
         #region Constants
-        // Values read off their uses. The diagnostic screens write label blocks 5 apart, so the
-        // named steps in DisplayIdrvData/DisplayCanMailBox give 50, 70 and 100; the RTD time stamp
-        // sits in payload digit pairs 0/2, 4/6, 8/10, 12/14, 16/18, 20/22.
-        const int MAX_TERMINAL_MESSAGES = 100;              // label block 100; also ms of a poll and lines kept
-        const int CHAMBER_TEST_TMC_TARGET_DEVIATION = 50;   // label block 50
-        const int STATS_TOP_POSITION = 70;                  // label block 70
-        const int MIN_SIZE_OF_FAULT_PACKET = 12;            // hour tens at payload byte 12; 12 input words (32 * 12 flags)
-        const int MAX_ANALOG_INPUT_WIDGETS = 14;            // hour units at payload byte 14
-        const int NCORDER_REAL_TIME_UPDATE_INTERVAL = 500;  // ms; CheckSaerChamberTest counts a 0x7004 tick as half a second
-        const int PASS_THRU_TIMER_MAX = 300;                // the left-out copy's button6_Paint has it where this one has 300
-        const int PASS_THROUGH_TIMOUT = 300;                // s, the left-out copy's 5 * 60 pass-through time
+        // Values read off their uses. Where a name stood for a number of another meaning (label
+        // blocks, designer coordinates and sizes, sleeps, buffer sizes, payload indexes, message
+        // ids), the code writes the number; the names stay where they say what the number is.
+        const int MAX_TERMINAL_MESSAGES = 100;              // lines kept in the terminal list
+        const int CHAMBER_TEST_TMC_TARGET_DEVIATION = 50;   // no use left
+        const int STATS_TOP_POSITION = 70;                  // no use left
+        const int MIN_SIZE_OF_FAULT_PACKET = 12;            // no use left
+        const int MAX_ANALOG_INPUT_WIDGETS = 14;            // the analog inputs UpdateRtdAnalog copies
+        const int NCORDER_REAL_TIME_UPDATE_INTERVAL = 500;  // ms of timer9; CheckSaerChamberTest counts a 0x7004 tick as half a second
+        const int PASS_THRU_TIMER_MAX = 300;                // no use left; the left-out copy's button6_Paint has it where this one has 300
+        const int PASS_THROUGH_TIMOUT = 300;                // s, the left-out copy's 5 * 60 pass-through time; no use left
         const int CHAMBER_TEST_SPEED_UPPER_THRESHOLD = 305; // CheckInitialMarkValues checks speed 290 to 305
         const int CHAMBER_TEST_TE_LOWER_THRESHOLD = 688;    // and traction effort 688 to 813
         const int CHAMBER_TEST_TE_UPPER_THRESHOLD = 813;

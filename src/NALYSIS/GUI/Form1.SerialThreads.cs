@@ -150,7 +150,7 @@ namespace NALYSIS.GUI
                     if (FileCaptureState != -1)
                     {
                         // Timeout in ms for each receive, chosen by mode: 200 while capturing, 290
-                        // for NCORDER, otherwise CHAMBER_TEST_TMC_TARGET_DEVIATION.
+                        // for NCORDER, otherwise 50.
                         RxTimeout = 200;
                     }
                     else if (ApplicationSelected == MdiParentForm.APPLICATION.NCORDER)
@@ -159,7 +159,7 @@ namespace NALYSIS.GUI
                     }
                     else
                     {
-                        RxTimeout = CHAMBER_TEST_TMC_TARGET_DEVIATION;
+                        RxTimeout = 50;
                     }
 
                     //--for capturing to file
@@ -344,7 +344,7 @@ namespace NALYSIS.GUI
             int iCommCounter = 0;
             while (true)
             {
-                int iMaxPolls = MAX_TERMINAL_MESSAGES;
+                int iMaxPolls = 100;
                 if (m_bIntegratedEVR)
                 {
                     iMaxPolls = 10;
@@ -397,7 +397,7 @@ namespace NALYSIS.GUI
                         }
                         break;
                     case (int)RX_SERIAL_MSG_TYPE.REQ_RESET_TIMEOUT:
-                        if (++MonitorDownload > CHAMBER_TEST_TMC_TARGET_DEVIATION)
+                        if (++MonitorDownload > 50)
                         {
                             //close ascii progress info
                             CloseAsciiProgressInfo();
@@ -437,7 +437,7 @@ namespace NALYSIS.GUI
                         break;
                 }//switch()
                 // The sleep length also sets the real time behind every poll limit in this loop.
-                System.Threading.Thread.Sleep(MAX_TERMINAL_MESSAGES);
+                System.Threading.Thread.Sleep(100);
             }//while ()
         }
 
@@ -520,8 +520,8 @@ namespace NALYSIS.GUI
 
             try
             {
-                // Messages coded MAX_ANALOG_INPUT_WIDGETS are kept out of the terminal text.
-                if (cmdMsgNum != MAX_ANALOG_INPUT_WIDGETS)
+                // Messages coded 14 are kept out of the terminal text.
+                if (cmdMsgNum != 14)
                 {
                     BeginInvoke((Action)(() =>
                     {
@@ -731,7 +731,7 @@ namespace NALYSIS.GUI
                         }//if ()
                         else
                         {
-                            RxTimeout = MAX_TERMINAL_MESSAGES;
+                            RxTimeout = 100;
                             debugListBox.Items.Add("File Transfer Complete");
                             fwFileHandle.Close(fs);
                             fs = null;

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 namespace NALYSIS.GUI {
     public partial class Form1 : Form {
         bool GetStatsTable(bool bNewMethod_) {
-            byte[] rep = new byte[CHAMBER_TEST_TMC_TARGET_DEVIATION];
+            byte[] rep = new byte[50];
             int ctr = 0;
             int curTab = 0;
 

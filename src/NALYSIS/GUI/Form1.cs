@@ -449,7 +449,7 @@ namespace NALYSIS.GUI
 
             // The list is padded with blank entries so that later writes by index, up to this
             // count, land on existing slots.
-            for (int i = 0; i < CHAMBER_TEST_TMC_TARGET_DEVIATION; i++)
+            for (int i = 0; i < 50; i++)
                 RealTimeItems.Insert(i, " ");
 
             // Data grids
@@ -698,10 +698,10 @@ namespace NALYSIS.GUI
         private void DownloadASCIIFault()
         {
             // This simulates the 'G' then 'F' key presses through the same handler the keyboard
-            // uses. The sleep of PASS_THRU_TIMER_MAX ms blocks the calling thread between them.
+            // uses. The sleep of 300 ms blocks the calling thread between them.
             KeyPressEventArgs G_Key = new KeyPressEventArgs('G');
             Form1_KeyPress(this, G_Key);
-            System.Threading.Thread.Sleep(PASS_THRU_TIMER_MAX);
+            System.Threading.Thread.Sleep(300);
             KeyPressEventArgs F_Key = new KeyPressEventArgs('F');
             Form1_KeyPress(this, F_Key);
         }
@@ -711,7 +711,7 @@ namespace NALYSIS.GUI
             // This sends the same keys as the fault download, with 'D' as the second key, straight
             // to the unit: the NCompass tab that holds the button blocks Form1_KeyPress.
             nforceMsging.SendNforceCommand("G");
-            System.Threading.Thread.Sleep(PASS_THRU_TIMER_MAX);
+            System.Threading.Thread.Sleep(300);
             nforceMsging.SendNforceCommand("D");
         }
 
