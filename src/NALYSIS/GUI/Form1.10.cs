@@ -679,7 +679,7 @@ namespace NALYSIS.GUI
                 payload[9] = (byte)102;
                 payload[8] = (byte)221;
                 this.nforceMsging.Payload = payload;
-                // The same constant sets both the payload length and the message id.
+                // 50 is both the payload length and the message id (SET_TESTCELL_PARAM).
                 this.nforceMsging.PushIntoBuffer(50, this.nforceMsging.MsgBuf);
             }
             catch (Exception ex)

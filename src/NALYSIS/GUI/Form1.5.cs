@@ -25,8 +25,8 @@ namespace NALYSIS.GUI
             for (i = 0; i < 5; i++)
             {
                 // Mailboxes go in blocks of five, each block taking 15 labels: ID, MDH, MDL. Each
-                // block adds 10 to the offset so it lands on the next 15 labels. The named
-                // constants in the later blocks must keep that pattern.
+                // block adds 10 to the offset so it lands on the next 15 labels. The offsets in
+                // the later blocks must keep that pattern.
                 NforceLabel[i].Text = "mbox: " + i.ToString() + "-" + nforceMsging.Nforce.canbusMailbox[i].stdmSgid.ToString("x");
                 NforceLabel[i + 5].Text = "MDH:" + nforceMsging.Nforce.canbusMailbox[i].mdh.ToString("x");
                 NforceLabel[i + 10].Text = "MDL:" + nforceMsging.Nforce.canbusMailbox[i].mdl.ToString("x");
