@@ -69,7 +69,7 @@ namespace NALYSIS.GUI
                                 numArray[1] = this.Analog[index1];
                             }
                         }
-                        else if ((int) bytePressUnits_ == 1)
+                        else if (bytePressUnits_ == 1)
                         {
                             // With pressure units 1 the psi value is multiplied by 6.895 to give
                             // kPa; for example, 50 psi is shown as 344.8 kPa.
@@ -104,8 +104,8 @@ namespace NALYSIS.GUI
                             ushort num = System.Convert.ToUInt16(this.Analog[index1]);
                             for (int index2 = 0; index2 < 16; ++index2)
                             {
-                                if (((int) num >> index2 & 1) == 1)
-                                    this.EvrFaultListBox.Items.Add((object) this.m_lstFaultArray2[index2].sDesc);
+                                if ((num >> index2 & 1) == 1)
+                                    this.EvrFaultListBox.Items.Add(this.m_lstFaultArray2[index2].sDesc);
                             }
                         }
                     }
@@ -188,7 +188,7 @@ namespace NALYSIS.GUI
             // slot 0 goes to input 2 and slot 1 goes to input 1.
             if (this.m_lstAnalogInputSignals.Count < 1)
             {
-                if ((int) bytePressUnits_ == 1)
+                if (bytePressUnits_ == 1)
                 {
                     this.textBoxAnalogInput2.Text = (this.Analog[0] * 6.895).ToString("0.0");
                     this.textBoxAnalogInput1.Text = (this.Analog[1] * 6.895).ToString("0.0");
@@ -226,8 +226,8 @@ namespace NALYSIS.GUI
                     this.EotBpPressBox.Text = (this.Analog[4]).ToString();
                 }
                 this.textBoxAnalogInput8.Text = "NA";
-                this.textBoxAnalogInput13.Text = string.Format("0x{0:X}", (object) System.Convert.ToUInt16(this.Analog[11]));
-                this.textBoxAnalogInput14.Text = string.Format("0x{0:X}", (object) System.Convert.ToUInt16(this.Analog[12]));
+                this.textBoxAnalogInput13.Text = string.Format("0x{0:X}", System.Convert.ToUInt16(this.Analog[11]));
+                this.textBoxAnalogInput14.Text = string.Format("0x{0:X}", System.Convert.ToUInt16(this.Analog[12]));
             }
             else
                 this.UpdateAnalogSignalValues(bytePressUnits_);
@@ -240,26 +240,26 @@ namespace NALYSIS.GUI
         public bool CheckInitialMarkValues()
         {
             bool flag = true;
-            if ((double) this.BpControl < 45.0 || (double) this.BpControl > 55.0)
+            if (this.BpControl < 45.0 || this.BpControl > 55.0)
             {
-                int num = (int) System.Windows.Forms.MessageBox.Show("Brake Pipe starting value, " + this.BpControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show("Brake Pipe starting value, " + this.BpControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 flag = false;
             }
-            if ((double) this.BcControl < 45.0 || (double) this.BcControl > 55.0)
+            if (this.BcControl < 45.0 || this.BcControl > 55.0)
             {
-                int num = (int) System.Windows.Forms.MessageBox.Show("Brake Cylinder starting value, " + this.BcControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show("Brake Cylinder starting value, " + this.BcControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 flag = false;
             }
             // The checks use literal limits, but some messages print named constants; if those
             // constants differ from the literals, the message will not match the check.
-            if ((double) this.SpeedControl < 290.0 || (double) this.SpeedControl > 305.0)
+            if (this.SpeedControl < 290.0 || this.SpeedControl > 305.0)
             {
-                int num = (int) System.Windows.Forms.MessageBox.Show("Speed starting value, " + this.SpeedControl.ToString() + ", is outside the range of " + 290.ToString() + " to " + CHAMBER_TEST_SPEED_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show("Speed starting value, " + this.SpeedControl.ToString() + ", is outside the range of " + 290.ToString() + " to " + CHAMBER_TEST_SPEED_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 flag = false;
             }
-            if ((double) this.TeControl < 688.0 || (double) this.TeControl > 813.0)
+            if (this.TeControl < 688.0 || this.TeControl > 813.0)
             {
-                int num = (int) System.Windows.Forms.MessageBox.Show("Traction Effort starting value, " + this.TeControl.ToString() + ", is outside the range of " + CHAMBER_TEST_TE_LOWER_THRESHOLD.ToString() + " to " + CHAMBER_TEST_TE_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show("Traction Effort starting value, " + this.TeControl.ToString() + ", is outside the range of " + CHAMBER_TEST_TE_LOWER_THRESHOLD.ToString() + " to " + CHAMBER_TEST_TE_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 flag = false;
             }
             return flag;
@@ -267,7 +267,7 @@ namespace NALYSIS.GUI
 
         public void UpdateStatusStrip(string aStr)
         {
-            ((ToolStripItem) this.NalysisStrip.Items[0]).Text = aStr;
+            this.NalysisStrip.Items[0].Text = aStr;
             // Refresh forces a repaint so the status text shows even while the UI thread stays
             // busy.
             this.Refresh();
@@ -282,10 +282,10 @@ namespace NALYSIS.GUI
             // here, outside the try block below.
             using (FileStream fileStream = new FileStream(this.saveFileDialog1.FileName, FileMode.Open))
             {
-                using (StreamReader streamReader = new StreamReader((Stream)fileStream))
+                using (StreamReader streamReader = new StreamReader(fileStream))
                     this.stringToPrint = streamReader.ReadToEnd();
             }
-            printDialog.Document = (PrintDocument) printDocument;
+            printDialog.Document = printDocument;
             printDialog.AllowSelection = true;
             printDialog.AllowSomePages = true;
             printDocument.PrintPage += new PrintPageEventHandler(this.printPage);
@@ -297,7 +297,7 @@ namespace NALYSIS.GUI
             }
             catch (Exception ex)
             {
-                int num = (int) MessageBox.Show("Nothing to print. " + ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("Nothing to print. " + ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -308,7 +308,7 @@ namespace NALYSIS.GUI
             // GenericTypographic is used for both measuring and drawing so the fitted character
             // count matches what DrawString actually puts on the page.
             e.Graphics.MeasureString(this.stringToPrint, this.Font, e.MarginBounds.Size, StringFormat.GenericTypographic, out charactersFitted, out linesFilled);
-            e.Graphics.DrawString(this.stringToPrint, this.Font, (Brush) Brushes.Black, (RectangleF) e.MarginBounds, StringFormat.GenericTypographic);
+            e.Graphics.DrawString(this.stringToPrint, this.Font, Brushes.Black, (RectangleF) e.MarginBounds, StringFormat.GenericTypographic);
             // MeasureString reports how many characters fit in the margin box; dropping exactly
             // that many leaves the remainder for the next page, and printing continues until the
             // string is empty.
@@ -412,7 +412,7 @@ namespace NALYSIS.GUI
         {
             if (this.NgenSelectUpDown.Value == new Decimal())
             {
-                int num = (int)System.Windows.Forms.MessageBox.Show("Please Select an NGEN type before proceeding", "NGEN Setup", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show("Please Select an NGEN type before proceeding", "NGEN Setup", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -461,7 +461,7 @@ namespace NALYSIS.GUI
             byte[] numArray1 = new byte[50];
             // Convert.ToInt16 throws if the up-down value falls outside the short range.
             int num = System.Convert.ToInt16(this.EngSelectUpDown.Value - 1M);
-            numArray1[1] = (byte)(num & (int)byte.MaxValue);
+            numArray1[1] = (byte)(num & byte.MaxValue);
             numArray1[0] = (byte)((num & 65280) >> 8);
             this.nforceMsging.Payload = numArray1;
             // The payload is refreshed on every tick, but the polling burst goes out only on every
@@ -492,7 +492,7 @@ namespace NALYSIS.GUI
             this.FaultCodesDataGrid.Columns[1].HeaderText = "FMI";
             this.FaultCodesDataGrid.Columns[2].HeaderText = "Description";
             for (int index = 0; index < this.FaultCodesDataGrid.RowCount; ++index)
-                this.FaultCodesDataGrid.Rows[index].HeaderCell.Value = ((object)(index + 1)).ToString();
+                this.FaultCodesDataGrid.Rows[index].HeaderCell.Value = (index + 1).ToString();
         }
 
         private void InitEngineDataGrid()
@@ -600,7 +600,7 @@ namespace NALYSIS.GUI
             }
             catch (Exception ex)
             {
-                int num2 = (int)System.Windows.Forms.MessageBox.Show(ex.ToString(), "Serial", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show(ex.ToString(), "Serial", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -608,49 +608,49 @@ namespace NALYSIS.GUI
         {
             // Readings over the limit are clamped in the shared engine data, so anything that
             // reads them afterwards sees the capped value.
-            if ((int)this.nforceMsging.EngineData.rpm > 1800)
+            if (this.nforceMsging.EngineData.rpm > 1800)
             {
                 this.nforceMsging.EngineData.rpm = 1800;
                 this.RpmLbl.ForeColor = System.Drawing.Color.Red;
             }
             else
                 this.RpmLbl.ForeColor = System.Drawing.Color.White;
-            if ((int)this.nforceMsging.EngineData.waterTemp > 210)
+            if (this.nforceMsging.EngineData.waterTemp > 210)
             {
                 this.nforceMsging.EngineData.waterTemp = 210;
                 this.EngineWaterTempBox.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineWaterTempBox.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.manifoldTemp1 > 210)
+            if (this.nforceMsging.EngineData.manifoldTemp1 > 210)
             {
                 this.nforceMsging.EngineData.manifoldTemp1 = 210;
                 this.EngineManifoldTemp1Box.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineManifoldTemp1Box.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.manifoldTemp2 > 210)
+            if (this.nforceMsging.EngineData.manifoldTemp2 > 210)
             {
                 this.nforceMsging.EngineData.manifoldTemp2 = 210;
                 this.EngineManifoldTemp2Box.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineManifoldTemp2Box.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.manifoldTemp3 > 210)
+            if (this.nforceMsging.EngineData.manifoldTemp3 > 210)
             {
                 this.nforceMsging.EngineData.manifoldTemp3 = 210;
                 this.EngineManifoldTemp3Box.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineManifoldTemp3Box.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.manifoldTemp4 > 210)
+            if (this.nforceMsging.EngineData.manifoldTemp4 > 210)
             {
                 this.nforceMsging.EngineData.manifoldTemp4 = 210;
                 this.EngineManifoldTemp4Box.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineManifoldTemp4Box.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.exhaustTemp > 1734)
+            if (this.nforceMsging.EngineData.exhaustTemp > 1734)
             {
                 this.nforceMsging.EngineData.exhaustTemp = 1734;
                 this.EngineExhaustTempBox.BackColor = System.Drawing.Color.Red;
@@ -668,10 +668,10 @@ namespace NALYSIS.GUI
                 // becomes 05 DC. The fixed bytes 4 to 9 follow them.
                 int num1 = System.Convert.ToInt16(targetRpm);
                 payload[1] = (byte)((uint)num1 & (uint)byte.MaxValue);
-                payload[0] = (byte)(((int)num1 & 65280) >> 8);
+                payload[0] = (byte)((num1 & 65280) >> 8);
                 int num2 = System.Convert.ToInt16(this.NgenSelectUpDown.Value);
                 payload[3] = (byte)((uint)num2 & (uint)byte.MaxValue);
-                payload[2] = (byte)(((int)num2 & 65280) >> 8);
+                payload[2] = (byte)((num2 & 65280) >> 8);
                 payload[5] = (byte)51;
                 payload[4] = (byte)204;
                 payload[7] = (byte)17;
@@ -684,7 +684,7 @@ namespace NALYSIS.GUI
             }
             catch (Exception ex)
             {
-                int num = (int)System.Windows.Forms.MessageBox.Show(ex.Message, "Setup", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Setup", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
