@@ -15,17 +15,17 @@ namespace NALYSIS.GUI
     {
         public void UpdateAnalogSignalValues(byte bytePressUnits_)
         {
-            bool[] flag = new bool[2];
-            float[] numArray = new float[2];
-            double[] numArray2 = new double[2]{System.DateTime.Now.ToOADate(), System.DateTime.Now.ToOADate()};
-            TextBox[] textBoxArray2;
+            bool[] seen = new bool[2];
+            float[] pressures = new float[2];
+            double[] oleDates = new double[2]{System.DateTime.Now.ToOADate(), System.DateTime.Now.ToOADate()};
+            TextBox[] valueBoxes;
             if (this.m_lstAnalogInputSignals.Count > 0)
             {
-                flag[0] = flag[1] = false;
-                numArray2[0] = numArray2[1] = System.DateTime.Now.ToOADate();
+                seen[0] = seen[1] = false;
+                oleDates[0] = oleDates[1] = System.DateTime.Now.ToOADate();
                 // The text boxes are matched to signals by position, so at most 14 recorder
                 // signals can be shown; a longer list would run past this array.
-                textBoxArray2 = new TextBox[14]
+                valueBoxes = new TextBox[14]
                 {
                     this.textBoxAnalogInput1,
                     this.textBoxAnalogInput2,
@@ -42,9 +42,9 @@ namespace NALYSIS.GUI
                     this.textBoxAnalogInput13,
                     this.textBoxAnalogInput14
                 };
-                for (int index1 = 0; index1 < this.m_lstAnalogInputSignals.Count; ++index1)
+                for (int signal = 0; signal < this.m_lstAnalogInputSignals.Count; ++signal)
                 {
-                    string s = this.m_lstAnalogInputSignals[index1].sDesc;
+                    string s = this.m_lstAnalogInputSignals[signal].sDesc;
                     string lower = s.ToLower().Trim();
                     if (lower == "brake pipe" || lower == "brake cylinder" || lower == "bp pres" || lower == "bc pres")
                     {
@@ -53,47 +53,47 @@ namespace NALYSIS.GUI
                         // unit.
                         if (this.m_bIntegratedEVR)
                         {
-                            textBoxArray2[index1].Text = this.Analog[index1].ToString("0.0");
-                            ((BaseGraphTextItems) this.RdpRtGraph.PeString).YAxisLabel = this.m_lstAnalogInputSignals[index1].sUnit;
+                            valueBoxes[signal].Text = this.Analog[signal].ToString("0.0");
+                            ((BaseGraphTextItems) this.RdpRtGraph.PeString).YAxisLabel = this.m_lstAnalogInputSignals[signal].sUnit;
                             if (lower == "brake pipe" || lower == "bp pres")
                             {
-                                // flag[1] marks brake pipe and flag[0] marks brake cylinder, but
-                                // the values go to numArray[0] and numArray[1] respectively. The
+                                // seen[1] marks brake pipe and seen[0] marks brake cylinder, but
+                                // the values go to pressures[0] and pressures[1] respectively. The
                                 // plot sees pipe first, then cylinder.
-                                flag[1] = true;
-                                numArray[0] = this.Analog[index1];
+                                seen[1] = true;
+                                pressures[0] = this.Analog[signal];
                             }
                             else
                             {
-                                flag[0] = true;
-                                numArray[1] = this.Analog[index1];
+                                seen[0] = true;
+                                pressures[1] = this.Analog[signal];
                             }
                         }
                         else if (bytePressUnits_ == 1)
                         {
                             // With pressure units 1 the psi value is multiplied by 6.895 to give
                             // kPa; for example, 50 psi is shown as 344.8 kPa.
-                            textBoxArray2[index1].Text = (this.Analog[index1] * 6.895).ToString("0.0");
+                            valueBoxes[signal].Text = (this.Analog[signal] * 6.895).ToString("0.0");
                             ((BaseGraphTextItems) this.RdpRtGraph.PeString).YAxisLabel = "kPa";
                         }
                         else
                         {
-                            textBoxArray2[index1].Text = this.Analog[index1].ToString("0.0");
+                            valueBoxes[signal].Text = this.Analog[signal].ToString("0.0");
                             ((BaseGraphTextItems) this.RdpRtGraph.PeString).YAxisLabel = "psig";
                         }
                     }
                     else if (lower == "throttle")
                     {
-                        this.m_iThrottleIndex = index1;
+                        this.m_iThrottleIndex = signal;
                         // The throttle index is stored so other code can find the throttle signal;
                         // its value goes to the throttle box, not the analog grid.
-                        this.EventThrottleIdBox.Text = (this.Analog[index1] / this.m_lstAnalogInputSignals[index1].iDivisor).ToString();
+                        this.EventThrottleIdBox.Text = (this.Analog[signal] / this.m_lstAnalogInputSignals[signal].iDivisor).ToString();
                     }
                     else if (lower == "water")
-                        textBoxArray2[index1].Text = ((float)((short)this.Analog[index1]) / (float)this.m_lstAnalogInputSignals[index1].iDivisor).ToString();
+                        valueBoxes[signal].Text = ((float)((short)this.Analog[signal]) / (float)this.m_lstAnalogInputSignals[signal].iDivisor).ToString();
                     else if (lower.Contains("flt array"))
                     {
-                        textBoxArray2[index1].Text = (this.Analog[index1] / this.m_lstAnalogInputSignals[index1].iDivisor).ToString();
+                        valueBoxes[signal].Text = (this.Analog[signal] / this.m_lstAnalogInputSignals[signal].iDivisor).ToString();
                         // Only the fault array whose description contains "2" is decoded. Each set
                         // bit (0 to 15) adds the matching m_lstFaultArray2 entry to the list box,
                         // and nothing here ever clears that list.
@@ -101,26 +101,26 @@ namespace NALYSIS.GUI
                         {
                             // Convert.ToUInt16 throws OverflowException for values outside 0 to
                             // 65535.
-                            ushort num = System.Convert.ToUInt16(this.Analog[index1]);
-                            for (int index2 = 0; index2 < 16; ++index2)
+                            ushort faultBits = System.Convert.ToUInt16(this.Analog[signal]);
+                            for (int bit = 0; bit < 16; ++bit)
                             {
-                                if ((num >> index2 & 1) == 1)
-                                    this.EvrFaultListBox.Items.Add(this.m_lstFaultArray2[index2].sDesc);
+                                if ((faultBits >> bit & 1) == 1)
+                                    this.EvrFaultListBox.Items.Add(this.m_lstFaultArray2[bit].sDesc);
                             }
                         }
                     }
                     else
-                        textBoxArray2[index1].Text = (this.Analog[index1] / this.m_lstAnalogInputSignals[index1].iDivisor).ToString();
+                        valueBoxes[signal].Text = (this.Analog[signal] / this.m_lstAnalogInputSignals[signal].iDivisor).ToString();
                     // A point is plotted only once both brake pipe and brake cylinder have been
                     // seen in this pass. Both flags are then cleared so each graph point holds one
                     // matched pair.
-                    if (flag[0] && flag[1])
+                    if (seen[0] && seen[1])
                     {
-                        flag[0] = flag[1] = false;
+                        seen[0] = seen[1] = false;
                         // 3276 and 3659 are the ProEssentials property ids used here to append the
                         // Y pair and the matching OLE date to the real-time graph.
-                        Api.PEvsetW(((SpecialItems) this.RdpRtGraph.PeSpecial).HObject, 3276, numArray, 1);
-                        Api.PEvsetW(((SpecialItems) this.RdpRtGraph.PeSpecial).HObject, 3659, numArray2, 1);
+                        Api.PEvsetW(((SpecialItems) this.RdpRtGraph.PeSpecial).HObject, 3276, pressures, 1);
+                        Api.PEvsetW(((SpecialItems) this.RdpRtGraph.PeSpecial).HObject, 3659, oleDates, 1);
                         ++this.RdpRtDataPt;
                         // After 480 points, manual X scaling is turned off and the graph rescales
                         // its time axis itself.
@@ -135,16 +135,16 @@ namespace NALYSIS.GUI
                 return;
             // Only two EOT text boxes exist, so more than two EOT signals would index past the end
             // of this array.
-            textBoxArray2 = new TextBox[2]{ this.EotBpPressBox, this.textBox11 };
+            valueBoxes = new TextBox[2]{ this.EotBpPressBox, this.textBox11 };
             for (int index = 0; index < this.m_lstEOTAnalogInputSignals.Count; ++index)
             {
                 // EOT values sit in Analog right after the recorder signals, so the offset is the
                 // recorder signal count. A raw value of 0xFFFF (65535) means no reading and is
                 // shown as "NA".
                 if (System.Convert.ToUInt16(this.Analog[this.m_lstAnalogInputSignals.Count + index]) == ushort.MaxValue)
-                    textBoxArray2[index].Text = "NA";
+                    valueBoxes[index].Text = "NA";
                 else
-                    textBoxArray2[index].Text = (this.Analog[this.m_lstAnalogInputSignals.Count + index] / this.m_lstEOTAnalogInputSignals[index].iDivisor).ToString();
+                    valueBoxes[index].Text = (this.Analog[this.m_lstAnalogInputSignals.Count + index] / this.m_lstEOTAnalogInputSignals[index].iDivisor).ToString();
             }
         }
 
@@ -239,30 +239,30 @@ namespace NALYSIS.GUI
         /// </summary>
         public bool CheckInitialMarkValues()
         {
-            bool flag = true;
+            bool inRange = true;
             if (this.BpControl < 45.0 || this.BpControl > 55.0)
             {
                 System.Windows.Forms.MessageBox.Show("Brake Pipe starting value, " + this.BpControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                flag = false;
+                inRange = false;
             }
             if (this.BcControl < 45.0 || this.BcControl > 55.0)
             {
                 System.Windows.Forms.MessageBox.Show("Brake Cylinder starting value, " + this.BcControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                flag = false;
+                inRange = false;
             }
             // The checks use literal limits, but some messages print named constants; if those
             // constants differ from the literals, the message will not match the check.
             if (this.SpeedControl < 290.0 || this.SpeedControl > 305.0)
             {
                 System.Windows.Forms.MessageBox.Show("Speed starting value, " + this.SpeedControl.ToString() + ", is outside the range of " + 290.ToString() + " to " + CHAMBER_TEST_SPEED_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                flag = false;
+                inRange = false;
             }
             if (this.TeControl < 688.0 || this.TeControl > 813.0)
             {
                 System.Windows.Forms.MessageBox.Show("Traction Effort starting value, " + this.TeControl.ToString() + ", is outside the range of " + CHAMBER_TEST_TE_LOWER_THRESHOLD.ToString() + " to " + CHAMBER_TEST_TE_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                flag = false;
+                inRange = false;
             }
-            return flag;
+            return inRange;
         }
 
         public void UpdateStatusStrip(string aStr)
@@ -458,12 +458,12 @@ namespace NALYSIS.GUI
             this.timer3.Enabled = true;
             // The payload is 50 bytes long. The engine number is zero-based and stored big-endian
             // in bytes 0 and 1; for example, engine 3 becomes 00 02.
-            byte[] numArray1 = new byte[50];
+            byte[] payload = new byte[50];
             // Convert.ToInt16 throws if the up-down value falls outside the short range.
-            int num = System.Convert.ToInt16(this.EngSelectUpDown.Value - 1M);
-            numArray1[1] = (byte)(num & byte.MaxValue);
-            numArray1[0] = (byte)((num & 65280) >> 8);
-            this.nforceMsging.Payload = numArray1;
+            int engine = System.Convert.ToInt16(this.EngSelectUpDown.Value - 1M);
+            payload[1] = (byte)(engine & byte.MaxValue);
+            payload[0] = (byte)((engine & 65280) >> 8);
+            this.nforceMsging.Payload = payload;
             // The payload is refreshed on every tick, but the polling burst goes out only on every
             // second tick.
             if (this.Update1++ % 2 != 0)
@@ -510,30 +510,30 @@ namespace NALYSIS.GUI
             for (int index = 1; index < 14; ++index)
                 this.EngineDataGrid.Rows.Add(new object[2]{"", ""});
             this.EngineDataGrid.Columns[0].HeaderText = "";
-            int index1;
-            this.EngineDataGrid.Rows[index1 = 0].HeaderCell.Value = "RPM";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Oil Pres";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Water Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Oil Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Manifold1 Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Manifold2 Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Manifold3 Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Manifold4 Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Boost Pres";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Air Inlet Pres";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Exhaust Temp";
-            int index2;
-            this.EngineDataGrid[1, index2 = 0].Value = "";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " kPa";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " kPa";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " kPa";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
+            int headerRow;
+            this.EngineDataGrid.Rows[headerRow = 0].HeaderCell.Value = "RPM";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Oil Pres";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Water Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Oil Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Manifold1 Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Manifold2 Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Manifold3 Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Manifold4 Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Boost Pres";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Air Inlet Pres";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Exhaust Temp";
+            int unitRow;
+            this.EngineDataGrid[1, unitRow = 0].Value = "";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " kPa";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " kPa";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " kPa";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
         }
 
         private void SetSevenSegemtDisplay(float value)
@@ -666,12 +666,12 @@ namespace NALYSIS.GUI
             {
                 // Target RPM and NGEN type are each stored high byte first; for example, 1500
                 // becomes 05 DC. The fixed bytes 4 to 9 follow them.
-                int num1 = System.Convert.ToInt16(targetRpm);
-                payload[1] = (byte)((uint)num1 & (uint)byte.MaxValue);
-                payload[0] = (byte)((num1 & 65280) >> 8);
-                int num2 = System.Convert.ToInt16(this.NgenSelectUpDown.Value);
-                payload[3] = (byte)((uint)num2 & (uint)byte.MaxValue);
-                payload[2] = (byte)((num2 & 65280) >> 8);
+                int rpm = System.Convert.ToInt16(targetRpm);
+                payload[1] = (byte)((uint)rpm & (uint)byte.MaxValue);
+                payload[0] = (byte)((rpm & 65280) >> 8);
+                int ngenType = System.Convert.ToInt16(this.NgenSelectUpDown.Value);
+                payload[3] = (byte)((uint)ngenType & (uint)byte.MaxValue);
+                payload[2] = (byte)((ngenType & 65280) >> 8);
                 payload[5] = (byte)51;
                 payload[4] = (byte)204;
                 payload[7] = (byte)17;
