@@ -30,7 +30,7 @@ namespace NALYSIS.GUI
             try
             {
                 // convert the 15 byte string to a 30 byte array
-                theName = theEncoding.GetBytes((string)ConfigNameTextBox.Text);
+                theName = theEncoding.GetBytes(ConfigNameTextBox.Text);
                 // Resize pads a short name with zero bytes and truncates a long one. This
                 // guarantees the 15 reads below stay in range even for an empty name.
                 Array.Resize<byte>(ref theName, 30); // format in 30 byte array

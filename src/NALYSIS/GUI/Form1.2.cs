@@ -666,7 +666,7 @@ namespace NALYSIS.GUI
 
                                 for (payloadIndex = 0; payloadIndex < 4; payloadIndex++)
                                     calibration |= (uint)(rxBuffer[6 + payloadIndex] << ((3 - (int)payloadIndex) * 8));
-                                actualAddress = (uint)(Actuator.CpuData.flashPage);
+                                actualAddress = Actuator.CpuData.flashPage;
                             }
                             // Before a download has started, the frame is only shown in the hex
                             // grid, and the method ends through the break.
@@ -743,12 +743,12 @@ namespace NALYSIS.GUI
                                 }
                                 // Byte addresses are turned into page numbers by integer division
                                 // by 2112. For example, 21120 / 2112 = 10, and 21119 gives 9.
-                                Actuator.CpuData.flashPage = (UInt32)(Actuator.GovConfig.logPointer.startAddress / 2112);
+                                Actuator.CpuData.flashPage = Actuator.GovConfig.logPointer.startAddress / 2112;
                                 // Download type 0 runs to the current write pointer. Any other
                                 // type uses the range the user picked.
                                 if (Actuator.CpuData.downLoadType == 0)
                                 {
-                                    EndPage = (UInt32)(Actuator.GovConfig.logPointer.currentAddress / 2112);
+                                    EndPage = Actuator.GovConfig.logPointer.currentAddress / 2112;
                                 }
                                 else
                                 {
@@ -1317,7 +1317,7 @@ namespace NALYSIS.GUI
                                 ReadEnd = eventRecorder.EventRecorderConfig.logPointer.endAddress[EDR_REC_INDEX];
 
                                 // Bandwidth Optimizer
-                                nbrPgs = (ReadEnd - ReadLocation) * (uint)DumpPercentage / 100;
+                                nbrPgs = (ReadEnd - ReadLocation) * DumpPercentage / 100;
 
                                 // Bandwidth Optimizer
                                 ReadLocation = ReadEnd - nbrPgs;
@@ -1336,7 +1336,7 @@ namespace NALYSIS.GUI
                                 // Get the entire back up count
                                 uint backEndCount = (eventRecorder.EventRecorderConfig.logPointer.endAddress[EDR_REC_INDEX] - eventRecorder.EventRecorderConfig.logPointer.startAddress[EDR_REC_INDEX]);
                                 // Subtract the back end page count from the total number of pages dumped
-                                nbrPgs = (ReadEnd - eventRecorder.EventRecorderConfig.logPointer.wrapAddress[EDR_REC_INDEX] + backEndCount) * (uint)DumpPercentage / 100;
+                                nbrPgs = (ReadEnd - eventRecorder.EventRecorderConfig.logPointer.wrapAddress[EDR_REC_INDEX] + backEndCount) * DumpPercentage / 100;
                                 if (backEndCount > nbrPgs)
                                 {
                                     GetFrontEnd = false;
@@ -2022,11 +2022,11 @@ namespace NALYSIS.GUI
                 // Actuator Control
                 case 0x1001:
                     {
-                        PgainTextBox.Text = (((float)Actuator.GovPidSettings.gains.kp) * 1000f).ToString("0.0");
-                        IgainTextBox.Text = (((float)Actuator.GovPidSettings.gains.ki) * 1000f).ToString("0.00");
-                        DgainTextBox.Text = (((float)Actuator.GovPidSettings.gains.kd) * 1000f).ToString("0.0");
+                        PgainTextBox.Text = (Actuator.GovPidSettings.gains.kp * 1000f).ToString("0.0");
+                        IgainTextBox.Text = (Actuator.GovPidSettings.gains.ki * 1000f).ToString("0.00");
+                        DgainTextBox.Text = (Actuator.GovPidSettings.gains.kd * 1000f).ToString("0.0");
                         AdjustRateTextBox.Text = Actuator.GovPidSettings.adjustFreq.ToString();
-                        RpmSetpointTextBox.Text = (((float)Actuator.GovPidSettings.setPoint)).ToString();
+                        RpmSetpointTextBox.Text = Actuator.GovPidSettings.setPoint.ToString();
                         if ((m_ProtocolActuatorLog.IsWaitingForResponse()) && (m_ProtocolActuatorLog.GetState() == CProtocolActuatorLog.STATE.GET_SETUP))
                         {
                             m_ProtocolActuatorLog.HasResponded();
@@ -2058,12 +2058,12 @@ namespace NALYSIS.GUI
                             fhandle.Write(fs, (UInt32)payload.Length, payload);
                             fhandle.Close(fs);
                         }
-                        RpmSetpointTextBox.Text = (((float)Actuator.GovData.setPoint)).ToString();
-                        TemperatureTextBox.Text = (((float)Actuator.GovData.temperature)).ToString("0.0");
-                        OilPressTextBox.Text = (((float)Actuator.GovData.oilPressure)).ToString("0.0");
-                        AirPressTextBox.Text = (((float)Actuator.GovData.airPressure)).ToString("0.0");
-                        LrVoltageFeedbackBox.Text = (((float)Actuator.GovData.loadRegfbV)).ToString("0.0");
-                        ActualRpmTextBox.Text = (((float)Actuator.GovData.actualRpm)).ToString();
+                        RpmSetpointTextBox.Text = Actuator.GovData.setPoint.ToString();
+                        TemperatureTextBox.Text = Actuator.GovData.temperature.ToString("0.0");
+                        OilPressTextBox.Text = Actuator.GovData.oilPressure.ToString("0.0");
+                        AirPressTextBox.Text = Actuator.GovData.airPressure.ToString("0.0");
+                        LrVoltageFeedbackBox.Text = Actuator.GovData.loadRegfbV.ToString("0.0");
+                        ActualRpmTextBox.Text = Actuator.GovData.actualRpm.ToString();
                         ResolverPosTextBox.Text = Actuator.GovData.resolverPos.ToString();
                         FuelRackPosTextBox.Text = Actuator.GovData.fuelRackPos.ToString("0.000");
                         // Temperature is compared after dividing by 1000. For example, a raw value

@@ -113,7 +113,7 @@ namespace NALYSIS.GUI
                 // Relies on unsigned arithmetic: startPage must not be past the last log page, or
                 // this underflows to a huge page count.
                 totalPagesInRange = (Actuator.GovConfig.logPointer.endAddress / LOG_PAGE_SIZE) - startPage;
-                totalPagesInRange = totalPagesInRange + (uint)(endPage - (Actuator.GovConfig.logPointer.startAddress / LOG_PAGE_SIZE));
+                totalPagesInRange = totalPagesInRange + (endPage - (Actuator.GovConfig.logPointer.startAddress / LOG_PAGE_SIZE));
                 // In the wrap case, EndPage is the end of the log area and RangeEndPage holds
                 // where to stop after wrapping. DumpWrap tells the download logic to continue from
                 // the start of the log area.
@@ -283,7 +283,7 @@ namespace NALYSIS.GUI
 
             // Maps cntrlValue to a request and clamps it to 20..310. Example: cntrlValue 300 gives
             // 300/3 + 20 = 120.
-            IndicatedRpm = ((float)Actuator.GovData.cntrlValue / 3) + 20;
+            IndicatedRpm = (Actuator.GovData.cntrlValue / 3) + 20;
             if (IndicatedRpm > 310)
                 IndicatedRpm = 310;
             if (IndicatedRpm < 20)
@@ -387,8 +387,8 @@ namespace NALYSIS.GUI
 
             data[0] = Actuator.GovData.actualRpm;
             data[1] = Actuator.GovData.setPoint;
-            data[2] = (float)Actuator.GovData.loadRegfbV; //lr fb
-            data[3] = (float)Actuator.GovData.temperature;
+            data[2] = Actuator.GovData.loadRegfbV; //lr fb
+            data[3] = Actuator.GovData.temperature;
 
             // Zero values are replaced by 0.1 so that no plotted point is ever exactly zero.
             if (data[0] == 0) data[0] = 0.1f;
@@ -923,7 +923,7 @@ namespace NALYSIS.GUI
                 // then the collected data.
                 ErFileHandle.Open(saveFileDialog1.FileName, out ErStream, 0);
 
-                this.eventRecorder.GetHeader((ushort)NcorderMajorVersion, (ushort)NcorderMinorVersion, NcorderGroupBox.Text);
+                this.eventRecorder.GetHeader((ushort)NcorderMajorVersion, NcorderMinorVersion, NcorderGroupBox.Text);
 
                 byte[] Header = new byte[100];
 

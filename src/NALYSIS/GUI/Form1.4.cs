@@ -104,8 +104,8 @@ namespace NALYSIS.GUI
                     // Remaining time is bytes left divided by the averaged rate in bytes per
                     // second, split into minutes and seconds. With 600000 bytes left at 5.0 kBps
                     // that is 120 seconds, shown as 2 Minutes and 0 Seconds.
-                    UInt32 MinutesRemaining = (UInt32)(nforceMsging.CpuData.bytesToUpload - nforceMsging.CpuData.bytesUploaded) / (UInt32)(DownloadRatekBpsAverage * 1000) / 60;
-                    UInt32 SecondsRemainer = (UInt32)(nforceMsging.CpuData.bytesToUpload - nforceMsging.CpuData.bytesUploaded) / (UInt32)(DownloadRatekBpsAverage * 1000) % 60;
+                    UInt32 MinutesRemaining = (nforceMsging.CpuData.bytesToUpload - nforceMsging.CpuData.bytesUploaded) / (UInt32)(DownloadRatekBpsAverage * 1000) / 60;
+                    UInt32 SecondsRemainer = (nforceMsging.CpuData.bytesToUpload - nforceMsging.CpuData.bytesUploaded) / (UInt32)(DownloadRatekBpsAverage * 1000) % 60;
                 m_frmProgress.SetCurrentStat(nforceMsging.CpuData.flashPage.ToString() + "\r\n" + PageRetryCnt.ToString() + "\r\n" + 
                     iCRCActual.ToString("x") + "\r\n" + iCRCExpected.ToString("x") + "\r\n" + "\r\n" + retxRate.ToString("f") + "%\r\n" + 
                     DownloadRatekBpsAverage.ToString("f1") + "kBps" + "\r\n" + MinutesRemaining.ToString("D") + " Minutes and " + 
@@ -180,7 +180,7 @@ namespace NALYSIS.GUI
             // log. After that the byte count and file name are cleared for the next capture.
             fhandle = new cFileHandle();
             fhandle.Open(m_sCaptureFileName, out fs, (int)cFileHandle.SETTINGS.APPEND);
-            fhandle.Write(fs, (uint)m_iTotalCaptureBytes, m_rxCaptureBuffer);
+            fhandle.Write(fs, m_iTotalCaptureBytes, m_rxCaptureBuffer);
             fhandle.Close(fs);
             CTextLog textlog = new CTextLog();
             textlog.SetFile(m_sCaptureFileName);

@@ -40,7 +40,7 @@ namespace NALYSIS.GUI
 
       ChamberTestTimer += 1;
       LeadTrailLabel.Text = "CHAMBER TEST Type: " + Convert.ToString(ChamberTestType + 1);
-      VigTimeLeftLbl.Text = "Elapsed Time: " + Convert.ToString((int)ChamberTestTimer / 2) + " seconds";
+      VigTimeLeftLbl.Text = "Elapsed Time: " + Convert.ToString(ChamberTestTimer / 2) + " seconds";
       // The first four ticks re-read the mark values from the live text boxes, so the marks are
       // the values shown at tick 4.
       if (ChamberTestTimer < 5)
@@ -161,7 +161,7 @@ namespace NALYSIS.GUI
               // example, with DigitalLimit 20 and EOTDigitalLimitLow 4 it holds 24 characters.
               for (int k = 0; k < DigitalLimit; k++)
               {
-                uint filter = (uint)(nforceMsging.Nforce.rtd.ioDigIn[0] & (1u << k));
+                uint filter = nforceMsging.Nforce.rtd.ioDigIn[0] & (1u << k);
                 filter >>= k;
 
                 b_array = asci_encoding.GetBytes(filter.ToString());
@@ -169,7 +169,7 @@ namespace NALYSIS.GUI
               }
               for (int k = 0; k < EOTDigitalLimitLow; k++)
               {
-                uint filter = (uint)(nforceMsging.Nforce.rtd.ioDigIn[1] & (1u << k));
+                uint filter = nforceMsging.Nforce.rtd.ioDigIn[1] & (1u << k);
                 filter >>= k;
 
                 b_array = asci_encoding.GetBytes(filter.ToString());
@@ -194,7 +194,7 @@ namespace NALYSIS.GUI
               fhandle.Write(fs, (uint)b_array.Length, b_array);
               for (int k = 0; k < DigitalLimit; k++)
               {
-                uint filter = (uint)(nforceMsging.Nforce.rtd.ioDigIn[0] & (1u << k));
+                uint filter = nforceMsging.Nforce.rtd.ioDigIn[0] & (1u << k);
                 filter >>= k;
 
                 b_array = asci_encoding.GetBytes(filter.ToString());
@@ -202,7 +202,7 @@ namespace NALYSIS.GUI
               }
               for (int k = 0; k < EOTDigitalLimitLow; k++)
               {
-                uint filter = (uint)(nforceMsging.Nforce.rtd.ioDigIn[1] & (1u << k));
+                uint filter = nforceMsging.Nforce.rtd.ioDigIn[1] & (1u << k);
                 filter >>= k;
 
                 b_array = asci_encoding.GetBytes(filter.ToString());

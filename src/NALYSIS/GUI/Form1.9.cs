@@ -877,7 +877,7 @@ namespace NALYSIS.GUI
                 // other version the box keeps its previous text.
                 if (m_iActualNCorderVersion == 486)
                 {
-                    textBoxAnalogInput12.Text = ((float)(Analog[13]) / 60.0f).ToString("0.0");
+                    textBoxAnalogInput12.Text = (Analog[13] / 60.0f).ToString("0.0");
                 }
                 textBoxAnalogInput5.Text = Analog[3].ToString("0.0");
                 textBoxAnalogInput6.Text = Analog[4].ToString("0.0");

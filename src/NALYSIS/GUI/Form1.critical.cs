@@ -129,7 +129,7 @@ namespace NALYSIS.GUI {
                 if (bNewMethod_) {
                     struct_array = StructArray.StructToByteArray(nforceMsging.SystemStats);
                     struct_array = StructArray.SwapByteArray16(struct_array);
-                    int ledc_CRC = errCheck.Xmodem_crc(Marshal.SizeOf(nforceMsging.SystemStats) - 2, (int)0xFFFF, struct_array);
+                    int ledc_CRC = errCheck.Xmodem_crc(Marshal.SizeOf(nforceMsging.SystemStats) - 2, 0xFFFF, struct_array);
                     nforceMsging.SystemStats.crc = (ushort)ledc_CRC;
                 }
                 return true;
@@ -213,7 +213,7 @@ namespace NALYSIS.GUI {
             if (bEEPROMNewMethod_) {
                 struct_array = StructArray.StructToByteArray(nforceMsging.SystemStats);
                 struct_array = StructArray.SwapByteArray16(struct_array);
-                ledc_CRC = errCheck.Xmodem_crc(Marshal.SizeOf(nforceMsging.SystemStats) - 2, (int)0xFFFF, struct_array);
+                ledc_CRC = errCheck.Xmodem_crc(Marshal.SizeOf(nforceMsging.SystemStats) - 2, 0xFFFF, struct_array);
             }
             if (bEEPROMDone_) {
                 if (bEEPROMNewMethod_) {

@@ -165,7 +165,7 @@ namespace NALYSIS.GUI
             // The periodic threshold is divided by 10 to get the recording interval. It is clamped
             // to at least 1 because it is a divisor in the sync address formula, and 0 would give
             // an infinite address.
-            m_iPeriodicNCoderRecordingInterval = (UInt32)(nforceMsging.EvrThresholds.periodic) / 10;
+            m_iPeriodicNCoderRecordingInterval = nforceMsging.EvrThresholds.periodic / 10;
             if (m_iPeriodicNCoderRecordingInterval < 1)
                 m_iPeriodicNCoderRecordingInterval = 1;
 
