@@ -15,17 +15,17 @@ namespace NALYSIS.GUI
     {
         public void UpdateAnalogSignalValues(byte bytePressUnits_)
         {
-            bool[] flag = new bool[2];
-            float[] numArray = new float[2];
-            double[] numArray2 = new double[2]{System.DateTime.Now.ToOADate(), System.DateTime.Now.ToOADate()};
-            TextBox[] textBoxArray2;
+            bool[] seen = new bool[2];
+            float[] pressures = new float[2];
+            double[] oleDates = new double[2]{System.DateTime.Now.ToOADate(), System.DateTime.Now.ToOADate()};
+            TextBox[] valueBoxes;
             if (this.m_lstAnalogInputSignals.Count > 0)
             {
-                flag[0] = flag[1] = false;
-                numArray2[0] = numArray2[1] = System.DateTime.Now.ToOADate();
+                seen[0] = seen[1] = false;
+                oleDates[0] = oleDates[1] = System.DateTime.Now.ToOADate();
                 // The text boxes are matched to signals by position, so at most 14 recorder
                 // signals can be shown; a longer list would run past this array.
-                textBoxArray2 = new TextBox[14]
+                valueBoxes = new TextBox[14]
                 {
                     this.textBoxAnalogInput1,
                     this.textBoxAnalogInput2,
@@ -42,9 +42,9 @@ namespace NALYSIS.GUI
                     this.textBoxAnalogInput13,
                     this.textBoxAnalogInput14
                 };
-                for (int index1 = 0; index1 < this.m_lstAnalogInputSignals.Count; ++index1)
+                for (int signal = 0; signal < this.m_lstAnalogInputSignals.Count; ++signal)
                 {
-                    string s = this.m_lstAnalogInputSignals[index1].sDesc;
+                    string s = this.m_lstAnalogInputSignals[signal].sDesc;
                     string lower = s.ToLower().Trim();
                     if (lower == "brake pipe" || lower == "brake cylinder" || lower == "bp pres" || lower == "bc pres")
                     {
@@ -53,47 +53,47 @@ namespace NALYSIS.GUI
                         // unit.
                         if (this.m_bIntegratedEVR)
                         {
-                            textBoxArray2[index1].Text = this.Analog[index1].ToString("0.0");
-                            ((BaseGraphTextItems) this.RdpRtGraph.PeString).YAxisLabel = this.m_lstAnalogInputSignals[index1].sUnit;
+                            valueBoxes[signal].Text = this.Analog[signal].ToString("0.0");
+                            ((BaseGraphTextItems) this.RdpRtGraph.PeString).YAxisLabel = this.m_lstAnalogInputSignals[signal].sUnit;
                             if (lower == "brake pipe" || lower == "bp pres")
                             {
-                                // flag[1] marks brake pipe and flag[0] marks brake cylinder, but
-                                // the values go to numArray[0] and numArray[1] respectively. The
+                                // seen[1] marks brake pipe and seen[0] marks brake cylinder, but
+                                // the values go to pressures[0] and pressures[1] respectively. The
                                 // plot sees pipe first, then cylinder.
-                                flag[1] = true;
-                                numArray[0] = this.Analog[index1];
+                                seen[1] = true;
+                                pressures[0] = this.Analog[signal];
                             }
                             else
                             {
-                                flag[0] = true;
-                                numArray[1] = this.Analog[index1];
+                                seen[0] = true;
+                                pressures[1] = this.Analog[signal];
                             }
                         }
-                        else if ((int) bytePressUnits_ == 1)
+                        else if (bytePressUnits_ == 1)
                         {
                             // With pressure units 1 the psi value is multiplied by 6.895 to give
                             // kPa; for example, 50 psi is shown as 344.8 kPa.
-                            textBoxArray2[index1].Text = (this.Analog[index1] * 6.895).ToString("0.0");
+                            valueBoxes[signal].Text = (this.Analog[signal] * 6.895).ToString("0.0");
                             ((BaseGraphTextItems) this.RdpRtGraph.PeString).YAxisLabel = "kPa";
                         }
                         else
                         {
-                            textBoxArray2[index1].Text = this.Analog[index1].ToString("0.0");
+                            valueBoxes[signal].Text = this.Analog[signal].ToString("0.0");
                             ((BaseGraphTextItems) this.RdpRtGraph.PeString).YAxisLabel = "psig";
                         }
                     }
                     else if (lower == "throttle")
                     {
-                        this.m_iThrottleIndex = index1;
+                        this.m_iThrottleIndex = signal;
                         // The throttle index is stored so other code can find the throttle signal;
                         // its value goes to the throttle box, not the analog grid.
-                        this.EventThrottleIdBox.Text = (this.Analog[index1] / this.m_lstAnalogInputSignals[index1].iDivisor).ToString();
+                        this.EventThrottleIdBox.Text = (this.Analog[signal] / this.m_lstAnalogInputSignals[signal].iDivisor).ToString();
                     }
                     else if (lower == "water")
-                        textBoxArray2[index1].Text = ((float)((short)this.Analog[index1]) / (float)this.m_lstAnalogInputSignals[index1].iDivisor).ToString();
+                        valueBoxes[signal].Text = ((float)((short)this.Analog[signal]) / (float)this.m_lstAnalogInputSignals[signal].iDivisor).ToString();
                     else if (lower.Contains("flt array"))
                     {
-                        textBoxArray2[index1].Text = (this.Analog[index1] / this.m_lstAnalogInputSignals[index1].iDivisor).ToString();
+                        valueBoxes[signal].Text = (this.Analog[signal] / this.m_lstAnalogInputSignals[signal].iDivisor).ToString();
                         // Only the fault array whose description contains "2" is decoded. Each set
                         // bit (0 to 15) adds the matching m_lstFaultArray2 entry to the list box,
                         // and nothing here ever clears that list.
@@ -101,26 +101,26 @@ namespace NALYSIS.GUI
                         {
                             // Convert.ToUInt16 throws OverflowException for values outside 0 to
                             // 65535.
-                            ushort num = System.Convert.ToUInt16(this.Analog[index1]);
-                            for (int index2 = 0; index2 < 16; ++index2)
+                            ushort faultBits = System.Convert.ToUInt16(this.Analog[signal]);
+                            for (int bit = 0; bit < 16; ++bit)
                             {
-                                if (((int) num >> index2 & 1) == 1)
-                                    this.EvrFaultListBox.Items.Add((object) this.m_lstFaultArray2[index2].sDesc);
+                                if ((faultBits >> bit & 1) == 1)
+                                    this.EvrFaultListBox.Items.Add(this.m_lstFaultArray2[bit].sDesc);
                             }
                         }
                     }
                     else
-                        textBoxArray2[index1].Text = (this.Analog[index1] / this.m_lstAnalogInputSignals[index1].iDivisor).ToString();
+                        valueBoxes[signal].Text = (this.Analog[signal] / this.m_lstAnalogInputSignals[signal].iDivisor).ToString();
                     // A point is plotted only once both brake pipe and brake cylinder have been
                     // seen in this pass. Both flags are then cleared so each graph point holds one
                     // matched pair.
-                    if (flag[0] && flag[1])
+                    if (seen[0] && seen[1])
                     {
-                        flag[0] = flag[1] = false;
+                        seen[0] = seen[1] = false;
                         // 3276 and 3659 are the ProEssentials property ids used here to append the
                         // Y pair and the matching OLE date to the real-time graph.
-                        Api.PEvsetW(((SpecialItems) this.RdpRtGraph.PeSpecial).HObject, 3276, numArray, 1);
-                        Api.PEvsetW(((SpecialItems) this.RdpRtGraph.PeSpecial).HObject, 3659, numArray2, 1);
+                        Api.PEvsetW(((SpecialItems) this.RdpRtGraph.PeSpecial).HObject, 3276, pressures, 1);
+                        Api.PEvsetW(((SpecialItems) this.RdpRtGraph.PeSpecial).HObject, 3659, oleDates, 1);
                         ++this.RdpRtDataPt;
                         // After 480 points, manual X scaling is turned off and the graph rescales
                         // its time axis itself.
@@ -135,16 +135,16 @@ namespace NALYSIS.GUI
                 return;
             // Only two EOT text boxes exist, so more than two EOT signals would index past the end
             // of this array.
-            textBoxArray2 = new TextBox[2]{ this.EotBpPressBox, this.textBox11 };
+            valueBoxes = new TextBox[2]{ this.EotBpPressBox, this.textBox11 };
             for (int index = 0; index < this.m_lstEOTAnalogInputSignals.Count; ++index)
             {
                 // EOT values sit in Analog right after the recorder signals, so the offset is the
                 // recorder signal count. A raw value of 0xFFFF (65535) means no reading and is
                 // shown as "NA".
                 if (System.Convert.ToUInt16(this.Analog[this.m_lstAnalogInputSignals.Count + index]) == ushort.MaxValue)
-                    textBoxArray2[index].Text = "NA";
+                    valueBoxes[index].Text = "NA";
                 else
-                    textBoxArray2[index].Text = (this.Analog[this.m_lstAnalogInputSignals.Count + index] / this.m_lstEOTAnalogInputSignals[index].iDivisor).ToString();
+                    valueBoxes[index].Text = (this.Analog[this.m_lstAnalogInputSignals.Count + index] / this.m_lstEOTAnalogInputSignals[index].iDivisor).ToString();
             }
         }
 
@@ -188,7 +188,7 @@ namespace NALYSIS.GUI
             // slot 0 goes to input 2 and slot 1 goes to input 1.
             if (this.m_lstAnalogInputSignals.Count < 1)
             {
-                if ((int) bytePressUnits_ == 1)
+                if (bytePressUnits_ == 1)
                 {
                     this.textBoxAnalogInput2.Text = (this.Analog[0] * 6.895).ToString("0.0");
                     this.textBoxAnalogInput1.Text = (this.Analog[1] * 6.895).ToString("0.0");
@@ -226,8 +226,8 @@ namespace NALYSIS.GUI
                     this.EotBpPressBox.Text = (this.Analog[4]).ToString();
                 }
                 this.textBoxAnalogInput8.Text = "NA";
-                this.textBoxAnalogInput13.Text = string.Format("0x{0:X}", (object) System.Convert.ToUInt16(this.Analog[11]));
-                this.textBoxAnalogInput14.Text = string.Format("0x{0:X}", (object) System.Convert.ToUInt16(this.Analog[MIN_SIZE_OF_FAULT_PACKET]));
+                this.textBoxAnalogInput13.Text = string.Format("0x{0:X}", System.Convert.ToUInt16(this.Analog[11]));
+                this.textBoxAnalogInput14.Text = string.Format("0x{0:X}", System.Convert.ToUInt16(this.Analog[12]));
             }
             else
                 this.UpdateAnalogSignalValues(bytePressUnits_);
@@ -239,35 +239,35 @@ namespace NALYSIS.GUI
         /// </summary>
         public bool CheckInitialMarkValues()
         {
-            bool flag = true;
-            if ((double) this.BpControl < 45.0 || (double) this.BpControl > 55.0)
+            bool inRange = true;
+            if (this.BpControl < 45.0 || this.BpControl > 55.0)
             {
-                int num = (int) System.Windows.Forms.MessageBox.Show("Brake Pipe starting value, " + this.BpControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                flag = false;
+                System.Windows.Forms.MessageBox.Show("Brake Pipe starting value, " + this.BpControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                inRange = false;
             }
-            if ((double) this.BcControl < 45.0 || (double) this.BcControl > 55.0)
+            if (this.BcControl < 45.0 || this.BcControl > 55.0)
             {
-                int num = (int) System.Windows.Forms.MessageBox.Show("Brake Cylinder starting value, " + this.BcControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                flag = false;
+                System.Windows.Forms.MessageBox.Show("Brake Cylinder starting value, " + this.BcControl.ToString() + ", is outside the range of " + 45.ToString() + " to " + 55.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                inRange = false;
             }
             // The checks use literal limits, but some messages print named constants; if those
             // constants differ from the literals, the message will not match the check.
-            if ((double) this.SpeedControl < 290.0 || (double) this.SpeedControl > 305.0)
+            if (this.SpeedControl < 290.0 || this.SpeedControl > 305.0)
             {
-                int num = (int) System.Windows.Forms.MessageBox.Show("Speed starting value, " + this.SpeedControl.ToString() + ", is outside the range of " + 290.ToString() + " to " + CHAMBER_TEST_SPEED_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                flag = false;
+                System.Windows.Forms.MessageBox.Show("Speed starting value, " + this.SpeedControl.ToString() + ", is outside the range of " + 290.ToString() + " to " + CHAMBER_TEST_SPEED_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                inRange = false;
             }
-            if ((double) this.TeControl < 688.0 || (double) this.TeControl > 813.0)
+            if (this.TeControl < 688.0 || this.TeControl > 813.0)
             {
-                int num = (int) System.Windows.Forms.MessageBox.Show("Traction Effort starting value, " + this.TeControl.ToString() + ", is outside the range of " + CHAMBER_TEST_TE_LOWER_THRESHOLD.ToString() + " to " + CHAMBER_TEST_TE_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                flag = false;
+                System.Windows.Forms.MessageBox.Show("Traction Effort starting value, " + this.TeControl.ToString() + ", is outside the range of " + CHAMBER_TEST_TE_LOWER_THRESHOLD.ToString() + " to " + CHAMBER_TEST_TE_UPPER_THRESHOLD.ToString() + ".", "Chamber Test", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                inRange = false;
             }
-            return flag;
+            return inRange;
         }
 
         public void UpdateStatusStrip(string aStr)
         {
-            ((ToolStripItem) this.NalysisStrip.Items[0]).Text = aStr;
+            this.NalysisStrip.Items[0].Text = aStr;
             // Refresh forces a repaint so the status text shows even while the UI thread stays
             // busy.
             this.Refresh();
@@ -282,10 +282,10 @@ namespace NALYSIS.GUI
             // here, outside the try block below.
             using (FileStream fileStream = new FileStream(this.saveFileDialog1.FileName, FileMode.Open))
             {
-                using (StreamReader streamReader = new StreamReader((Stream)fileStream))
+                using (StreamReader streamReader = new StreamReader(fileStream))
                     this.stringToPrint = streamReader.ReadToEnd();
             }
-            printDialog.Document = (PrintDocument) printDocument;
+            printDialog.Document = printDocument;
             printDialog.AllowSelection = true;
             printDialog.AllowSomePages = true;
             printDocument.PrintPage += new PrintPageEventHandler(this.printPage);
@@ -297,7 +297,7 @@ namespace NALYSIS.GUI
             }
             catch (Exception ex)
             {
-                int num = (int) MessageBox.Show("Nothing to print. " + ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("Nothing to print. " + ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -308,7 +308,7 @@ namespace NALYSIS.GUI
             // GenericTypographic is used for both measuring and drawing so the fitted character
             // count matches what DrawString actually puts on the page.
             e.Graphics.MeasureString(this.stringToPrint, this.Font, e.MarginBounds.Size, StringFormat.GenericTypographic, out charactersFitted, out linesFilled);
-            e.Graphics.DrawString(this.stringToPrint, this.Font, (Brush) Brushes.Black, (RectangleF) e.MarginBounds, StringFormat.GenericTypographic);
+            e.Graphics.DrawString(this.stringToPrint, this.Font, Brushes.Black, (RectangleF) e.MarginBounds, StringFormat.GenericTypographic);
             // MeasureString reports how many characters fit in the margin box; dropping exactly
             // that many leaves the remainder for the next page, and printing continues until the
             // string is empty.
@@ -412,7 +412,7 @@ namespace NALYSIS.GUI
         {
             if (this.NgenSelectUpDown.Value == new Decimal())
             {
-                int num = (int)System.Windows.Forms.MessageBox.Show("Please Select an NGEN type before proceeding", "NGEN Setup", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show("Please Select an NGEN type before proceeding", "NGEN Setup", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -427,10 +427,9 @@ namespace NALYSIS.GUI
                     this.StartTestCellBtn.Text = "Stop";
                     this.timer3.Enabled = true;
                     this.nforceMsging.PushIntoBuffer(59, this.nforceMsging.MsgBuf);
-                    // The sleep blocks the UI thread, and its length comes from
-                    // MAX_TERMINAL_MESSAGES as milliseconds. It puts a gap between message 59 and
-                    // the first target RPM.
-                    Thread.Sleep(MAX_TERMINAL_MESSAGES);
+                    // The sleep blocks the UI thread for 100 ms. It puts a gap between message 59
+                    // and the first target RPM.
+                    Thread.Sleep(100);
                     this.SendTargetRpm((int)this.TargetRpmUpDown.Value);
                     this.TestCellCommTimer.Enabled = true;
                 }
@@ -438,7 +437,7 @@ namespace NALYSIS.GUI
                 {
                     // The interval is reset when the test stops, so the next Start runs at the
                     // real-time update rate.
-                    this.TestCellCommTimer.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
+                    this.TestCellCommTimer.Interval = 500;
                     this.DisableCommTimers();
                     this.FaultListBox.Items.Clear();
                     for (int index = 0; index < this.NforceLabel.Length; ++index)
@@ -457,15 +456,14 @@ namespace NALYSIS.GUI
         private void TestCellCommTimer_Tick(object sender, EventArgs e)
         {
             this.timer3.Enabled = true;
-            // The payload length comes from CHAMBER_TEST_TMC_TARGET_DEVIATION. The engine number
-            // is zero-based and stored big-endian in bytes 0 and 1; for example, engine 3 becomes
-            // 00 02.
-            byte[] numArray1 = new byte[CHAMBER_TEST_TMC_TARGET_DEVIATION];
+            // The payload is 50 bytes long. The engine number is zero-based and stored big-endian
+            // in bytes 0 and 1; for example, engine 3 becomes 00 02.
+            byte[] payload = new byte[50];
             // Convert.ToInt16 throws if the up-down value falls outside the short range.
-            int num = System.Convert.ToInt16(this.EngSelectUpDown.Value - 1M);
-            numArray1[1] = (byte)(num & (int)byte.MaxValue);
-            numArray1[0] = (byte)((num & 65280) >> 8);
-            this.nforceMsging.Payload = numArray1;
+            int engine = System.Convert.ToInt16(this.EngSelectUpDown.Value - 1M);
+            payload[1] = (byte)(engine & byte.MaxValue);
+            payload[0] = (byte)((engine & 65280) >> 8);
+            this.nforceMsging.Payload = payload;
             // The payload is refreshed on every tick, but the polling burst goes out only on every
             // second tick.
             if (this.Update1++ % 2 != 0)
@@ -479,7 +477,7 @@ namespace NALYSIS.GUI
 
         private void InitFaultCodesDataGrid()
         {
-            this.FaultCodesDataGrid.Width = CHAMBER_TEST_SPEED_UPPER_THRESHOLD;
+            this.FaultCodesDataGrid.Width = 305;
             this.FaultCodesDataGrid.Height = 135;
             this.FaultCodesDataGrid.ColumnCount = 3;
             this.FaultCodesDataGrid.ColumnHeadersVisible = true;
@@ -494,48 +492,48 @@ namespace NALYSIS.GUI
             this.FaultCodesDataGrid.Columns[1].HeaderText = "FMI";
             this.FaultCodesDataGrid.Columns[2].HeaderText = "Description";
             for (int index = 0; index < this.FaultCodesDataGrid.RowCount; ++index)
-                this.FaultCodesDataGrid.Rows[index].HeaderCell.Value = ((object)(index + 1)).ToString();
+                this.FaultCodesDataGrid.Rows[index].HeaderCell.Value = (index + 1).ToString();
         }
 
         private void InitEngineDataGrid()
         {
             this.EngineDataGrid.Width = 295;
-            this.EngineDataGrid.Height = PASS_THRU_TIMER_MAX;
+            this.EngineDataGrid.Height = 300;
             this.EngineDataGrid.Left = 30;
             this.EngineDataGrid.Top = 400;
             this.EngineDataGrid.ColumnCount = 2;
             this.EngineDataGrid.RowHeadersVisible = true;
             for (int index = 0; index < this.EngineDataGrid.ColumnCount; ++index)
                 this.EngineDataGrid.Columns[index].Width = 65;
-            // The rows below are labelled 0 to 10, so MAX_ANALOG_INPUT_WIDGETS - 1 must be at
-            // least 11 or the row access throws.
-            for (int index = 1; index < MAX_ANALOG_INPUT_WIDGETS; ++index)
+            // The rows below are labelled 0 to 10, so the 13 rows added here must be at least
+            // 11 or the row access throws.
+            for (int index = 1; index < 14; ++index)
                 this.EngineDataGrid.Rows.Add(new object[2]{"", ""});
             this.EngineDataGrid.Columns[0].HeaderText = "";
-            int index1;
-            this.EngineDataGrid.Rows[index1 = 0].HeaderCell.Value = "RPM";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Oil Pres";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Water Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Oil Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Manifold1 Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Manifold2 Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Manifold3 Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Manifold4 Temp";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Boost Pres";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Air Inlet Pres";
-            this.EngineDataGrid.Rows[index1 = index1 + 1].HeaderCell.Value = "Exhaust Temp";
-            int index2;
-            this.EngineDataGrid[1, index2 = 0].Value = "";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " kPa";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " kPa";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " kPa";
-            this.EngineDataGrid[1, index2 = index2 + 1].Value = " deg C";
+            int headerRow;
+            this.EngineDataGrid.Rows[headerRow = 0].HeaderCell.Value = "RPM";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Oil Pres";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Water Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Oil Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Manifold1 Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Manifold2 Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Manifold3 Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Manifold4 Temp";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Boost Pres";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Air Inlet Pres";
+            this.EngineDataGrid.Rows[headerRow = headerRow + 1].HeaderCell.Value = "Exhaust Temp";
+            int unitRow;
+            this.EngineDataGrid[1, unitRow = 0].Value = "";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " kPa";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " kPa";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " kPa";
+            this.EngineDataGrid[1, unitRow = unitRow + 1].Value = " deg C";
         }
 
         private void SetSevenSegemtDisplay(float value)
@@ -602,7 +600,7 @@ namespace NALYSIS.GUI
             }
             catch (Exception ex)
             {
-                int num2 = (int)System.Windows.Forms.MessageBox.Show(ex.ToString(), "Serial", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show(ex.ToString(), "Serial", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -610,49 +608,49 @@ namespace NALYSIS.GUI
         {
             // Readings over the limit are clamped in the shared engine data, so anything that
             // reads them afterwards sees the capped value.
-            if ((int)this.nforceMsging.EngineData.rpm > 1800)
+            if (this.nforceMsging.EngineData.rpm > 1800)
             {
                 this.nforceMsging.EngineData.rpm = 1800;
                 this.RpmLbl.ForeColor = System.Drawing.Color.Red;
             }
             else
                 this.RpmLbl.ForeColor = System.Drawing.Color.White;
-            if ((int)this.nforceMsging.EngineData.waterTemp > 210)
+            if (this.nforceMsging.EngineData.waterTemp > 210)
             {
                 this.nforceMsging.EngineData.waterTemp = 210;
                 this.EngineWaterTempBox.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineWaterTempBox.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.manifoldTemp1 > 210)
+            if (this.nforceMsging.EngineData.manifoldTemp1 > 210)
             {
                 this.nforceMsging.EngineData.manifoldTemp1 = 210;
                 this.EngineManifoldTemp1Box.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineManifoldTemp1Box.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.manifoldTemp2 > 210)
+            if (this.nforceMsging.EngineData.manifoldTemp2 > 210)
             {
                 this.nforceMsging.EngineData.manifoldTemp2 = 210;
                 this.EngineManifoldTemp2Box.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineManifoldTemp2Box.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.manifoldTemp3 > 210)
+            if (this.nforceMsging.EngineData.manifoldTemp3 > 210)
             {
                 this.nforceMsging.EngineData.manifoldTemp3 = 210;
                 this.EngineManifoldTemp3Box.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineManifoldTemp3Box.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.manifoldTemp4 > 210)
+            if (this.nforceMsging.EngineData.manifoldTemp4 > 210)
             {
                 this.nforceMsging.EngineData.manifoldTemp4 = 210;
                 this.EngineManifoldTemp4Box.BackColor = System.Drawing.Color.Red;
             }
             else
                 this.EngineManifoldTemp4Box.BackColor = System.Drawing.Color.WhiteSmoke;
-            if ((int)this.nforceMsging.EngineData.exhaustTemp > 1734)
+            if (this.nforceMsging.EngineData.exhaustTemp > 1734)
             {
                 this.nforceMsging.EngineData.exhaustTemp = 1734;
                 this.EngineExhaustTempBox.BackColor = System.Drawing.Color.Red;
@@ -663,17 +661,17 @@ namespace NALYSIS.GUI
 
         private void SendTargetRpm(int targetRpm)
         {
-            byte[] payload = new byte[CHAMBER_TEST_TMC_TARGET_DEVIATION];
+            byte[] payload = new byte[50];
             try
             {
                 // Target RPM and NGEN type are each stored high byte first; for example, 1500
                 // becomes 05 DC. The fixed bytes 4 to 9 follow them.
-                int num1 = System.Convert.ToInt16(targetRpm);
-                payload[1] = (byte)((uint)num1 & (uint)byte.MaxValue);
-                payload[0] = (byte)(((int)num1 & 65280) >> 8);
-                int num2 = System.Convert.ToInt16(this.NgenSelectUpDown.Value);
-                payload[3] = (byte)((uint)num2 & (uint)byte.MaxValue);
-                payload[2] = (byte)(((int)num2 & 65280) >> 8);
+                int rpm = System.Convert.ToInt16(targetRpm);
+                payload[1] = (byte)((uint)rpm & (uint)byte.MaxValue);
+                payload[0] = (byte)((rpm & 65280) >> 8);
+                int ngenType = System.Convert.ToInt16(this.NgenSelectUpDown.Value);
+                payload[3] = (byte)((uint)ngenType & (uint)byte.MaxValue);
+                payload[2] = (byte)((ngenType & 65280) >> 8);
                 payload[5] = (byte)51;
                 payload[4] = (byte)204;
                 payload[7] = (byte)17;
@@ -681,12 +679,12 @@ namespace NALYSIS.GUI
                 payload[9] = (byte)102;
                 payload[8] = (byte)221;
                 this.nforceMsging.Payload = payload;
-                // The same constant sets both the payload length and the message id.
-                this.nforceMsging.PushIntoBuffer(CHAMBER_TEST_TMC_TARGET_DEVIATION, this.nforceMsging.MsgBuf);
+                // 50 is both the payload length and the message id (SET_TESTCELL_PARAM).
+                this.nforceMsging.PushIntoBuffer(50, this.nforceMsging.MsgBuf);
             }
             catch (Exception ex)
             {
-                int num = (int)System.Windows.Forms.MessageBox.Show(ex.Message, "Setup", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Setup", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 

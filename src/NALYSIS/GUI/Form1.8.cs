@@ -24,7 +24,7 @@ namespace NALYSIS.GUI
     private void CheckSaerChamberTest()
     {
       FileStream fs;
-      byte[] b_array = new byte[MAX_TERMINAL_MESSAGES];
+      byte[] b_array = new byte[100];
       uint EOT_Mask;
       int DigitalLimit;
       int EOTDigitalLimitLow;
@@ -40,7 +40,7 @@ namespace NALYSIS.GUI
 
       ChamberTestTimer += 1;
       LeadTrailLabel.Text = "CHAMBER TEST Type: " + Convert.ToString(ChamberTestType + 1);
-      VigTimeLeftLbl.Text = "Elapsed Time: " + Convert.ToString((int)ChamberTestTimer / 2) + " seconds";
+      VigTimeLeftLbl.Text = "Elapsed Time: " + Convert.ToString(ChamberTestTimer / 2) + " seconds";
       // The first four ticks re-read the mark values from the live text boxes, so the marks are
       // the values shown at tick 4.
       if (ChamberTestTimer < 5)
@@ -90,7 +90,7 @@ namespace NALYSIS.GUI
         {
           // Reached when a text box does not parse as a number. The test is stopped.
           nforceMsging.PushIntoBuffer(64, nforceMsging.MsgBuf);
-          Thread.Sleep(MAX_TERMINAL_MESSAGES);
+          Thread.Sleep(100);
           MessageBox.Show("Invalid Event Recorder Data\nCannot start Chamber Test. " + executionException.Message, "SAER", MessageBoxButtons.OK, MessageBoxIcon.Warning);
           StopChamberTest();
           return;
@@ -161,7 +161,7 @@ namespace NALYSIS.GUI
               // example, with DigitalLimit 20 and EOTDigitalLimitLow 4 it holds 24 characters.
               for (int k = 0; k < DigitalLimit; k++)
               {
-                uint filter = (uint)(nforceMsging.Nforce.rtd.ioDigIn[0] & (1u << k));
+                uint filter = nforceMsging.Nforce.rtd.ioDigIn[0] & (1u << k);
                 filter >>= k;
 
                 b_array = asci_encoding.GetBytes(filter.ToString());
@@ -169,7 +169,7 @@ namespace NALYSIS.GUI
               }
               for (int k = 0; k < EOTDigitalLimitLow; k++)
               {
-                uint filter = (uint)(nforceMsging.Nforce.rtd.ioDigIn[1] & (1u << k));
+                uint filter = nforceMsging.Nforce.rtd.ioDigIn[1] & (1u << k);
                 filter >>= k;
 
                 b_array = asci_encoding.GetBytes(filter.ToString());
@@ -194,7 +194,7 @@ namespace NALYSIS.GUI
               fhandle.Write(fs, (uint)b_array.Length, b_array);
               for (int k = 0; k < DigitalLimit; k++)
               {
-                uint filter = (uint)(nforceMsging.Nforce.rtd.ioDigIn[0] & (1u << k));
+                uint filter = nforceMsging.Nforce.rtd.ioDigIn[0] & (1u << k);
                 filter >>= k;
 
                 b_array = asci_encoding.GetBytes(filter.ToString());
@@ -202,7 +202,7 @@ namespace NALYSIS.GUI
               }
               for (int k = 0; k < EOTDigitalLimitLow; k++)
               {
-                uint filter = (uint)(nforceMsging.Nforce.rtd.ioDigIn[1] & (1u << k));
+                uint filter = nforceMsging.Nforce.rtd.ioDigIn[1] & (1u << k);
                 filter >>= k;
 
                 b_array = asci_encoding.GetBytes(filter.ToString());
@@ -223,8 +223,8 @@ namespace NALYSIS.GUI
           ChamberWaitHwDebounce = 0;
         }
         //speed
-        if ((Analog[MAX_ANALOG_INPUT_WIDGETS] > (SpeedControl + 70)) ||
-            (Analog[MAX_ANALOG_INPUT_WIDGETS] < (SpeedControl - 70)))
+        if ((Analog[14] > (SpeedControl + 70)) ||
+            (Analog[14] < (SpeedControl - 70)))
         {
           // The pattern below applies to every check. A fault bit is set on the first logged
           // deviation and suppresses repeats. It is cleared when the value returns within
@@ -236,7 +236,7 @@ namespace NALYSIS.GUI
             fhandle.Write(fs, (uint)b_array.Length, b_array);
             b_array = asci_encoding.GetBytes("Speed Fault   ");
             fhandle.Write(fs, (uint)b_array.Length, b_array);
-            b_array = asci_encoding.GetBytes("Fault value: " + Analog[MAX_ANALOG_INPUT_WIDGETS].ToString()
+            b_array = asci_encoding.GetBytes("Fault value: " + Analog[14].ToString()
               + "    Mark value: " + SpeedControl.ToString() + "\r\n");
             fhandle.Write(fs, (uint)b_array.Length, b_array);
             ChamberFault |= 2u;
@@ -428,7 +428,7 @@ namespace NALYSIS.GUI
         }
 
         // The EOT UART fault uses bit 15 (32768) and is checked for every test type.
-        if (nforceMsging.EvrSystemFaults[MIN_SIZE_OF_FAULT_PACKET].active == 2)
+        if (nforceMsging.EvrSystemFaults[12].active == 2)
         {
           if ((ChamberFault & 32768u) == 0)
           {

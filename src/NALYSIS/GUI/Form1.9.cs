@@ -496,7 +496,7 @@ namespace NALYSIS.GUI
             // Timers and controls are reset even when no file is open, so the form always returns
             // to its idle state.
             RtdRxDescTimer = 0;
-            timer7.Interval = NCORDER_REAL_TIME_UPDATE_INTERVAL;
+            timer7.Interval = 500;
 
             DisableCommTimers();
             RecordBtn.Enabled = true;
@@ -877,7 +877,7 @@ namespace NALYSIS.GUI
                 // other version the box keeps its previous text.
                 if (m_iActualNCorderVersion == 486)
                 {
-                    textBoxAnalogInput12.Text = ((float)(Analog[13]) / 60.0f).ToString("0.0");
+                    textBoxAnalogInput12.Text = (Analog[13] / 60.0f).ToString("0.0");
                 }
                 textBoxAnalogInput5.Text = Analog[3].ToString("0.0");
                 textBoxAnalogInput6.Text = Analog[4].ToString("0.0");
