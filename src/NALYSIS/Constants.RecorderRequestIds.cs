@@ -4,7 +4,7 @@ namespace NALYSIS
     {
         /// <summary>
         /// Queue numbers (see NforceMsging.CApi) of the NCORDER/RDU page requests. The same places
-        /// in the other Form1 copy (WindowsFormsApplication5/Form1.5.cs) queue these numbers.
+        /// in the other Form1 copy (WindowsFormsApplication5/Form1.NCorderRealTimeAndPassThru.cs) queue these numbers.
         /// </summary>
         public const byte NFORCE_TX_MSG_ID_ERASE_LOGS = 7;          // ERASE_EVENT_LOG
         public const byte NFORCE_TX_MSG_ID_GET_BB_TABLE = 16;       // UPDATE_BB_TABLE

@@ -39,7 +39,7 @@ namespace NforceMsging
 
             /// <summary>
             /// Queue numbers (see CApi) of the NCompass page and the memory buttons, as the same
-            /// buttons of WindowsFormsApplication5/Form1.3.cs queue them (86 there for 88).
+            /// buttons of WindowsFormsApplication5/Form1.TerminalProgressAndTimers.cs queue them (86 there for 88).
             /// CT_DEBUG is the byte count of "DEBUG OFF", which SendNforceCommand sends raw.
             /// </summary>
             public enum CommandType

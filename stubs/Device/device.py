@@ -3,12 +3,12 @@
 # requests and ASCII terminal commands from its own state, on a socat pseudo-terminal linked as ./COMn.
 import argparse, datetime, math, os, re, select, shutil, signal, struct, subprocess, sys, tempfile, termios, time
 
-FIRST_LOG_PAGE = 32         # Form1.2.cs:887, "32 reserved pages" before the event log
+FIRST_LOG_PAGE = 32         # Form1.NforceMessageHandler.cs:888, "32 reserved pages" before the event log
 FLASH_PAGES = 64 * 1024     # pgsPerBlock x blockPerDevice reported in FLASH_INFO
-KEY_GOOD = 0x5AA55AA5       # statsKey "Code for good configuration" (Form1.11.cs:121)
+KEY_GOOD = 0x5AA55AA5       # statsKey "Code for good configuration" (Form1.SetupTable.cs:121)
 THRESH_CRC = 23205          # EVR_THRESHOLDS.crc Form2.cs:446 expects
 STATUS = (1 << 13) | (5 << 8) | 0x01    # new EEPROM method, ACCUMULATING EEPROM STATS, System Key OK (CNForceSetup.cs)
-FAILURE = 0xB5D5            # PACKET.REQUEST_FAILURE: data = exception code, fault number (Form1.2.cs:1944)
+FAILURE = 0xB5D5            # PACKET.REQUEST_FAILURE: data = exception code, fault number (Form1.NforceMessageHandler.cs:1950)
 EXC_UNKNOWN_REQUEST = 1     # exception codes picked for an id this unit has no handler for,
 EXC_BAD_DATA = 3            # and for request data a handler could not use (Form1 only counts them)
 STX, EOT, ACK, NAK = b'\x02', b'\x04', b'\x06', b'\x15'     # XMODEM-1K (Form1 XFER_FILE_DEFINES)
@@ -35,7 +35,7 @@ def frame(mid, data=b''):
     return head + struct.pack('>H', crc16(head))
 
 
-def fw_key(fw):    # "820-0441-A16" as Form1.11.cs:273 shows fwKey: part and revision in hex digits, the letter between
+def fw_key(fw):    # "820-0441-A16" as Form1.SetupTable.cs:273 shows fwKey: part and revision in hex digits, the letter between
     try:
         return int(fw[4:8], 16) << 16 | ord(fw[9]) << 8 | int(fw[10:12], 16)
     except (ValueError, IndexError):
@@ -75,7 +75,7 @@ class Struct:
         off, code, n = self.f[name]
         return struct.unpack_from('<' + code, img, off + i * struct.calcsize(code))[0]
 
-    def seal(self, img, name='crc'):    # crc over the reply bytes before it, as Form1.11.cs:269 / Form1.critical.cs:216
+    def seal(self, img, name='crc'):    # crc over the reply bytes before it, as Form1.SetupTable.cs:269 / Form1.StatsTable.cs:216
         self.put(img, name, crc16(swap16(img)[:self.size - 2]))
         return img
 
@@ -148,7 +148,7 @@ FLAG_BLOCKS = [('dspAnaIn', 100), ('dspSpdIn', 4), ('dspAnaOut', 10), ('ioDigIn'
                ('psAnaIn', 16), ('psAnaOut', 10), ('systemMessages', 10), ('activeFaults', 5), ('systemAna', 16), ('units', 1)]
 PAGES = ['MAIN', 'POWER', 'ENGINE', 'BRAKES', 'I/O']
 CUSTOM = [('TM V', 2), ('TM A', 2), ('MG V', 2), ('MG A', 2), ('KW', 2), ('RPM', 4), ('NOTCH', 4), ('FUEL', 4), ('THROTTLE', 4),
-          ('BP', 8), ('BC', 8), ('MR', 8), ('SPEED', 8 | 16), ('AXLE', 16), ('BATT', 16)]     # custom items, bit n: on page n (Form1.5.cs:309)
+          ('BP', 8), ('BC', 8), ('MR', 8), ('SPEED', 8 | 16), ('AXLE', 16), ('BATT', 16)]     # custom items, bit n: on page n (Form1.ReplyDisplays.cs:309)
 RECORDERS = ('0246', '0249', '0303')    # parts of the event recorders (RDU, NCorder), whose 0x6003 carries the parameter block
 
 
@@ -162,7 +162,7 @@ class Unit:
         self.pages = [data[k:k + self.page_size].ljust(self.page_size, b'\xff') for k in range(0, len(data), self.page_size)]
         self.log_t0 = self.now() - datetime.timedelta(minutes=a.page_minutes * len(self.pages))
         self.params = PARAMS.seal(PARAMS.new(
-            fwInstallDate=(lambda d: d.year * 10000 + d.day * 100 + d.month)(datetime.date.today()),    # Form1.11.cs:336
+            fwInstallDate=(lambda d: d.year * 10000 + d.day * 100 + d.month)(datetime.date.today()),    # Form1.SetupTable.cs:336
             fwKey=fw_key(self.fw),
             status=STATUS, pprIn=self.ppr, pprOut=self.ppr, wheelDia=self.wheel, statsKey=KEY_GOOD,
             locoId=str(self.loco), customerId=self.customer, iSpeedLimit=0xFFFF,     # no speed limit
@@ -480,7 +480,7 @@ class Unit:
         return bytes(RDULOG.new(wrapAddress=0, currentAddress=self.log_end(), ready=1, endAddress=FLASH_PAGES,
                                 startAddress=FIRST_LOG_PAGE, packetSize=RECORD.size))    # sent as it is (no swap)
 
-    def nand_status(self, d):           # 3 once after an erase, else 1 (Form1.2.cs:1589)
+    def nand_status(self, d):           # 3 once after an erase, else 1 (Form1.NforceMessageHandler.cs:1590)
         st, self.flash_status = self.flash_status, 1
         return bytes([0, st])
 
@@ -598,7 +598,7 @@ class Unit:
         elif cmd.startswith('SC'):
             # "RTC Set" / "RTC Set Fail" as Form1's checkMessage looks for them
             body = ['RTC Set %s' % self.now().strftime('%y%m%d %H:%M:%S') if self.set_clock(cmd[3:]) else 'RTC Set Fail']
-        elif cmd == 'h':    # the command list's help key; texts as the list's tooltip (Form1.13.cs)
+        elif cmd == 'h':    # the command list's help key; texts as the list's tooltip (Form1.Designer.CreateControls.cs)
             body = ['GD  -Get Diagnostic Log', 'GE  -Get EPL Log', 'GF  -Get Fault Log', 'GS  -Get Statistics Log',
                     'GB  -Get FLASH Backed Up Stats Log', 'FSn -Real time screen n', 'SC YYMMDDhhmmss -Set clock',
                     'SDE nnn -EPL download %', 'SI nnnnn -Set loco ID']
