@@ -50,13 +50,10 @@ namespace NALYSIS.FileIO
                         {
                             string expanded = "";
 
-                            string _expanded_with_concat = "";
-
                             // With a longer prefix, the whole value repeats, separated by commas:
                             // "ab#3" gives "ab,ab,ab", like the single-character case.
                             if (sArray2[0].Length > 1)
                             {
-                                _expanded_with_concat = "";
                                 for (int j = 0; j < iNumToCopy; j++) {                                    
                                     expanded += sArray2[0] + ((j < iNumToCopy-1)?",":"");
                                 }
@@ -68,7 +65,7 @@ namespace NALYSIS.FileIO
                                 }
                             }
 
-                            sArray[i] = _expanded_with_concat + expanded;
+                            sArray[i] = expanded;
                         }
                     }
                 }

@@ -24,13 +24,8 @@ namespace NALYSIS.GUI
         // blocks, designer coordinates and sizes, sleeps, buffer sizes, payload indexes, message
         // ids), the code writes the number; the names stay where they say what the number is.
         const int MAX_TERMINAL_MESSAGES = 100;              // lines kept in the terminal list
-        const int CHAMBER_TEST_TMC_TARGET_DEVIATION = 50;   // no use left
-        const int STATS_TOP_POSITION = 70;                  // no use left
-        const int MIN_SIZE_OF_FAULT_PACKET = 12;            // no use left
         const int MAX_ANALOG_INPUT_WIDGETS = 14;            // the analog inputs UpdateRtdAnalog copies
         const int NCORDER_REAL_TIME_UPDATE_INTERVAL = 500;  // ms of timer9; CheckSaerChamberTest counts a 0x7004 tick as half a second
-        const int PASS_THRU_TIMER_MAX = 300;                // no use left; the left-out copy's button6_Paint has it where this one has 300
-        const int PASS_THROUGH_TIMOUT = 300;                // s, the left-out copy's 5 * 60 pass-through time; no use left
         const int CHAMBER_TEST_SPEED_UPPER_THRESHOLD = 305; // CheckInitialMarkValues checks speed 290 to 305
         const int CHAMBER_TEST_TE_LOWER_THRESHOLD = 688;    // and traction effort 688 to 813
         const int CHAMBER_TEST_TE_UPPER_THRESHOLD = 813;
