@@ -65,15 +65,18 @@ namespace NALYSIS.Tests
         }
 
         // A real-time log that asks for its parse file: the user is told, picks the parse file, and the fault texts come from
-        // its fault descriptions.
-        [Fact]
-        public void RealTimeLogTakesFaultTextsFromItsParseFile()
+        // its fault descriptions, whether the NO FAULTS line comes early in the block the parse file is searched by, or lies
+        // across two such blocks.
+        [Theory]
+        [InlineData("")]
+        [InlineData(" FOR FIRMWARE RELEASE 820-0441-A12 OF THE LOCOMOTIVE EVENT RECORDER (TEST)")]
+        public void RealTimeLogTakesFaultTextsFromItsParseFile(string startLine)
         {
             using (RunFolder run = new RunFolder())
             {
                 string bin = Path.Combine(run.Path, "rtd.bin"), parse = Path.Combine(run.Path, "parse.txt");
                 WriteRtd(bin, true);
-                File.WriteAllText(parse, "PARSE FILE 820-0441\r\n//START FAULT DESCRIPTIONS FOR THIS FIRMWARE RELEASE (TEST DATA)\r\n" +
+                File.WriteAllText(parse, "PARSE FILE 820-0441\r\n//START FAULT DESCRIPTIONS" + startLine + "\r\n" +
                                         "0000,NO FAULTS\r\n0300,PARSE OVERSPEED\r\n1234,PARSE GROUND FAULT\r\n9999,END\r\n");
                 List<string> messages = new List<string>();
                 using (CloseDialogs(Answer(messages, bin, parse)))

@@ -1249,15 +1249,23 @@ namespace NALYSIS.Devices
             }
             // Now iterate until we find the first "NO_FAULTS" or similar
             offset = -1;
-            // The search then looks for "NO FAULTS" within 100-byte blocks. This loop has no exit
-            // other than a match.
+            // The search then looks for "NO FAULTS" within 100-byte blocks. A full block without it
+            // is followed by one that starts 8 bytes back, so a marker split between two blocks is
+            // found in the next; at the end of the file the search gives up.
+            int read = 0;
             while (offset == -1)
             {
-                fileHandle.Read(stream, 100, readCnt);
-                offset = Encoding.ASCII.GetString(readCnt).IndexOf("NO FAULTS");
+                if ((read = fileHandle.Read(stream, 100, readCnt)) == 0)
+                {
+                    fileHandle.Close(stream);
+                    return false;
+                }
+                offset = Encoding.ASCII.GetString(readCnt, 0, read).IndexOf("NO FAULTS");
+                if (offset == -1 && read == 100)
+                    fileHandle.Seek(stream, stream.Position - 8);
             }
             // we found "NO_FAULTS" so let's rewind stream to skip this 1, not parsed
-            fileHandle.Seek(stream, stream.Position - offset);
+            fileHandle.Seek(stream, stream.Position - read + offset);
             while (stream.Position < stream.Length)	// read file until EOF
             {
                 for (int i = 0; i < 100; i++)
