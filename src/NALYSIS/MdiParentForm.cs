@@ -1417,8 +1417,8 @@ namespace NALYSIS
                 }
             }
             nalysisDialog.ShowDialog();
-            // This check looks only at item 0, where speed is expected to be listed.
-            if (nalysisDialog.PanelPlotItemCheckedListBox.GetItemCheckState(0) == CheckState.Unchecked)
+            // This check looks only at item 0, where speed is expected to be listed, when there is one.
+            if (nbrItems > 0 && nalysisDialog.PanelPlotItemCheckedListBox.GetItemCheckState(0) == CheckState.Unchecked)
             {
                 nalysisDialog.PanelPlotItemCheckedListBox.SetItemCheckState(0, CheckState.Checked);
                 MessageBox.Show("Speed cannot be de-selected", "Plot Signals", MessageBoxButtons.OK);

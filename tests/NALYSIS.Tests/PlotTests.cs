@@ -57,7 +57,8 @@ namespace NALYSIS.Tests
                     " ('820-0441', 2, 'Battery Volts', 2, 10, 1), ('820-0441', 0, 'Horn', 3, 1, 3), ('820-0441', 1, 'Bell', 3, 1, 3);");
         }
 
-        // In the plot window (Window > Process file), File > Process (*.bli) > NCorder turns a downloaded log into
+        // Plot Options > Change Plot Signals before any log is plotted lists no signals and changes nothing. In the plot
+        // window (Window > Process file), File > Process (*.bli) > NCorder turns a downloaded log into
         // a .pro file and a CSV with the signals named and scaled from the database, then (answering Yes to plot it) opens the
         // .pro: the graph holds each record's speed and brake pipe pressure (divided as in the CSV), the customer id label the
         // log's id alone (none here). Inspect Data > Duty Cycle over the entire log
@@ -85,6 +86,7 @@ namespace NALYSIS.Tests
                 }))
                 using (MdiParentForm selector = OpenNCorder())
                 {
+                    Field<ToolStripMenuItem>(selector, "changePlotSignalsToolStripMenuItem").PerformClick();
                     Field<ToolStripMenuItem>(selector, "fileProcessToolMenuItem").PerformClick();
                     Field<ToolStripMenuItem>(selector, "ncorderToolStripMenuItem").PerformClick();
                     Assert.Contains("Do you wish to plot the processed file", messages);
