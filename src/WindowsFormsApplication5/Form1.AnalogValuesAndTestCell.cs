@@ -253,9 +253,6 @@ namespace WindowsFormsApplication5
                 textBoxAnalogInput6.Text = Analog[5].ToString("0.0"); // Speed
                 textBoxAnalogInput4.Text = (Analog[15] / 1.0).ToString("0.0"); // Lift
 
-                // TE is forced to 536 here before display, so the box shows 0.5 rather than a
-                // received value.
-                nforceMsging.EventRecorder.EventRecorderData.fra[0].te = (UInt16)(536);
                 if(!ChamberTestStart)
                 {
                     textBoxAnalogInput7.Text = ((float)(nforceMsging.EventRecorder.EventRecorderData.fra[0].te/1000.0)).ToString("0.0");
@@ -340,23 +337,23 @@ namespace WindowsFormsApplication5
             //and store it in a class level string.
             //we will do this since each time the printpage event is 
             //raised it is raised in a loop until printpage.hasmorepages=false
-            using (FileStream stream = new FileStream(saveFileDialog1.FileName, FileMode.Open))
-            {
-                using (StreamReader reader = new StreamReader(stream))
-                {
-                    // The whole file is read once; printPage consumes this string page by page.
-                    stringToPrint = reader.ReadToEnd();
-                }
-            }
-            printDialog.Document = pd1;
-            printDialog.AllowSelection = true;
-            printDialog.AllowSomePages = true;
-            //add an event to the printpage event
-            pd1.PrintPage += new PrintPageEventHandler(printPage);
-
-            // Show printer dialog box
             try
             {
+                using (FileStream stream = new FileStream(saveFileDialog1.FileName, FileMode.Open))
+                {
+                    using (StreamReader reader = new StreamReader(stream))
+                    {
+                        // The whole file is read once; printPage consumes this string page by page.
+                        stringToPrint = reader.ReadToEnd();
+                    }
+                }
+                printDialog.Document = pd1;
+                printDialog.AllowSelection = true;
+                printDialog.AllowSomePages = true;
+                //add an event to the printpage event
+                pd1.PrintPage += new PrintPageEventHandler(printPage);
+
+                // Show printer dialog box
                 if (printDialog.ShowDialog() == DialogResult.OK)
                 {
 
@@ -366,8 +363,8 @@ namespace WindowsFormsApplication5
             }
             catch (Exception)
             {
-                // Any failure while the dialog is open or during printing is reported as nothing
-                // to print.
+                // Any failure reading the file, while the dialog is open or during printing is
+                // reported as nothing to print.
                 MessageBox.Show("Nothing to print", "Print", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }

@@ -508,7 +508,8 @@ class Unit:
         for k in range(10):
             t = n - datetime.timedelta(seconds=period * k)
             out += RECORD.new(rtc=self.rtc13(t), locoId=str(self.loco), speed=s['speed'], digArray=[s['dig']],
-                              analogArray=[s['bp'], s['bc']], packetNbr=self.rtd_seq, wheelDia=self.wheel, ppr=self.ppr)
+                              analogArray=[s['bp'], s['bc']], packetNbr=self.rtd_seq, wheelDia=self.wheel, ppr=self.ppr,
+                              te=s['notch'] * 100)
         return swap16(out)
 
     def evr_faults(self, d):

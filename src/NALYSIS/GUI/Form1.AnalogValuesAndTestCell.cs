@@ -208,9 +208,8 @@ namespace NALYSIS.GUI
                 this.textBoxAnalogInput5.Text = (this.Analog[3] / 1.0).ToString("0.0");
                 this.textBoxAnalogInput6.Text = this.Analog[5].ToString("0.0");
                 this.textBoxAnalogInput4.Text = (this.Analog[15] / 1.0).ToString("0.0");
-                // The tractive effort field is overwritten with 536 before display, so box 7
-                // always shows 0.5 (536 / 1000) unless a chamber test is running.
-                this.nforceMsging.EventRecorder.EventRecorderData.fra[0].te = 536;
+                // Box 7 shows the received tractive effort in thousands, unless a chamber test is
+                // running.
                 if (!this.ChamberTestStart)
                     this.textBoxAnalogInput7.Text = ((float) ((double) this.nforceMsging.EventRecorder.EventRecorderData.fra[0].te / 1000.0)).ToString("0.0");
                 else
@@ -278,19 +277,19 @@ namespace NALYSIS.GUI
             PrintDocument printDocument = new PrintDocument();
             PrintDialog printDialog = new PrintDialog();
             printDocument.DocumentName = this.saveFileDialog1.FileName;
-            // The whole file is read before the dialog opens, so a missing or locked file throws
-            // here, outside the try block below.
-            using (FileStream fileStream = new FileStream(this.saveFileDialog1.FileName, FileMode.Open))
-            {
-                using (StreamReader streamReader = new StreamReader(fileStream))
-                    this.stringToPrint = streamReader.ReadToEnd();
-            }
-            printDialog.Document = printDocument;
-            printDialog.AllowSelection = true;
-            printDialog.AllowSomePages = true;
-            printDocument.PrintPage += new PrintPageEventHandler(this.printPage);
+            // The whole file is read before the dialog opens; a missing or locked file is
+            // reported as nothing to print.
             try
             {
+                using (FileStream fileStream = new FileStream(this.saveFileDialog1.FileName, FileMode.Open))
+                {
+                    using (StreamReader streamReader = new StreamReader(fileStream))
+                        this.stringToPrint = streamReader.ReadToEnd();
+                }
+                printDialog.Document = printDocument;
+                printDialog.AllowSelection = true;
+                printDialog.AllowSomePages = true;
+                printDocument.PrintPage += new PrintPageEventHandler(this.printPage);
                 if (printDialog.ShowDialog() != DialogResult.OK)
                     return;
                 printDocument.Print();
