@@ -194,8 +194,7 @@ namespace NALYSIS.GUI
             // A config version of 2 maps to 2; any other value, including 0 for none set, maps to
             // 1.
             ushort iConfigVersion = (ushort)(Actuator.GetConfigVersion() == 2 ? 2 : 1);
-            // The payload is replaced only when every entry parses; otherwise it keeps its earlier
-            // contents.
+            // The payload is replaced and sent only when every entry parses.
             if (PopulateEngConfigStruct(iConfigVersion))// populate the display structure
             {
                 if (Actuator.GetConfigVersion() == 2)
@@ -206,8 +205,8 @@ namespace NALYSIS.GUI
                 {
                     nforceMsging.Payload = STRUCTARRAY.StructArray.StructToByteArray(Actuator.GovEngConfig);
                 }
+                m_ProtocolActuatorConfig.Start(Actuator, nforceMsging.GetActuatorConfig());
             }
-            m_ProtocolActuatorConfig.Start(Actuator, nforceMsging.GetActuatorConfig());
         }
 
 

@@ -747,12 +747,11 @@ namespace NALYSIS.GUI{
                     theMainForm.nforceMsging.EvrThresholds.ncorderType = (byte)ncorder_type_define.tac_id;
                 }
                 // Only the id bits of the stored type are kept. The common-parameters flag, the
-                // EOT interface bits and one vigilance-timing value are then ORed in. A
-                // SelectedIndex of -1 shifted left sets every high bit, and the & 0xFF00 mask
-                // below still lets some of those into the high byte.
+                // EOT interface bits (none while no EOT type is selected) and one vigilance-timing
+                // value are then ORed in.
                 var = theMainForm.nforceMsging.EvrThresholds.ncorderType &(byte)ncorder_type_define.id_only_mask;
                 var |= (byte)ncorder_type_bit_locations.common_parameters;
-                var |= (byte)(EotTypeComboBox.SelectedIndex << (int)ncorder_type_bit_locations.interface_config);
+                var |= (byte)(Math.Max(EotTypeComboBox.SelectedIndex, 0) << (int)ncorder_type_bit_locations.interface_config);
                 switch(VigTimingComboBox.SelectedIndex)
                 {
                     case (int)VigTimingMap.sig_in_afd_out:

@@ -352,7 +352,7 @@ namespace NALYSIS.GUI
                 // Type word: bit 0 single(0)/dual(1), bit 1 always set, bits 3–4 EOT index (TL II
                 // → 8, NCA → 24), bits 12–15 vigilance code. Set decodes the same bits.
                 sVal |= 2;                
-                sVal |= (byte)(EotTypeComboBox.SelectedIndex << 3);
+                sVal |= (byte)(Math.Max(EotTypeComboBox.SelectedIndex, 0) << 3);
 
                 //set vigilance timing                
                 switch(VigTimingComboBox.SelectedIndex)

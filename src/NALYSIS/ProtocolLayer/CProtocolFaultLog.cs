@@ -684,6 +684,8 @@ namespace NALYSIS.ProtocolLayer
 					}
 
 					// go to the next step handled by time-out
+					if (m_iState == STATE.RAISE_BAUD_RATE)
+						this.m_bResponseReceived			= false;
 					break;
 				}
 				case STATE.GET_FW_VERSION:
